@@ -1,0 +1,18 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+using System.Data.OleDb;
+
+
+public partial class MIS_crm_client_management : System.Web.UI.Page
+{
+	protected void Page_Load(object sender, EventArgs e) 
+	{		
+
+	}
+}
