@@ -11,7 +11,6 @@ using System.Web.SessionState;
 using System.Data.OleDb;
 using System.Web.Mail;
 using System.Security.Cryptography;
-using org.in2bits.MyXls;
 using System.Data.SqlClient;
 
 public partial class MIS_new_drp_ajax_weixin_history_product_list_content : System.Web.UI.Page

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using DbConnNameSpace;
 using UserPopedomNameSpace;
-using TextBoxCNameSpace;
 using OrderFlowIdNameSpace;
 using HtmEndNameSpace;
 using HtmlToNtextNameSpace;

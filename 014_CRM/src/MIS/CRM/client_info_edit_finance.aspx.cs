@@ -6,10 +6,8 @@ using System.Web.UI.WebControls;
 using System.Data;
 
 using DbConnNameSpace;
-using XmlClassNameSpace;
 using UserPopedomNameSpace;
 using FilterWordNameSpace;
-using FiltrateWordNameSpace;
 using HtmEndNameSpace;
 
 public class MIS_crm_client_info_edit_finance : System.Web.UI.Page

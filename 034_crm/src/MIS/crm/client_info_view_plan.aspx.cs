@@ -3,7 +3,6 @@
     using System;
     using System.Data;
     using System.Web;
-    using System.Web.HtmlControls;
     using System.Web.Profile;
     using System.Web.Security;
     using System.Web.SessionState;

@@ -8,12 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DbConnNameSpace;
-using HtmCommFunNameSpace;
-using HtmAuthNameSpace;
-using HtmGetNumForAnyNameSpace;
 using HtmEndNameSpace;
-using HtmMessageTableNameSpace;
-using HtmSqlStrFieldReplaceNameSpace;
 using System.ComponentModel;//注入
 using System.Web.SessionState;//注入
 

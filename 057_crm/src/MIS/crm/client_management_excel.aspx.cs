@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
-using DRPPlugIn;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.Util;
 

@@ -10,7 +10,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using System.Web.UI.WebControls.DataVisualization.Charting;
 using System.Data.SqlClient;
 
 public class MIS_new_drp_weixin_sales_promotion_inf : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState

@@ -11,7 +11,6 @@ using System.Web.Configuration;
 using System.Data.SqlClient;
 using DbConnNameSpace;
 using ZeroFormatNamespace; 
-using ConstNameSpace;
 
 public partial class MIS_new_drp_ajax_weixin_out_order_product_add_content_03 : System.Web.UI.Page
 {

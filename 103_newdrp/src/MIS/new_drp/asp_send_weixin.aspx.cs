@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using DbConnNameSpace;
 using WeixinfuwuNameSpace;
 using System.Data.OleDb;
-using WecommonNameSpace;
 
 public partial class MIS_new_drp_asp_send_weixin : System.Web.UI.Page
 {

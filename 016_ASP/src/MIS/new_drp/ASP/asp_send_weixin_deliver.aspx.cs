@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using DbConnNameSpace;
 using System.Data.OleDb;
-using NameSpace;
 using WeixinfuwuNameSpace;
 
 public partial class MIS_new_drp_asp_send_weixin_deliver : System.Web.UI.Page

@@ -9,7 +9,6 @@ namespace ASP {
     using System.Data.Sql;
     using System.Web.Configuration;
     using System.Security.Cryptography;
-    using MyComponent;
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]

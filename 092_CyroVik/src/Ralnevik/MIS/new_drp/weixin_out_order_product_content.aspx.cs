@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DbConnNameSpace;
 using FilterWordNameSpace;
-using RsNameSpace;
 
 public partial class MIS_new_drp_weixin_out_order_product_content : System.Web.UI.Page
 {

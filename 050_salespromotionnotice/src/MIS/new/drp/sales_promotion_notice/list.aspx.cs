@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using UtilityNameSpace;
 
 public partial class MIS_new_drp_sales_promotion_notice_list : System.Web.UI.Page  //需要session必须准备此继承
 {

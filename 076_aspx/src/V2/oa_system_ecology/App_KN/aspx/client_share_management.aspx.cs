@@ -6,9 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using SQLDataTable;
 using Wuqi.Webdiyer;
-using EntLib60;
 
 public partial class MIS_crm_client_share_management : System.Web.UI.Page
 {

@@ -8,7 +8,6 @@ namespace ASP {
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
-    using System.Web.UI.WebControls.DataVisualization.Charting;
     using System.Web.UI.WebControls.WebParts;
     
     

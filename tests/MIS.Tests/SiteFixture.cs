@@ -1,0 +1,103 @@
+using System.Diagnostics;
+using System.Net;
+using System.Text.RegularExpressions;
+using Microsoft.Data.SqlClient;
+using Xunit;
+
+namespace MIS.Tests;
+
+// 用 ./start 在新的数据库文件上起整个网站，测试完后停掉
+public class SiteFixture : IDisposable
+{
+    public const string Root = "http://127.0.0.1:8080";
+    public const string ConnString = "Data Source=127.0.0.1,1433;Initial Catalog=MIS;User ID=mis;Password=mis;Encrypt=False;TrustServerCertificate=True";
+    public static readonly string RepoDir = FindRepo();
+    readonly Process start;
+
+    public SiteFixture()
+    {
+        string db = Path.Combine(RepoDir, "data", "test-" + Guid.NewGuid().ToString("N") + ".db");
+        var psi = new ProcessStartInfo("bash", "./start") { WorkingDirectory = RepoDir, UseShellExecute = false };
+        psi.Environment["MIS_DB"] = db;
+        start = Process.Start(psi);
+        using var http = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
+        var until = DateTime.Now.AddMinutes(5);
+        while (true)
+        {
+            try
+            {
+                if (http.GetAsync(Root + "/index.aspx").Result.StatusCode == HttpStatusCode.OK) break;
+            }
+            catch (Exception) { }
+            if (DateTime.Now > until || start.HasExited) throw new Exception("the site did not start");
+            Thread.Sleep(1000);
+        }
+    }
+
+    static string FindRepo()
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "MIS.csproj"))) dir = dir.Parent;
+        return dir.FullName;
+    }
+
+    public void Dispose()
+    {
+        Process.Start("kill", "-TERM " + start.Id).WaitForExit();
+        start.WaitForExit(30000);
+    }
+}
+
+[CollectionDefinition("site")]
+public class SiteCollection : ICollectionFixture<SiteFixture> { }
+
+// 测试里当浏览器用：带 oabusyusername cookie，回发时带上页面给的 __VIEWSTATE 等隐藏字段
+public class Browser
+{
+    readonly HttpClient http;
+    public string Html;
+
+    public Browser(string user = "admin")
+    {
+        var cookies = new CookieContainer();
+        if (user != null) cookies.Add(new Uri(SiteFixture.Root), new Cookie("oabusyusername", user));
+        http = new HttpClient(new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = false }) { BaseAddress = new Uri(SiteFixture.Root) };
+    }
+
+    public HttpResponseMessage Get(string url)
+    {
+        var r = http.GetAsync(url).Result;
+        Html = r.Content.ReadAsStringAsync().Result;
+        return r;
+    }
+
+    // 按上次取回的页面回发表单：页面的隐藏字段加上 fields
+    public HttpResponseMessage Post(string url, Dictionary<string, string> fields)
+    {
+        var form = new Dictionary<string, string>();
+        foreach (Match m in Regex.Matches(Html ?? "", "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+            form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+        foreach (var f in fields) form[f.Key] = f.Value;
+        var r = http.PostAsync(url, new FormUrlEncodedContent(form)).Result;
+        Html = r.Content.ReadAsStringAsync().Result;
+        return r;
+    }
+}
+
+// 直接读写替身数据库，和网站自己读到的是同一份
+public static class Db
+{
+    public static int Exec(string sql)
+    {
+        using var conn = new SqlConnection(SiteFixture.ConnString);
+        conn.Open();
+        return new SqlCommand(sql, conn).ExecuteNonQuery();
+    }
+
+    public static object Scalar(string sql)
+    {
+        using var conn = new SqlConnection(SiteFixture.ConnString);
+        conn.Open();
+        return new SqlCommand(sql, conn).ExecuteScalar();
+    }
+}
