@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="weixin_contact_customer_service.aspx.cs" Inherits="MIS_new_drp_weixin_contact_customer_service" EnableSessionState="True"%>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="weixin_contact_customer_service.aspx.cs" Inherits="MIS_new_drp_weixin_contact_customer_service" EnableSessionState="True"%>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="weixin_product_content.aspx.cs" Inherits="MIS_new_drp_weixin_product_content"
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="weixin_product_content.aspx.cs" Inherits="MIS_new_drp_weixin_product_content"
     Debug="true" EnableSessionState="True" %>
 
 <%@ Import Namespace="System.Net.Mail" %>

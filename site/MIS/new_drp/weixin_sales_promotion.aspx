@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="weixin_sales_promotion.aspx.cs" Inherits="MIS_new_drp_weixin_sales_promotion" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="weixin_sales_promotion.aspx.cs" Inherits="MIS_new_drp_weixin_sales_promotion" %>
 <!DOCTYPE html>
 <html>
 <head>

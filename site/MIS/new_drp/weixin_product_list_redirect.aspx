@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="weixin_product_list_redirect.aspx.cs" Inherits="MIS_new_drp_weixin_product_list_redirect" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="weixin_product_list_redirect.aspx.cs" Inherits="MIS_new_drp_weixin_product_list_redirect" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 

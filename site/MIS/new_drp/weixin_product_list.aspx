@@ -1,4 +1,4 @@
-<%@ Page Language="C#" EnableEventValidation="false" AutoEventWireup="true" CodeFile="weixin_product_list.aspx.cs" Inherits="MIS_new_drp_weixin_product_list" %>
+<%@ Page Language="C#" EnableEventValidation="false" AutoEventWireup="true" CodeBehind="weixin_product_list.aspx.cs" Inherits="MIS_new_drp_weixin_product_list" %>
 
 <!DOCTYPE html>
 <html class="no-js">

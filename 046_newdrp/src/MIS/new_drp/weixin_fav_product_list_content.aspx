@@ -1,1 +1,0 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="weixin_fav_product_list_content.aspx.cs" Inherits="MIS_new_drp_weixin_fav_product_list_content" %>
