@@ -94,7 +94,7 @@ public partial class MIS_new_drp_ajax_weixin_history_product_list_content : Syst
         }
 #endregion
 
-        if (tmp_productsort_ids != "")
+        if (tmp_productsort_ids != "" && tmp_ids != "")
         {
             tmp_productsort_ids = tmp_productsort_ids.Replace(",", "' or scm_product_list.sort_inner_id='");
             

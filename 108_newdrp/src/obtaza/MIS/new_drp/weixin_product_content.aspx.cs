@@ -91,7 +91,7 @@ public partial class MIS_new_drp_weixin_product_content : System.Web.UI.Page
             string outpname = dt.Rows[0]["out_product_name"].ToString();
             if (outpname + "CS" != "CS")
             {
-                productName.InnerText = pname;
+                productName.InnerText = outpname;
             }
             string spec = dt.Rows[0]["product_spec"].ToString();
             productSpec.InnerText = spec;
