@@ -217,7 +217,7 @@ CREATE TABLE crm_client_investment_inf (
   investment_remark nvarchar(4000),
   investment_organization nvarchar(200),
   investment_price decimal(18,2),
-  investment_status int,
+  investment_status int DEFAULT 1,
   custom_field_1 nvarchar(4000),
   custom_field_2 nvarchar(4000),
   custom_field_3 nvarchar(4000),
@@ -244,7 +244,7 @@ CREATE TABLE crm_client_investment_inf (
 CREATE TABLE crm_client_legal_inf (
   contact_name nvarchar(200),
   belong_client_flow_id nvarchar(50),
-  contact_status int,
+  contact_status int DEFAULT 1,
   belong_client_name nvarchar(200),
   contact_flow_id nvarchar(50),
   contact_tel nvarchar(50),
@@ -314,7 +314,7 @@ CREATE TABLE crm_client_product_inf (
 CREATE TABLE crm_client_property_right_inf (
   id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
   property_right_flow_id nvarchar(50),
-  property_right_status int,
+  property_right_status int DEFAULT 1,
   belong_client_flow_id nvarchar(50),
   belong_client_name nvarchar(200),
   property_right_type nvarchar(50),
@@ -346,7 +346,7 @@ CREATE TABLE crm_client_property_right_inf (
 CREATE TABLE crm_client_shareholder_inf (
   contact_name nvarchar(200),
   belong_client_flow_id nvarchar(50),
-  contact_status int,
+  contact_status int DEFAULT 1,
   belong_client_name nvarchar(200),
   contact_flow_id nvarchar(50),
   contact_tel nvarchar(50),

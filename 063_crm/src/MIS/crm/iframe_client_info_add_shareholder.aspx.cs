@@ -31,23 +31,23 @@ public partial class MIS_crm_iframe_client_info_add_shareholder : System.Web.UI.
         {
             Response.Write("<script type=\"text/javascript\" language=\"javascript\">");
 
-            Response.Write("parent.document.getElementById('contact_name').value='" + dt.Rows[0]["contact_name"].ToString() + "';");
-            Response.Write("parent.document.getElementById('contact_tel').value='" + dt.Rows[0]["contact_tel"].ToString() + "';");
-            Response.Write("parent.document.getElementById('contact_mobile').value='" + dt.Rows[0]["contact_mobile"].ToString() + "';");
-            Response.Write("parent.document.getElementById('contact_email').value='" + dt.Rows[0]["contact_email"].ToString() + "';");
-            Response.Write("parent.document.getElementById('contact_qq').value='" + dt.Rows[0]["contact_qq"].ToString() + "';");
-            Response.Write("parent.document.getElementById('contact_weixin').value='" + dt.Rows[0]["contact_weixin"].ToString() + "';");
-            Response.Write("parent.document.getElementById('contact_note').value='" + dt.Rows[0]["contact_note"].ToString() + "';");
-            Response.Write("parent.document.getElementById('contact_card_no').value='" + dt.Rows[0]["contact_card_no"].ToString() + "';");
-            Response.Write("parent.document.getElementById('contact_address').value='" + dt.Rows[0]["contact_address"].ToString() + "';");
-            Response.Write("parent.document.getElementById('contact_share_proportion').value='" + dt.Rows[0]["contact_share_proportion"].ToString() + "';");
+            Response.Write("parent.document.getElementById('contact_name').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_name"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('contact_tel').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_tel"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('contact_mobile').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_mobile"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('contact_email').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_email"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('contact_qq').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_qq"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('contact_weixin').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_weixin"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('contact_note').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_note"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('contact_card_no').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_card_no"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('contact_address').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_address"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('contact_share_proportion').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_share_proportion"].ToString()) + "';");
 
             Response.Write("parent.document.getElementById('richedit_contact_pic_1').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML='';");
-            Response.Write("parent.document.getElementById('richedit_contact_pic_1').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML=parent.document.getElementById('richedit_contact_pic_1').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML+'" + dt.Rows[0]["contact_pic_1"].ToString() + "';");
+            Response.Write("parent.document.getElementById('richedit_contact_pic_1').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML=parent.document.getElementById('richedit_contact_pic_1').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML+'" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_pic_1"].ToString()) + "';");
 
 
             Response.Write("parent.document.getElementById('richedit_contact_pic_2').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML='';");
-            Response.Write("parent.document.getElementById('richedit_contact_pic_2').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML=parent.document.getElementById('richedit_contact_pic_2').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML+'" + dt.Rows[0]["contact_pic_2"].ToString() + "';");
+            Response.Write("parent.document.getElementById('richedit_contact_pic_2').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML=parent.document.getElementById('richedit_contact_pic_2').contentWindow.document.getElementById('oblog_Composition').contentWindow.document.body.innerHTML+'" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["contact_pic_2"].ToString()) + "';");
 
             Response.Write("</script>");
             return;

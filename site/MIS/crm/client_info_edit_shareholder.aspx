@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="client_info_edit_shareholder.aspx.cs" Inherits="MIS_crm_client_info_edit_shareholder" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_info_edit_shareholder.aspx.cs" ValidateRequest="false" Inherits="MIS_crm_client_info_edit_shareholder" %>
 <html>
 <head>
 </head>
@@ -93,6 +93,10 @@
             <input type="hidden" id="tr_num" name="tr_num" value="" runat="server" />  
             <input type="hidden" name="cid" id="cid" value="" runat="server" />
             <input type="hidden" name="belong_client_flow_id" id="belong_client_flow_id" value="" runat="server" />
+            <input type="hidden" name="submit_str" id="submit_str" value="" />
+            <input type="button" value="新增" onclick="document.getElementById('submit_str').value='add';document.getElementById('form1').submit();" />
+            <input type="button" value="修改" onclick="document.getElementById('submit_str').value='edit';document.getElementById('form1').submit();" />
+            <input type="button" value="作废" onclick="document.getElementById('submit_str').value='delete';document.getElementById('form1').submit();" />
         </td>
     </tr>
 </table>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="client_info_edit_investment.aspx.cs" Inherits="MIS_crm_client_info_edit_investment" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_info_edit_investment.aspx.cs" Inherits="MIS_crm_client_info_edit_investment" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -140,10 +140,12 @@
             </HeaderTemplate>
             <ItemTemplate>
                 <tr id="s<%# Repeater1.Items.Count+1%>" bgcolor="#ffffff" style="cursor:pointer;" onclick="selectRow('s<%# Repeater1.Items.Count+1%>','<%# Eval("investment_flow_id")%>');">
+                    <td align="center" height="24px"><%#  Eval("investment_flow_id")%> </td>
                     <td align="center" height="24px"><%# Repeater1.Items.Count+1%> </td>
-                    <td align="center" height="24px"><%#  Eval("investment_price")%> </td>
-                    <td align="center" height="24px"><%#  Eval("investment_type")%> </td>
                     <td align="center" height="24px"><%#  Eval("investment_organization")%> </td>
+                    <td align="center" height="24px"><%#  Eval("investment_type")%> </td>
+                    <td align="center" height="24px"><%#  Eval("investment_price")%> </td>
+                    <td align="center" height="24px"><%#  Eval("investment_remark")%> </td>
                 </tr>
             </ItemTemplate>
             <FooterTemplate>
@@ -192,6 +194,10 @@
                     <input type="hidden" id="tr_num" name="tr_num" runat="server" value="">  
                     <input type="hidden" name="cid" id="cid" runat="server" value="">
                     <input type="hidden" id="belong_client_flow_id" name="belong_client_flow_id" runat="server" value="">
+                    <input type="hidden" name="submit_str" id="submit_str" value="" />
+                    <input type="button" value="新增" onclick="document.getElementById('submit_str').value='add';document.getElementById('form1').submit();" />
+                    <input type="button" value="修改" onclick="document.getElementById('submit_str').value='edit';document.getElementById('form1').submit();" />
+                    <input type="button" value="作废" onclick="document.getElementById('submit_str').value='delete';document.getElementById('form1').submit();" />
       			</td>
     		</tr>
         </table>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="client_info_edit_property_right.aspx.cs" Inherits="MIS_crm_client_info_edit_property_right" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_info_edit_property_right.aspx.cs" ValidateRequest="false" Inherits="MIS_crm_client_info_edit_property_right" %>
 <html>
 <head>
 </head>
@@ -40,6 +40,10 @@
             <input type="hidden" id="tr_num" name="tr_num" runat="server" value="" />  
             <input type="hidden" name="cid" id="cid" runat="server" value="" />
             <input type="hidden" name="belong_client_flow_id" id="belong_client_flow_id" runat="server" value="" />
+            <input type="hidden" name="submit_str" id="submit_str" value="" />
+            <input type="button" value="新增" onclick="document.getElementById('submit_str').value='add';document.getElementById('form1').submit();" />
+            <input type="button" value="修改" onclick="document.getElementById('submit_str').value='edit';document.getElementById('form1').submit();" />
+            <input type="button" value="作废" onclick="document.getElementById('submit_str').value='delete';document.getElementById('form1').submit();" />
         </td>
     </tr>
 </table>
