@@ -20,6 +20,12 @@ namespace Send_in_mailNamespace
             if (smtp != null && smtp.From + "CS" != "CS") from = smtp.From;
 
             SmtpClient client = new SmtpClient();
+            if (smtp != null && smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+            {
+                // Mono 的 SmtpClient 不读投递方式，这里按配置设定
+                client.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                client.PickupDirectoryLocation = smtp.SpecifiedPickupDirectory.PickupDirectoryLocation;
+            }
             foreach (string item in recipients.Split(','))
             {
                 string address = item.Trim();

@@ -56,3 +56,6 @@ INSERT INTO popedom_user (username, position_inner_id, Y_InterID, popedom) VALUE
 INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state, template_content3, template_content5) VALUES (N'1005', N'拜访目的', 2, 1, N'日常拜访', 0, N'', N'');
 INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state) VALUES (N'1006', N'拜访效果', 2, 1, N'良好', 0);
 INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state) VALUES (N'1006', N'拜访效果', 2, 2, N'一般', 0);
+-- 代码表（cdm_base_inf）：拜访方式 1004（拜访记录表单的下拉框）
+INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state) VALUES (N'1004', N'拜访方式', 2, 1, N'电话', 0);
+INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state) VALUES (N'1004', N'拜访方式', 2, 2, N'上门', 0);

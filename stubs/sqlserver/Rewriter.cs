@@ -212,6 +212,16 @@ static class Rewriter
                 t.RemoveRange(s, i + 3 - s); i = s - 1;
             }
         }
+        // nested join "JOIN a RIGHT JOIN b ON x ON y" -> "JOIN (a RIGHT JOIN b ON x) ON y"
+        for (int i = 0; i + 3 < t.Count; i++)
+        {
+            if (!t[i].Is("join") || t[i + 1].K != K.Word || !(t[i + 2].Is("left") || t[i + 2].Is("right") || t[i + 2].Is("inner"))) continue;
+            int j = i + 3;
+            while (j < t.Count && !t[j].Is("on")) j++;
+            int k = j + 1;
+            while (k < t.Count && !(t[k].Is("on") || t[k].Is("join") || t[k].Is("where") || t[k].Is("order") || t[k].Is("group"))) k++;
+            if (k < t.Count && t[k].Is("on")) { t.Insert(k, O(")")); t.Insert(i + 1, O("(")); }
+        }
         var tables = new List<string>();
         for (int i = 0; i + 1 < t.Count; i++)
             if ((t[i].Is("from") || t[i].Is("join") || t[i].Is("update") || t[i].Is("into") || t[i].Is("table")) && (t[i + 1].K == K.Word || t[i + 1].K == K.Quoted))

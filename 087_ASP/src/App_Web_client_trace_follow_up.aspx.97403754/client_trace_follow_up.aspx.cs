@@ -134,7 +134,7 @@ public class MIS_crm_client_trace_follow_up : System.Web.UI.Page, System.Web.Ses
 		string getSearchResult_sql = "SELECT CRM_records.rId, CRM_client.cId, CRM_records.client_flow_id, CRM_records.client_name, CRM_records.contact_flow_id_list, CRM_records.contact_name_list, CRM_records.rusername, CRM_records.ruser, CRM_records.rDate, CRM_records.rKind, CRM_records.rType, CRM_records.rResult, CRM_records.rContent, CRM_records.email_code, CRM_records.input_time, CRM_records.inputor, CRM_records.inputor_name, CRM_records.system_input_time, CRM_records.plan_rid, CRM_records.record_innerid, CRM_records.templet_innerid, CRM_records.record_status, CRM_records.last_feedback_user, CRM_records.last_feedback_content FROM CRM_client RIGHT OUTER JOIN CRM_records ON CRM_client.c_flow_id = CRM_records.client_flow_id LEFT OUTER JOIN mis_position RIGHT OUTER JOIN userinf ON mis_position.inner_id = userinf.position_inner_id ON CRM_records.rusername = userinf.username";
         string where = "";
 
-        if (c_flow_id + "CS" != "CS") { where = where + " and (CRM_records.c_flow_id like '%" + c_flow_id + "%' or CRM_records.c_own_id like '%" + c_flow_id + "%')"; }
+        if (c_flow_id + "CS" != "CS") { where = where + " and (CRM_records.client_flow_id like '%" + c_flow_id + "%' or CRM_client.c_own_id like '%" + c_flow_id + "%')"; }
         if (cCompany + "CS" != "CS") { where = where + " and (CRM_records.client_name like '%" + cCompany + "%')"; }
         if (cUsername + "CS" != "CS") { where = where + " and (CRM_records.rusername = '" + cUsername + "')"; }
         if (contact_name_list + "CS" != "CS") { where = where + " and (CRM_records.contact_name_list like '%" + contact_name_list + "%')"; }

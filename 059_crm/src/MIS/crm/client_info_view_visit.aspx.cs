@@ -117,7 +117,7 @@ public class MIS_crm_client_info_view_visit : System.Web.UI.Page
         //获得分页总记录数
         string lookfor = Request.Form["lookfor"];
 
-        string c_flow_id = FilterWord.GetFilterWord(Request.Form["c_flow_id"]);
+        string c_flow_id = FilterWord.GetFilterWord(this.c_flow_id.Value);
         string cCompany = FilterWord.GetFilterWord(Request.Form["cCompany"]);
         string contact_name_list = FilterWord.GetFilterWord(Request.Form["contact_name_list"]);
 
