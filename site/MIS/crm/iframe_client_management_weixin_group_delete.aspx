@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="client_management_weixin_group_delete.aspx.cs" Inherits="MIS_crm_iframe_client_management_weixin_group_delete" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_management_weixin_group_delete.aspx.cs" Inherits="MIS_crm_iframe_client_management_weixin_group_delete" %>
 
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="iframe_client_management_weixin_group_save.aspx.cs" Inherits="MIS_crm_iframe_client_management_weixin_group_save" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="iframe_client_management_weixin_group_save.aspx.cs" Inherits="MIS_crm_iframe_client_management_weixin_group_save" %>
 
 <html>
 <head>
