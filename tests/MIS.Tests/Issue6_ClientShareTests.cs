@@ -103,7 +103,7 @@ public class Issue6_ClientShareTests
     public void ClientShareManagement_lists_share_fields_and_filters_by_code()
     {
         string k = Key();
-        Client(k + "1", k + "甲", 1, "", ",check_name,edit_name", ",N'张三,',N'李四,'");
+        Client(k + "1", k + "甲", 1, "", ",check_name,edit_name,cTrade", ",N'张三,',N'李四,',N'" + k + "制造业'");
         Client(k + "2", k + "乙", 1, "", ",check_position_name", ",N'销售部,'");
         var b = new Browser();
         b.Get(Crm + "client_share_management.aspx");
@@ -116,6 +116,10 @@ public class Issue6_ClientShareTests
         Assert.Contains("<td>" + k + "乙</td>", b.Html);
         Assert.Contains("<td>销售部,</td>", b.Html);
         Assert.DoesNotContain("<td>" + k + "甲</td>", b.Html);
+
+        b.Post(Crm + "client_share_management.aspx", new() { ["cTrade"] = k + "制造业", ["show_row"] = "30" });   // 行业选项是名称（cdm_base_inf 1003）
+        Assert.Contains("<td>" + k + "甲</td>", b.Html);
+        Assert.DoesNotContain("<td>" + k + "乙</td>", b.Html);
     }
 
     [Fact]

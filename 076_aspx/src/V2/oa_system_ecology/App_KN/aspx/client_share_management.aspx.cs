@@ -119,7 +119,7 @@ public partial class MIS_crm_client_share_management : System.Web.UI.Page
 			my_where = my_where + " and (CRM_client.cCompany like '%" + SqlText(cCompany) + "%')";
 		}
 		if (cTrade + "CS" != "CS") {
-			my_where = my_where + " and (CRM_client.industry_all_code like '" + SqlText(cTrade) + "%')";
+			my_where = my_where + " and (CRM_client.cTrade like '" + SqlText(cTrade) + "%')";
 		}
 		if (client_status + "CS" != "CS") {
 			my_where = my_where + " and (CRM_client.client_status = '" + SqlText(client_status) + "')";
