@@ -458,6 +458,7 @@ CREATE TABLE CRM_recordsPlan (
 -- drp_weixin_client_apply：009 weixin_out_order_submit, 010 weixin_client_apply, 020 client_apply, 061 iframe_client_apply_delete, 067 client_apply_check, 093 ajax_weixin_out_order_submit_save
 CREATE TABLE drp_weixin_client_apply (
   id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+  input_time datetime,
   is_main_saler int,
   client_contract_name nvarchar(200),
   open_id nvarchar(50),

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="asp_send_weixin.aspx.cs" Inherits="MIS_new_drp_asp_send_weixin" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="asp_send_weixin.aspx.cs" Inherits="MIS_new_drp_asp_send_weixin" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
