@@ -32,6 +32,7 @@ public partial class MIS_crm_client_info_edit_product : System.Web.UI.Page
             htmend.GetHtmEnd("参数非法赋值！");
         }
 
+        get_user_info(user_username);
         UserPopedomNameSpace.UserPopedom userpopedom = new UserPopedomNameSpace.UserPopedom();
         int userpopedom_num = userpopedom.Get_userpopedom("19.101724");
         int view_popedom = 0;
@@ -49,8 +50,6 @@ public partial class MIS_crm_client_info_edit_product : System.Web.UI.Page
 
         /////用于JS页面传值
         cid.Value = client_id;
-
-        get_user_info(user_username);
 
         /////搜索结果集
         searchOrders(client_id);

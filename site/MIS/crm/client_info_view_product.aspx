@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="client_info_view_product.aspx.cs" Inherits="MIS_crm_client_info_view_product" EnableEventValidation="true" Debug="true" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_info_view_product.aspx.cs" Inherits="MIS_crm_client_info_view_product" EnableEventValidation="true" Debug="true" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -35,8 +35,8 @@
             </tr>
             </ItemTemplate>
             <FooterTemplate>
-            <tr id="Tr1" runat="server" bgcolor='#ffffff' visible='<%# (Repeater1.Items.Count == 0).ToString()%>'>
-                <td align="center" colspan="8"><br/><asp:Label ID="lbmessage" runat="server" Text="未查到相关的数据！" visible='<%# (Repeater1.Items.Count == 0).ToString()%>' Height="24px" ForeColor="Red" Font-Size="Medium" Font-Bold="true"></asp:Label> </td>
+            <tr id="Tr1" runat="server" bgcolor='#ffffff' visible='<%# bool.Parse((Repeater1.Items.Count == 0).ToString())%>'>
+                <td align="center" colspan="8"><br/><asp:Label ID="lbmessage" runat="server" Text="未查到相关的数据！" visible='<%# bool.Parse((Repeater1.Items.Count == 0).ToString())%>' Height="24px" ForeColor="Red" Font-Size="Medium" Font-Bold="true"></asp:Label> </td>
             </tr>
             </table>
             </FooterTemplate>
