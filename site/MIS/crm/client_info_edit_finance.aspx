@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ClientInfoEditFinance.aspx.cs" Inherits="MIS_crm_client_info_edit_finance" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_info_edit_finance.aspx.cs" Inherits="MIS_crm_client_info_edit_finance" %>
 <html>
 <head>
     <title></title>
@@ -42,6 +42,9 @@
             <input type="hidden" name="cid" id="cid" runat="server" value="" />
             <input type="hidden" name="belong_client_flow_id" id="belong_client_flow_id" runat="server" value="" />
             <input type="hidden" name="belong_client_name" id="belong_client_name" runat="server" value="" />
+            <input type="hidden" name="submit_str" id="submit_str" value="" />
+            <input type="button" value="保存" onclick="document.getElementById('submit_str').value='edit';document.forms[0].submit();" />
+            <input type="button" value="删除" onclick="document.getElementById('submit_str').value='delete';document.forms[0].submit();" />
 		</td>
 	</tr>
 </table>
