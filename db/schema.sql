@@ -42,7 +42,7 @@ CREATE TABLE cdm_client_contact_inf (
   contact_name nvarchar(200),
   contact_nick_name nvarchar(200),
   contact_email nvarchar(200),
-  contact_status int,
+  contact_status int DEFAULT 1,
   contact_birthday datetime,
   contact_position nvarchar(200),
   contact_dept nvarchar(200),

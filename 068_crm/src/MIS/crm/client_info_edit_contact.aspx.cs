@@ -569,7 +569,7 @@ int is_save = 0;
             string contact_update = "";
             contact_update = "update cdm_client_contact_inf set contact_name='" + contact_name + "',contact_nick_name='" + contact_nick_name + "',contact_sex='" + contact_sex + "',";
             contact_update += "contact_birthday='" + contact_birthday + "',contact_dept='" + contact_dept + "',contact_position='" + contact_position + "',";
-            contact_update += "contact_tel='" + contact_tel + "',contact_mobile='" + contact_mobile + "',contact_fax='" + contact_fax + "',";
+            contact_update += "contact_tel='" + contact_tel + "',contact_mobile='" + contact_mobile + "',contact_fax='" + contact_fax + "',contact_msn='" + contact_msn + "',";
             contact_update += "contact_region='" + contact_region + "',contact_email='" + contact_email + "',contact_qq='" + contact_qq + "',";
             contact_update += "contact_weixin='" + contact_weixin + "',contact_address='" + contact_address + "',contact_education='" + contact_education + "',";
             contact_update += "contact_degree='" + contact_degree + "',contact_specialty='" + contact_specialty + "',contact_graduate_school='" + contact_graduate_school + "',";
@@ -664,7 +664,7 @@ int is_save = 0;
                 //操作流水表信息录入结束
 
 
-                Common.AlertUrl("绑定产品成功！", "client_info_edit_contact.aspx?client_id=" + cid);
+                Common.AlertUrl("客户联系人信息删除成功！", "client_info_edit_contact.aspx?client_id=" + cid);
 
             }
         }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="client_info_edit_contact.aspx.cs" Inherits="MIS_crm_client_info_edit_contact" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_info_edit_contact.aspx.cs" Inherits="MIS_crm_client_info_edit_contact" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -320,6 +320,10 @@
             <input type="hidden" id="tr_num" name="tr_num" value="" runat="server" />  
             <input type="hidden" id="cid" name="cid" value="" runat="server" />
             <input type="hidden" id="belong_client_flow_id" name="belong_client_flow_id" value="" runat="server" />  
+            <input type="hidden" name="submit_str" id="submit_str" value="" />
+            <input type="button" value="添加" onclick="document.getElementById('submit_str').value='add';document.forms[0].submit();" />
+            <input type="button" value="编辑" onclick="document.getElementById('submit_str').value='edit';document.forms[0].submit();" />
+            <input type="button" value="作废" onclick="document.getElementById('submit_str').value='delete';document.forms[0].submit();" />
         </td>
     </tr>
 </table>
