@@ -171,6 +171,20 @@ class Session : IDisposable
         string sql;
         if (first == "if")
         {
+            // IF [NOT] EXISTS (select ...) statement: check on SQLite, then run the statement or nothing
+            int e = second == "not" ? 2 : 1, c = e + 1, depth = 0;
+            if (st.Count > c && st[e].Is("exists") && st[c].T == "(")
+            {
+                for (; c < st.Count; c++) { if (st[c].T == "(") depth++; else if (st[c].T == ")" && --depth == 0) break; }
+                if (c + 1 >= st.Count) return Error(102, "Incorrect syntax near IF");
+                using (var chk = Conn.CreateCommand())
+                {
+                    chk.CommandText = "SELECT " + (e == 2 ? "NOT " : "") + "EXISTS (" + Rewriter.Rewrite(st.GetRange(e + 2, c - e - 2), Schema.Instance, strPars) + ")";
+                    if (Log) Console.Error.WriteLine("[sql] " + chk.CommandText);
+                    if (System.Convert.ToInt64(chk.ExecuteScalar()) == 0) return new Result { Kind = "done" };
+                }
+                return Statement(st.GetRange(c + 1, st.Count - c - 1), pars, strPars);
+            }
             int d = st.FindIndex(x => x.Is("drop"));
             if (d < 0 || d + 2 >= st.Count) return Error(50000, "IF statements are not supported by this stand-in");
             sql = "DROP " + st[d + 1].T + " IF EXISTS " + st[st.Count - 1].T;

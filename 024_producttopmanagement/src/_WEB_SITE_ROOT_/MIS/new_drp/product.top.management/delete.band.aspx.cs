@@ -88,7 +88,7 @@ public partial class MIS_new_drp_product_top_management_delete_band : System.Web
         get_sql = get_sql + "drp_weixin_product_list.content_ntext_0, drp_weixin_product_list.content_ntext_1, drp_weixin_product_list.content_ntext_2, scm_product_sort.Y_InterID FROM scm_product_list RIGHT OUTER JOIN ";
         get_sql = get_sql + "drp_weixin_product_top ON scm_product_list.product_code = drp_weixin_product_top.product_code LEFT OUTER JOIN drp_weixin_product_list ON scm_product_list.product_code = drp_weixin_product_list.product_code LEFT OUTER JOIN ";
         get_sql = get_sql + "scm_product_sort ON scm_product_list.sort_inner_id = scm_product_sort.Y_shortInterID";
-        string t_sql = "";
+        string t_sql = " and (drp_weixin_product_top.weixin_group = '" + sql_escape(weixin_group) + "')";
 
         if (input_product_sort + "CS" != "CS") { t_sql = t_sql + " and (scm_product_list.product_sort = '" + sql_escape(input_product_sort) + "')"; }
         if (input_Y_FullNumber + "CS" != "CS") { t_sql = t_sql + " and (scm_product_sort.Y_FullNumber like '" + sql_escape(input_Y_FullNumber) + "%')"; }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="true"   Debug="true" CodeFile="product_list_management.aspx.cs" Inherits="MIS_new_drp_product_list_management" %><%@ Import namespace="System.Data" %><%@ Import namespace="System.Data.SqlClient" %><%@ Import namespace = "Wuqi.Webdiyer" %><%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %><html xmlns="http://www.w3.org/1999/xhtml">
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="true"   Debug="true" CodeBehind="product_list_management.aspx.cs" Inherits="MIS_new_drp_product_list_management" %><%@ Import namespace="System.Data" %><%@ Import namespace="System.Data.SqlClient" %><%@ Import namespace = "Wuqi.Webdiyer" %><%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %><html xmlns="http://www.w3.org/1999/xhtml">
 <head>
 <meta http-equiv="Content-Type" content="text/html; charset=gb2312" />
 

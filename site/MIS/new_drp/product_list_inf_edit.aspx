@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="product_list_inf_edit.aspx.cs" Inherits="MIS_new_drp_product_list_inf_edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="product_list_inf_edit.aspx.cs" Inherits="MIS_new_drp_product_list_inf_edit" %>
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head>
@@ -100,6 +100,7 @@
             <input type="hidden" name="submit_str" id="submit_str" value=""/>
             <input type="hidden" name="checkform" id="checkform" value=""/>
             <input type="button" name="edit_button" id="edit_button" runat="server" class="button_60px" onmouseout="this.style.backgroundPosition = '0 0';" onmouseover="this.style.backgroundPosition = '0 -21px';" value="编辑" onclick="javascript: if (window.confirm('你确定要编辑本产品信息吗？')) {fn_Edit_Form();}" />
+            <input type="button" value="保存" onclick="document.getElementById('submit_str').value='edit';document.getElementById('form1').submit();" />
 		</td>
 	</tr>
 </table>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="iframe_out_order_product_client_delete_save.aspx.cs" Inherits="MIS_new_drp_iframe_out_order_product_client_delete_save" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="iframe_out_order_product_client_delete_save.aspx.cs" Inherits="MIS_new_drp_iframe_out_order_product_client_delete_save" %>
 
 <html>
 <head>
