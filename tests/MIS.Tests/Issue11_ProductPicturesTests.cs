@@ -83,6 +83,15 @@ public class Issue11_ProductPicturesTests
         Assert.Contains("i11列表乙", b.Html);
         Assert.DoesNotContain("i11列表甲", b.Html);
 
+        // 每页 1 条，翻到第 2 页
+        Db.Exec("update scm_product_list set sort_num=2 where product_code='i11lm-p2'");
+        b.Post(url, new() { ["product_sort"] = "02", ["product_code"] = "i11lm-", ["show_row"] = "1" });
+        Assert.Contains("i11列表甲", b.Html);
+        Assert.DoesNotContain("i11列表乙", b.Html);
+        b.Post(url, new() { ["product_sort"] = "02", ["product_code"] = "i11lm-", ["show_row"] = "1", ["__EVENTTARGET"] = "AspNetPager1", ["__EVENTARGUMENT"] = "2" });
+        Assert.Contains("i11列表乙", b.Html);
+        Assert.DoesNotContain("i11列表甲", b.Html);
+
         // 没有 19.101932 的用户看不到价格
         Db.Exec("insert into popedom_user (username,position_inner_id,Y_InterID,popedom) values ('i11noprice','','23.102149',1)");
         var c = new Browser("i11noprice");
@@ -303,6 +312,13 @@ public class Issue11_ProductPicturesTests
         b.Post(url, new() { ["product_sort"] = "02", ["product_name"] = "绑定乙", ["show_row"] = "30" });
         Assert.Contains("i11绑定乙", b.Html);
         Assert.DoesNotContain("i11绑定甲", b.Html);
+
+        // 每页 1 条，第 2 页是另一条
+        b.Post(url, new() { ["product_sort"] = "02", ["show_row"] = "1" });
+        string first = Regex.Match(b.Html, "i11绑定[甲乙]").Value;
+        b.Post(url, new() { ["product_sort"] = "02", ["show_row"] = "1", ["__EVENTTARGET"] = "AspNetPager1", ["__EVENTARGUMENT"] = "2" });
+        Assert.Single(Regex.Matches(b.Html, "i11绑定[甲乙]"));
+        Assert.DoesNotContain(first, b.Html);
     }
 
     [Fact]
