@@ -212,6 +212,7 @@ static class Rewriter
                 t.RemoveRange(s, i + 3 - s); i = s - 1;
             }
         }
+        NestedJoins(t);
         var tables = new List<string>();
         for (int i = 0; i + 1 < t.Count; i++)
             if ((t[i].Is("from") || t[i].Is("join") || t[i].Is("update") || t[i].Is("into") || t[i].Is("table")) && (t[i + 1].K == K.Word || t[i + 1].K == K.Quoted))
@@ -305,6 +306,43 @@ static class Rewriter
         if (t.Count > 2 && t[0].Is("create"))
             t.RemoveAll(x => x.Is("clustered") || x.Is("nonclustered"));
         return Join(t);
+    }
+
+    // "A JOIN B JOIN C ON c1 ON c2" (nested joins, ON clauses after the tables) -> "A JOIN (B JOIN C ON c1) ON c2"
+    static bool JoinWord(Tok x) => x.Is("join") || x.Is("left") || x.Is("right") || x.Is("inner") || x.Is("full") || x.Is("cross") || x.Is("outer");
+    static void NestedJoins(List<Tok> t)
+    {
+        var open = new Stack<int>(); var ins = new List<(int at, string s)>();
+        int d = 0;
+        for (int i = 0; i < t.Count; i++)
+        {
+            if (t[i].T == "(" && t[i].K == K.Op) { d++; continue; }
+            if (t[i].T == ")" && t[i].K == K.Op) { d--; continue; }
+            if (d != 0) continue;
+            if (t[i].Is("join") && i + 1 < t.Count && (t[i + 1].K == K.Word || t[i + 1].K == K.Quoted))
+            {
+                int j = i + 2;
+                while (j < t.Count && (t[j].T == "." || (t[j - 1].T == "." && t[j].K != K.Op))) j++;
+                if (j < t.Count && t[j].Is("as")) j++;
+                if (j < t.Count && (t[j].K == K.Word || t[j].K == K.Quoted) && !JoinWord(t[j]) && !t[j].Is("on")) j++;
+                if (j < t.Count && JoinWord(t[j])) open.Push(i + 1);
+            }
+            else if (t[i].Is("on") && open.Count > 0 && HasOnBefore(t, i)) { ins.Add((open.Pop(), "(")); ins.Add((i, ")")); }
+        }
+        foreach (var x in ins.OrderByDescending(x => x.at)) t.Insert(x.at, x.s == "(" ? O("(") : O(")"));
+    }
+    // true when an ON of this level already came after the last JOIN (so this ON closes a nested join)
+    static bool HasOnBefore(List<Tok> t, int at)
+    {
+        int d = 0;
+        for (int i = at - 1; i >= 0; i--)
+        {
+            if (t[i].T == ")" && t[i].K == K.Op) d++;
+            else if (t[i].T == "(" && t[i].K == K.Op) d--;
+            else if (d == 0 && t[i].Is("on")) return true;
+            else if (d == 0 && t[i].Is("join")) return false;
+        }
+        return false;
     }
 
     static List<Tok> CastTo(List<Tok> expr, List<Tok> type, string style)
