@@ -45,6 +45,7 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
         {
             Note.GetHtmEnd("" + "你未被授权访问本页面，如有需要请联系你的主管领导解决！19.101810维护客户联系人信息");
         }
+        get_user_info(user_username);
         int client_info_view = 0;
         if (popedom101724 < 1) //不具有查看所有客户信息的权限
         {
@@ -67,7 +68,6 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
 
         search_result_up_content = BackGroundCall.Search_result_up("查询结果", add_content);
         search_result_down_content = BackGroundCall.Search_result_down();
-        get_user_info(user_username);
 
         this.get_contact_inf(contact_id);
 

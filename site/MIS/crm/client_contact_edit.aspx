@@ -263,7 +263,9 @@
 	<tr>
 		<td align="center">
             <input type="hidden" name="contact_code" id="contact_code" class="Text" value="" style="width:99%;" maxlength="100" runat="server" />
-			<INPUT type="button" id="add_button" onMouseOver="this.className='btn_bg_mouseover'" onMouseOut="this.className='btn_bg_mouseout'" onMouseDown="this.className='btn_bg_mousedown'" onMouseUp="this.className='btn_bg_mouseover'" class="btn_bg_mouseout" value=" 保存客户 ">
+            <input type="hidden" name="submit_str" id="submit_str" value="" />
+			<INPUT type="button" id="add_button" onMouseOver="this.className='btn_bg_mouseover'" onMouseOut="this.className='btn_bg_mouseout'" onMouseDown="this.className='btn_bg_mousedown'" onMouseUp="this.className='btn_bg_mouseover'" class="btn_bg_mouseout" value=" 保存客户 " onclick="document.getElementById('submit_str').value='edit';document.getElementById('form1').submit();">
+			<input type="button" id="delete_button" value=" 作废 " onclick="document.getElementById('submit_str').value='delete';document.getElementById('form1').submit();" />
 		</td>
 	</tr>
 </table>
