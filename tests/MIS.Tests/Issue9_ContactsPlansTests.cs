@@ -121,6 +121,118 @@ public class Issue9_ContactsPlansTests
     }
 
     [Fact]
+    public void TracePlanAdd_lists_clients_and_filters_them()
+    {
+        string a = Key(), b = Key();
+        Client(a, "甲" + a); Client(b, "乙" + b);
+        var br = new Browser();
+        br.Get("/MIS/crm/client_trace_plan_add.aspx");
+        Assert.Contains("甲" + a, br.Html);
+        Assert.Contains("乙" + b, br.Html);
+        br.Post("/MIS/crm/client_trace_plan_add.aspx", Form(br.Html, new() { ["cCompany"] = "乙" + b }));
+        Assert.Contains("乙" + b, br.Html);
+        Assert.DoesNotContain("甲" + a, br.Html);
+    }
+
+    [Fact]
+    public void TracePlanAddInfo_inserts_one_plan_per_client()
+    {
+        string a = Key(), b = Key();
+        Client(a, "甲" + a); Client(b, "乙" + b);
+        Contact(a, a + "k", "张" + a);
+        string ca = Id($"select cid from CRM_client where c_flow_id='{a}'"), cb = Id($"select cid from CRM_client where c_flow_id='{b}'");
+        var br = new Browser();
+        string url = $"/MIS/crm/client_trace_plan_add_info.aspx?check_client_id={ca},{cb}";
+        br.Get(url);
+        Assert.Contains("value=\"甲" + a + "\"", br.Html);
+        Assert.Contains("value=\"乙" + b + "\"", br.Html);
+        Assert.Contains("张" + a, br.Html);
+        br.Post(url, Form(br.Html, new()
+        {
+            ["submit_str"] = "add", ["rDate_0"] = "2030-01-05", ["rDate_1"] = "2030-01-06",
+            ["contact_flow_id_list_0"] = a + "k", ["contact_name_list_0"] = "张" + a,
+            ["checked_rtype_list_0"] = "日常拜访", ["rContent_0"] = "<p>带上样品</p>"
+        }));
+        Assert.Contains("alert('拜访计划保存成功！');window.close();", br.Html);
+        Assert.Equal("0|张" + a + "|日常拜访|<p>带上样品</p>|2|" + ca, Db.Scalar($"select cast(rDone as varchar)+'|'+contact_name_list+'|'+rType+'|'+rContent+'|'+cast(rDay as varchar)+'|'+cast(cId as varchar) from CRM_recordsPlan where client_flow_id='{a}'"));
+        Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_recordsPlan where client_flow_id='{b}' and rDone=0")));
+        Assert.Equal("2030-01-05", Convert.ToDateTime(Db.Scalar($"select client_next_follow_up_time from CRM_client where c_flow_id='{a}'")).ToString("yyyy-MM-dd"));
+        Assert.Equal("2030-01-06", Convert.ToDateTime(Db.Scalar($"select client_next_follow_up_time from CRM_client where c_flow_id='{b}'")).ToString("yyyy-MM-dd"));
+    }
+
+    [Fact]
+    public void TracePlanNotice_lists_open_plans_and_filters_them()
+    {
+        string a = Key(), b = Key(), c = Key();
+        Client(a, "甲" + a);
+        Plan(a, "甲" + a); Plan(a, "乙" + b); Plan(a, "丙" + c, 1);
+        var br = new Browser();
+        br.Get("/MIS/crm/client_trace_plan_notice.aspx");
+        Assert.Contains("甲" + a, br.Html);
+        Assert.Contains("乙" + b, br.Html);
+        Assert.DoesNotContain("丙" + c, br.Html);
+        br.Post("/MIS/crm/client_trace_plan_notice.aspx", Form(br.Html, new() { ["client_name"] = "乙" + b }));
+        Assert.Contains("乙" + b, br.Html);
+        Assert.DoesNotContain("甲" + a, br.Html);
+    }
+
+    [Fact]
+    public void InfoViewPlan_lists_only_this_clients_plans()
+    {
+        string a = Key(), b = Key();
+        Client(a, "甲" + a); Client(b, "乙" + b);
+        Plan(a, "甲开" + a); Plan(a, "甲结" + a, 1); Plan(b, "乙开" + b);
+        string url = "/MIS/crm/client_info_view_plan.aspx?client_id=" + Id($"select cid from CRM_client where c_flow_id='{a}'");
+        var br = new Browser();
+        br.Get(url);
+        Assert.Contains("甲开" + a, br.Html);
+        Assert.DoesNotContain("甲结" + a, br.Html);
+        Assert.DoesNotContain("乙开" + b, br.Html);
+        br.Post(url, Form(br.Html, new() { ["rDone"] = "" }));
+        Assert.Contains("甲开" + a, br.Html);
+        Assert.Contains("甲结" + a, br.Html);
+        Assert.DoesNotContain("乙开" + b, br.Html);
+    }
+
+    [Fact]
+    public void TracePlanFinish_closes_the_plan_records_it_notifies_reviewers_and_deletes()
+    {
+        string a = Key(), purpose = "回访" + a, reviewer = a + "rev";
+        Client(a, "甲" + a);
+        Plan(a, "甲" + a); Plan(a, "删" + a);
+        string rId = Id($"select rId from CRM_recordsPlan where client_name=N'甲{a}'"), rId2 = Id($"select rId from CRM_recordsPlan where client_name=N'删{a}'");
+        Db.Exec($"insert into cdm_base_inf (sort_id,sort_name,sort_level,sort_number,sort_content_name,state,template_content3,template_content5) values ('1005',N'拜访目的',2,9,N'{purpose}',0,',{reviewer},','')");
+        try
+        {
+            var br = new Browser();
+            string url = "/MIS/crm/client_trace_plan_finish.aspx?rId=" + rId;
+            br.Get(url);
+            Assert.Contains("value=\"甲" + a + "\"", br.Html);
+            string k = Regex.Match(br.Html, "name=\"rtype_name_(\\d+)\" id=\"rtype_name_\\d+\" value=\"" + purpose + "\"").Groups[1].Value;
+            br.Post(url, Form(br.Html, new() { ["submit_str"] = "finish", ["checked_rtype_list"] = "日常拜访," + purpose, ["follow_up_result" + k] = "<p>客户满意</p>" }));
+            Assert.Contains("alert('拜访计划结案成功！')", br.Html);
+            Assert.Equal(1L, Convert.ToInt64(Db.Scalar($"select rDone from CRM_recordsPlan where rId={rId}")));
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_records where client_flow_id='{a}'")));
+            Assert.Equal("<p>客户满意</p>|," + reviewer + ",", Db.Scalar($"select rContent+'|'+popedom_username from CRM_records where client_flow_id='{a}' and rType=N'{purpose}'"));
+            Assert.Equal("日常拜访," + purpose, Db.Scalar($"select client_last_follow_up_record from CRM_client where c_flow_id='{a}'"));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select count(*) from crm_file_brower_log where username='{reviewer}' and file_type='follow_up_feedback'")));
+            Assert.Contains(Directory.GetFiles(Path.Combine(SiteFixture.RepoDir, "data", "mail")), f => File.ReadAllText(f).Contains("To: " + reviewer + "@example.com"));
+            Assert.Contains("\"" + reviewer + "\"", File.ReadAllText(Path.Combine(SiteFixture.RepoDir, "data", "webapi.log")));
+
+            url = "/MIS/crm/client_trace_plan_finish.aspx?rId=" + rId2;
+            br.Get(url);
+            br.Post(url, Form(br.Html, new() { ["submit_str"] = "delete" }));
+            Assert.Contains("alert('拜访计划删除成功！')", br.Html);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_recordsPlan where rId={rId2}")));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_recordsPlan where rId={rId}")));
+        }
+        finally
+        {
+            Db.Exec($"delete from cdm_base_inf where sort_id='1005' and sort_content_name=N'{purpose}'");
+        }
+    }
+
+    [Fact]
     public void Pages_check_their_id_and_the_users_permission_first()
     {
         string End(string user, string url) { var br = new Browser(user); br.Get(url); return Regex.Match(br.Html, "class=\"htm_end\"[^>]*>([^<]*)<").Groups[1].Value; }
@@ -129,10 +241,18 @@ public class Issue9_ContactsPlansTests
         Assert.Equal("参数非法赋值！", End("admin", "/MIS/crm/client_contact_edit.aspx?contact_id=" + tooLong));
         Assert.Equal("联系人ID参数传入错误！", End("admin", "/MIS/crm/client_contact_view.aspx"));
         Assert.Equal("参数非法赋值！", End("admin", "/MIS/crm/client_contact_view.aspx?contact_id=" + tooLong));
+        Assert.Equal("联系人ID参数传入错误！", End("admin", "/MIS/crm/client_trace_plan_add_info.aspx"));
+        Assert.Equal("客户ID参数传入错误！", End("admin", "/MIS/crm/client_info_view_plan.aspx"));
+        Assert.Equal("客户ID参数传入错误！", End("admin", "/MIS/crm/client_info_view_plan.aspx?client_id=" + tooLong));
+        Assert.Equal("拜访计划ID参数传入错误！", End("admin", "/MIS/crm/client_trace_plan_finish.aspx"));
+        Assert.Equal("参数非法赋值！", End("admin", "/MIS/crm/client_trace_plan_finish.aspx?rId=" + tooLong));
 
         foreach (var (url, code) in new[] {
             ("client_contact_management.aspx", "19.101810"), ("client_contact_edit.aspx?contact_id=1", "19.101810"),
-            ("client_contact_view.aspx?contact_id=1", "19.101810"), ("client_contact_birthday.aspx", "19.101810") })
+            ("client_contact_view.aspx?contact_id=1", "19.101810"), ("client_contact_birthday.aspx", "19.101810"),
+            ("client_trace_plan_add.aspx", "101730"), ("client_trace_plan_add_info.aspx?check_client_id=1", "19.101730"),
+            ("client_trace_plan_notice.aspx", "19.101731"), ("client_info_view_plan.aspx?client_id=1", "19.101723"),
+            ("client_trace_plan_finish.aspx?rId=1", "19.101730") })
             Assert.StartsWith("你未被授权访问本页面，如有需要请联系你的主管领导解决！" + code, End("nobody", "/MIS/crm/" + url));
     }
 }

@@ -198,7 +198,7 @@
         {
             FilterWordNameSpace.FilterWord fwd = new FilterWordNameSpace.FilterWord();
 
-            string client_flow_id = fwd.GetFilterWord(Request.Form["client_flow_id"]);
+            string client_flow_id = fwd.GetFilterWord(this.client_flow_id.Value);
             string client_name = fwd.GetFilterWord(Request.Form["client_name"]);
             string rUser = fwd.GetFilterWord(Request.Form["rUser"]);
             string rDone = Request.Form["rDone"];

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="client_trace_plan_finish.aspx.cs" Inherits="MIS_crm_client_trace_plan_finish" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="client_trace_plan_finish.aspx.cs" Inherits="MIS_crm_client_trace_plan_finish" %>
 <form id="form1" runat="server">
 <%= index_top_content %>
 <%= search_result_up_content %>
@@ -60,8 +60,8 @@
             <input name="contact_code" id="contact_code" type="hidden" class="Text" value="" style="width:99%;" maxlength="100" runat="server" />
 		    <input type="hidden" name="submit_str" id="submit_str" value=""/>
             <input type="hidden" name="checkform" id="checkform" value=""/>
-            <input type="button" name="finish_button" id="finish_button" class="button_60px" onmouseout="this.style.backgroundPosition = '0 0';" onmouseover="this.style.backgroundPosition = '0 -21px';" value="结案" onclick="javascript: if (window.confirm('你确定要结案本拜访计划吗？')) {fn_Finish_Form();}" runat="server" />
-            <input type="button" name="delete_button" id="delete_button" class="button_60px" onmouseout="this.style.backgroundPosition = '0 0';" onmouseover="this.style.backgroundPosition = '0 -21px';" value="删除" onclick="javascript: if (window.confirm('你确定要删除本拜访计划吗？')) {fn_Delete_Form();}" runat="server" />
+            <input type="button" name="finish_button" id="finish_button" class="button_60px" onmouseout="this.style.backgroundPosition = '0 0';" onmouseover="this.style.backgroundPosition = '0 -21px';" value="结案" onclick="javascript: if (window.confirm('你确定要结案本拜访计划吗？')) {document.getElementById('submit_str').value='finish';document.getElementById('form1').submit();}" runat="server" />
+            <input type="button" name="delete_button" id="delete_button" class="button_60px" onmouseout="this.style.backgroundPosition = '0 0';" onmouseover="this.style.backgroundPosition = '0 -21px';" value="删除" onclick="javascript: if (window.confirm('你确定要删除本拜访计划吗？')) {document.getElementById('submit_str').value='delete';document.getElementById('form1').submit();}" runat="server" />
 		</td>
 	</tr>
 </table>
