@@ -20,6 +20,8 @@ namespace Send_in_mailNamespace
             if (smtp != null && smtp.From + "CS" != "CS") from = smtp.From;
 
             SmtpClient client = new SmtpClient();
+            // Mono 的 SmtpClient 不读配置里的 deliveryMethod，按配置设上 pickup 目录
+            if (smtp != null && smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory) { client.DeliveryMethod = smtp.DeliveryMethod; client.PickupDirectoryLocation = smtp.SpecifiedPickupDirectory.PickupDirectoryLocation; }
             foreach (string item in recipients.Split(','))
             {
                 string address = item.Trim();

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="weixin_cart_product_list.aspx.cs" Inherits="MIS_new_drp_weixin_cart_product_list" Debug="true"%>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="weixin_cart_product_list.aspx.cs" Inherits="MIS_new_drp_weixin_cart_product_list" Debug="true"%>
 <head>
 	<title>点击下面商品即可购买</title>
 </head>
