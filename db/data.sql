@@ -56,3 +56,8 @@ INSERT INTO popedom_user (username, position_inner_id, Y_InterID, popedom) VALUE
 INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state, template_content3, template_content5) VALUES (N'1005', N'拜访目的', 2, 1, N'日常拜访', 0, N'', N'');
 INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state) VALUES (N'1006', N'拜访效果', 2, 1, N'良好', 0);
 INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state) VALUES (N'1006', N'拜访效果', 2, 2, N'一般', 0);
+
+-- 客户信息选项卡（030 client_add）、客户信息查看选项卡（102 client_view）：template_content 为选项卡页面
+INSERT INTO cdm_base_inf (sort_name, sort_level, sort_number, sort_content_name, state, template_content) VALUES (N'客户信息选项卡', 2, 1, N'基本信息', 0, N'client_info_edit_base.aspx');
+INSERT INTO cdm_base_inf (sort_name, sort_level, sort_number, sort_content_name, state, template_content) VALUES (N'客户信息选项卡', 2, 2, N'场地信息', 0, N'client_info_edit_field.aspx');
+INSERT INTO cdm_base_inf (sort_name, sort_level, sort_number, sort_content_name, state, template_content) VALUES (N'客户信息查看选项卡', 2, 1, N'基本信息', 0, N'client_info_view_base.aspx');

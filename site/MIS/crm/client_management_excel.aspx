@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="client_management_excel.aspx.cs" Inherits="DRP_client_management_excel" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_management_excel.aspx.cs" Inherits="DRP_client_management_excel" ValidateRequest="false" %>
 
 <html>
 <head>
