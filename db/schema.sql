@@ -128,6 +128,7 @@ CREATE TABLE CRM_area (
 -- CRM_client：004 client_trace_plan_add, 005 client_trace_log_add, 007 iframe_client_management_weixin_group, 008 ajax_weixin_out_order_list_content, 011 client_info_edit_legal, 012 client_use_management, 014 client_info_edit_finance, 015 client_contact_birthday, 019 client_share_save, 025 client_trace_plan_finish, 029 weixin_sales_promotion_content, 033 client_info_edit_rent_pay, 034 client_info_view_plan, 037 client_info_edit_investment, 039 client_assigne_recovery, 042 client_info_edit_property_right, 043 client_trace_follow_up_feedback, 044 client_info_edit_shareholder, 045 client_contact_edit, 047 weixin_client_inf, 048 client_info_edit_base, 049 client_info_edit_product, 059 client_info_view_visit, 060 client_use_give_up, 062 ajax_weixin_out_order_submit_content, 064 iframe_product_list_upload_sort_pic_inf, 065 client_info_add_contact, 067 client_apply_check, 068 client_info_edit_contact, 069 client_trace_plan_notice, 072 client_trace_plan_add_info, 073 client_trace_log_edit, 075 iframe_client_management_weixin_group_delete, 076 client_share_management, 079 client_management, 080 iframe_client_management_weixin_group_save, 085 weixin_contact_customer_service, 086 iframe_weixin_client_inf_save, 087 client_trace_follow_up, 088 weixin_out_order_product_add_content, 090 weixin_out_order_product_add, 092 weixin_out_order_product_content, 094 client_info_edit_field, 095 client_management_weixin_group_delete_band, 098 client_info_view_base, 099 client_info_view_product, 101 client_contact_management, 102 client_view, 111 ajax_weixin_cart_product_list_content
 CREATE TABLE CRM_client (
   cid int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+  cLinkman nvarchar(200),
   TCS001 nvarchar(255),
   TCS002 nvarchar(255),
   TCS003 nvarchar(255),
@@ -773,7 +774,7 @@ CREATE TABLE scm_page_setup (
 -- scm_page_setup_filed：048 client_info_edit_base, 079 client_management
 CREATE TABLE scm_page_setup_filed (
   show_filed_id nvarchar(50),
-  filed_sort int,
+  filed_sort nvarchar(50),
   apply_need_filed nvarchar(50),
   apply_sort_id nvarchar(50),
   page_code nvarchar(50),

@@ -212,6 +212,21 @@ static class Rewriter
                 t.RemoveRange(s, i + 3 - s); i = s - 1;
             }
         }
+        // nested joins: JOIN a RIGHT OUTER JOIN b ON c1 ON c2 -> JOIN (a RIGHT OUTER JOIN b ON c1) ON c2
+        for (int i = 0; i + 2 < t.Count; i++)
+        {
+            if (!t[i].Is("join") || (t[i + 1].K != K.Word && t[i + 1].K != K.Quoted)) continue;
+            if (!(t[i + 2].Is("left") || t[i + 2].Is("right") || t[i + 2].Is("inner") || t[i + 2].Is("full"))) continue;
+            int on1 = -1, on2 = -1, d = 0;
+            for (int m = i + 2; m < t.Count; m++)
+            {
+                if (t[m].T == "(") d++; else if (t[m].T == ")") d--;
+                else if (d == 0 && t[m].Is("on")) { if (on1 < 0) on1 = m; else { on2 = m; break; } }
+                else if (d == 0 && on1 >= 0 && (t[m].Is("join") || t[m].Is("where"))) break;
+            }
+            if (on2 < 0) continue;
+            t.Insert(on2, O(")")); t.Insert(i + 1, O("("));
+        }
         var tables = new List<string>();
         for (int i = 0; i + 1 < t.Count; i++)
             if ((t[i].Is("from") || t[i].Is("join") || t[i].Is("update") || t[i].Is("into") || t[i].Is("table")) && (t[i + 1].K == K.Word || t[i + 1].K == K.Quoted))
