@@ -59,3 +59,8 @@ INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_cont
 -- 代码表（cdm_base_inf）：拜访方式 1004（拜访记录表单的下拉框）
 INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state) VALUES (N'1004', N'拜访方式', 2, 1, N'电话', 0);
 INSERT INTO cdm_base_inf (sort_id, sort_name, sort_level, sort_number, sort_content_name, state) VALUES (N'1004', N'拜访方式', 2, 2, N'上门', 0);
+
+-- 客户信息选项卡（030 client_add）、客户信息查看选项卡（102 client_view）：template_content 为选项卡页面
+INSERT INTO cdm_base_inf (sort_name, sort_level, sort_number, sort_content_name, state, template_content) VALUES (N'客户信息选项卡', 2, 1, N'基本信息', 0, N'client_info_edit_base.aspx');
+INSERT INTO cdm_base_inf (sort_name, sort_level, sort_number, sort_content_name, state, template_content) VALUES (N'客户信息选项卡', 2, 2, N'场地信息', 0, N'client_info_edit_field.aspx');
+INSERT INTO cdm_base_inf (sort_name, sort_level, sort_number, sort_content_name, state, template_content) VALUES (N'客户信息查看选项卡', 2, 1, N'基本信息', 0, N'client_info_view_base.aspx');
