@@ -195,6 +195,17 @@ static class Rewriter
 
     static bool IsCharType(string ty) { ty = ty.ToLowerInvariant(); return ty.Contains("char") || ty.Contains("text") || ty == "uniqueidentifier" || ty == "sysname" || ty == "xml"; }
 
+    // a date literal as SQL Server reads it ('2026/12/9 8:05:01', '2026-1-5') -> 'yyyy-MM-dd[ HH:mm:ss]', so that dates compare as text
+    static readonly Regex DateLit = new(@"^'(\d{4})[-/](\d{1,2})[-/](\d{1,2})(?: (\d{1,2}):(\d{2})(?::(\d{2}))?)?'$");
+    static string DateLiteral(string lit)
+    {
+        var m = DateLit.Match(lit);
+        if (!m.Success) return lit;
+        string d = m.Groups[1].Value + "-" + m.Groups[2].Value.PadLeft(2, '0') + "-" + m.Groups[3].Value.PadLeft(2, '0');
+        if (m.Groups[4].Success) d += " " + m.Groups[4].Value.PadLeft(2, '0') + ":" + m.Groups[5].Value + ":" + (m.Groups[6].Success ? m.Groups[6].Value : "00");
+        return "'" + d + "'";
+    }
+
     /// <summary>Rewrites one T-SQL statement to SQLite. stringParams: lower-cased names of parameters with character types.</summary>
     public static string Rewrite(List<Tok> src, ISchema schema, HashSet<string> stringParams)
     {
@@ -202,6 +213,7 @@ static class Rewriter
         // dbo. prefixes, (nolock) hints, SQLite-reserved words used as plain names
         for (int i = 0; i < t.Count; i++)
         {
+            if (t[i].K == K.Str) t[i] = new Tok(K.Str, DateLiteral(t[i].T));
             if (t[i].K == K.Word && SqliteReserved.Contains(t[i].T) && !(t[i].Is("using") && i + 1 < t.Count && t[i + 1].T == "("))
                 t[i] = new Tok(K.Quoted, "[" + t[i].T + "]");
             if ((t[i].K == K.Word || t[i].K == K.Quoted) && t[i].Name.Equals("dbo", StringComparison.OrdinalIgnoreCase) && i + 1 < t.Count && t[i + 1].T == ".")

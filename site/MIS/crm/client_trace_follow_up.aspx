@@ -37,8 +37,8 @@
                 <tr><th>序号</th><th>客户编码</th><th>客户名称</th><th>拜访时间</th><th>拜访人</th><th>拜访对象</th><th>拜访方式</th><th>拜访目的</th><th>拜访成效</th><th>拜访记录</th><th>跟进状态</th><th>最后回复内容</th></tr>
             </HeaderTemplate>
             <ItemTemplate>
-                <tr id="tr_<%# Repeater1.Items.Count + 1 %>">
-                    <td><%# Repeater1.Items.Count + 1 %></td>
+                <tr id="tr_<%# Container.ItemIndex + 1 %>">
+                    <td><%# Container.ItemIndex + 1 %></td>
                     <td><%# Eval("client_flow_id") %></td>
                     <td><a href="client_view.aspx?client_id=<%# Eval("cid") %>&client_code=<%# Eval("client_flow_id") %>"><%# Eval("client_name") %></a></td>
                     <td><%# GetDateFormatDay(Eval("rDate").ToString()) %></td>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="MIS_crm_client_trace_log_edit" CodeFile="client_trace_log_edit.aspx.cs" %>
+<%@ Page Language="C#" Inherits="MIS_crm_client_trace_log_edit" CodeBehind="client_trace_log_edit.aspx.cs" ValidateRequest="false" %>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head>
 <title></title>
@@ -72,7 +72,7 @@
             <input name="contact_code" id="contact_code" type="hidden" class="Text" value="" style="width:99%;" maxlength="100" runat="server" />
 		    <input type="hidden" name="submit_str" id="submit_str" value=""/>
             <input type="hidden" name="checkform" id="checkform" value=""/>
-            <input type="button" name="add_button" id="add_button" class="button_60px" onmouseout="this.style.backgroundPosition = '0 0';" onmouseover="this.style.backgroundPosition = '0 -21px';" value="编辑" onclick="javascript: if (window.confirm('你确定要编辑本拜访记录吗？')) {fn_Add_Form();}" runat="server" />
+            <input type="button" name="add_button" id="add_button" class="button_60px" onmouseout="this.style.backgroundPosition = '0 0';" onmouseover="this.style.backgroundPosition = '0 -21px';" value="编辑" onclick="javascript: if (window.confirm('你确定要编辑本拜访记录吗？')) {document.getElementById('submit_str').value='edit';document.forms[0].submit();}" runat="server" />
 		</td>
 	</tr>
 </table>
