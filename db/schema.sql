@@ -42,7 +42,7 @@ CREATE TABLE cdm_client_contact_inf (
   contact_name nvarchar(200),
   contact_nick_name nvarchar(200),
   contact_email nvarchar(200),
-  contact_status int,
+  contact_status int DEFAULT 1,
   contact_birthday datetime,
   contact_position nvarchar(200),
   contact_dept nvarchar(200),
@@ -458,6 +458,7 @@ CREATE TABLE CRM_recordsPlan (
 -- drp_weixin_client_apply：009 weixin_out_order_submit, 010 weixin_client_apply, 020 client_apply, 061 iframe_client_apply_delete, 067 client_apply_check, 093 ajax_weixin_out_order_submit_save
 CREATE TABLE drp_weixin_client_apply (
   id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+  input_time datetime,
   is_main_saler int,
   client_contract_name nvarchar(200),
   open_id nvarchar(50),
