@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.IO;
-using System.Net;
-using System.Text;
 using System.Web.Script.Serialization;
 
 namespace Send_getuiNamespace
@@ -40,22 +37,7 @@ namespace Send_getuiNamespace
                 message["request_id"] = Guid.NewGuid().ToString("N");
                 message["audience"] = audience;
                 message["push_message"] = pushMessage;
-                byte[] data = Encoding.UTF8.GetBytes(new JavaScriptSerializer().Serialize(message));
-
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(apiBase.TrimEnd('/') + "/push/list/alias");
-                request.Method = "POST";
-                request.Timeout = 10000;
-                request.ContentType = "application/json; charset=utf-8";
-                request.ContentLength = data.Length;
-                using (Stream s = request.GetRequestStream())
-                {
-                    s.Write(data, 0, data.Length);
-                }
-                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-                {
-                    reader.ReadToEnd();
-                }
+                WeixinfuwuNameSpace.Weixinfuwu.HttpPost(apiBase.TrimEnd('/') + "/push/list/alias", new JavaScriptSerializer().Serialize(message));
             }
             catch
             {

@@ -34,7 +34,7 @@ namespace WeixinfuwuNameSpace
             }
         }
 
-        private static string HttpPost(string url, string body)
+        internal static string HttpPost(string url, string body)
         {
             byte[] data = Encoding.UTF8.GetBytes(body);
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
