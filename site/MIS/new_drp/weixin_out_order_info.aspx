@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Debug="true" Src="weixin_out_order_info.aspx.cs" Inherits="MIS_new_drp_weixin_out_order_info" %>
+<%@ Page Language="C#" AutoEventWireup="true" Debug="true" CodeBehind="weixin_out_order_info.aspx.cs" Inherits="MIS_new_drp_weixin_out_order_info" %>
 <form id="form1" runat="server">
     <div style="color:#00A1EA;padding:0.5em 0.5em 0.5em 0.5em;border-bottom: 1px solid;border-color: #BABABA;">订单时间：<font color="Black"><%=order_time%></font>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<%=order_status_show%><table cellpadding="0" cellspacing="0" border="0" width="98%" align="center" style="margin:0px auto 0px auto;" >
             <tr>

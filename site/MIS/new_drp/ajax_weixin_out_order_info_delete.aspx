@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ajax_weixin_out_order_info_delete.aspx.cs" Inherits="MIS_new_drp_ajax_weixin_out_order_info_delete" %>
