@@ -496,7 +496,7 @@ CREATE TABLE drp_weixin_client_order_list (
   product_count decimal(18,2),
   product_price decimal(18,2),
   order_id nvarchar(50),
-  product_id int,
+  product_id nvarchar(50),
   product_type nvarchar(50)
 );
 
@@ -520,10 +520,10 @@ CREATE TABLE drp_weixin_product_list (
   content_ntext_1 ntext,
   content_ntext_2 ntext,
   promotion_type nvarchar(50),
-  promotion_sale_quantity decimal(18,2),
+  promotion_sale_quantity int,
   promotion_product_code nvarchar(50),
   promotion_product_name nvarchar(200),
-  promotion_quantity decimal(18,2),
+  promotion_quantity int,
   content_4 nvarchar(200)
 );
 

@@ -229,6 +229,7 @@ class Session : IDisposable
                 string bt = row["BaseTableName"] as string, bc = row["BaseColumnName"] as string;
                 if (!string.IsNullOrEmpty(bc)) decl[i] = Schema.Instance.Type(bt, bc) ?? "";
             }
+            name = Regex.Replace(name, @":\d+$", ""); // SQLite numbers a repeated name inside a parenthesized join ("id:2"); SQL Server keeps the column name
             if (!Ident.IsMatch(name)) name = "";
             cols.Add(new Col { Name = name });
         }

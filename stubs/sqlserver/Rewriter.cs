@@ -216,10 +216,11 @@ static class Rewriter
         for (int i = 0; i + 3 < t.Count; i++)
         {
             if (!t[i].Is("join") || t[i + 1].K != K.Word || !(t[i + 2].Is("left") || t[i + 2].Is("right") || t[i + 2].Is("inner"))) continue;
-            int j = i + 3;
-            while (j < t.Count && !t[j].Is("on")) j++;
-            int k = j + 1;
-            while (k < t.Count && !(t[k].Is("on") || t[k].Is("join") || t[k].Is("where") || t[k].Is("order") || t[k].Is("group"))) k++;
+            // each inner JOIN takes the next ON; the ON left over belongs to the outer JOIN ("JOIN a LEFT JOIN b ON x RIGHT JOIN c ON z ON y")
+            int k = i + 3, open = 0;
+            for (; k < t.Count && !(t[k].Is("where") || t[k].Is("order") || t[k].Is("group")); k++)
+                if (t[k].Is("join")) open++;
+                else if (t[k].Is("on") && open-- == 0) break;
             if (k < t.Count && t[k].Is("on")) { t.Insert(k, O(")")); t.Insert(i + 1, O("(")); }
         }
         var tables = new List<string>();

@@ -95,7 +95,7 @@ public partial class MIS_new_drp_weixin_out_order_product_content_03 : System.We
             String out_product_name = dt.Rows[0]["out_product_name"].ToString();
             if (out_product_name + "CS" != "CS")
             {
-                productName.InnerText = product_name;
+                productName.InnerText = out_product_name;
             }
 
         }

@@ -178,10 +178,10 @@ public partial class MIS_new_drp_ajax_weixin_out_order_submit_content : System.W
         {
             string product_code = dtable.Rows[0]["product_code"].ToString();
             string promotion_type = dtable.Rows[0]["promotion_type"].ToString();
-            int promotion_sale_quantity = Convert.ToInt32(dtable.Rows[0]["promotion_sale_quantity"].ToString());
+            int promotion_sale_quantity = 0; int.TryParse(dtable.Rows[0]["promotion_sale_quantity"].ToString(), out promotion_sale_quantity);
             string promotion_product_code = dtable.Rows[0]["promotion_product_code"].ToString();
             string promotion_product_name = dtable.Rows[0]["promotion_product_name"].ToString();
-            int promotion_quantity = Convert.ToInt32(dtable.Rows[0]["promotion_quantity"].ToString());
+            int promotion_quantity = 0; int.TryParse(dtable.Rows[0]["promotion_quantity"].ToString(), out promotion_quantity);
 
             int promotion_result = 0;
 

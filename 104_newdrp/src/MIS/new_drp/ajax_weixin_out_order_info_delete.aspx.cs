@@ -55,7 +55,6 @@ public partial class MIS_new_drp_ajax_weixin_out_order_info_delete : System.Web.
             string sql2=  "insert mis_action_log (source_sort,source_id,identify_info1,inputor,input_time,user_IP,description) Values ('DRP操作','" 
                 +  SqlEscape(now_openid) + "','','" + SqlEscape(now_openid)  + "','" 
                 + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlEscape(user_ip) + "','用户 " + SqlEscape(now_openid) + " 于 "+ DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " 作废了订单："+ SqlEscape(out_order_id) + "。')";
-            myDbConn.ExecSQL(sql2);
             exec_success = myDbConn.ExecSQL(sql1 + ";" + sql2);
             if (exec_success == 0)
             {
@@ -65,7 +64,7 @@ public partial class MIS_new_drp_ajax_weixin_out_order_info_delete : System.Web.
                 string recive_email_username = get_email_username("23.102049", company_domain);
                 if (recive_email_username + "CS" != "CS")
                 {
-                    string recive_email_domain = recive_email_username.Replace(",", "@" + company_domain + ",");
+                    string recive_email_domain = recive_email_username.Replace(",", "@" + company_domain + ",") + "@" + company_domain;
                     string email_subject = client_code + "提交了作废了订单，请查阅！";
                     string email_body = client_code +"于 "+ DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") 
                         + " 作废了自己的订单，请立即查阅！<br><br>客户订单码 ：<a href=\"/mis/mrp/out_order_product_check.asp\" target=\"_blank\"><span style='color:red;font-size:12pt;font-weight:bold;'>" + out_order_id + "</span></a>"
