@@ -201,7 +201,7 @@ public class Issue14_WeixinClientTests
         string id2 = Db.Scalar($"select id from scm_product_list where product_code='{u}P2'").ToString();
         var b = new Browser(null);
         b.Get(P + $"ajax_weixin_cart_product_list_content.aspx?client_code={u}C1&now_openid=op{u}&cart_info={Q($",{id1}$x$2,{id2}$y$3.50,")}");
-        Assert.Equal($"[{{\"id\":\"{id1}\",\"product_code\":\"{u}P1\",\"product_name\":\"{u}苹果\",\"product_spec\":\"1kg\",\"content_3\":\"{u}s.jpg\",\"product_unit\":\"箱\",\"product_count\":\"2\",\"promotion_remark\":\"买一送一\",\"promotion_type\":\"1\",\"promotion_sale_quantity\":\"1.00\",\"promotion_product_code\":\"{u}P2\",\"promotion_product_name\":\"{u}梨\",\"promotion_quantity\":\"1.00\",\"reference_sale_price\":\"10.5\"}}," +
+        Assert.Equal($"[{{\"id\":\"{id1}\",\"product_code\":\"{u}P1\",\"product_name\":\"{u}苹果\",\"product_spec\":\"1kg\",\"content_3\":\"{u}s.jpg\",\"product_unit\":\"箱\",\"product_count\":\"2\",\"promotion_remark\":\"买一送一\",\"promotion_type\":\"1\",\"promotion_sale_quantity\":\"1\",\"promotion_product_code\":\"{u}P2\",\"promotion_product_name\":\"{u}梨\",\"promotion_quantity\":\"1\",\"reference_sale_price\":\"10.5\"}}," +
                      $"{{\"id\":\"{id2}\",\"product_code\":\"{u}P2\",\"product_name\":\"{u}外名梨\",\"product_spec\":\"2kg\",\"content_3\":\"\",\"product_unit\":\"袋\",\"product_count\":\"3.5\",\"promotion_remark\":\"\",\"promotion_type\":\"\",\"promotion_sale_quantity\":\"\",\"promotion_product_code\":\"\",\"promotion_product_name\":\"\",\"promotion_quantity\":\"\",\"reference_sale_price\":\"8\"}}]", b.Html);
         // 没有微信群组的客户：参考售价
         b.Get(P + $"ajax_weixin_cart_product_list_content.aspx?client_code={u}C2&now_openid=op{u}&cart_info={Q($"{id1}$x$1")}");
