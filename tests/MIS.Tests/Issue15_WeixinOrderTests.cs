@@ -250,6 +250,9 @@ public class Issue15_WeixinOrderTests
         Assert.Contains($"\"touser\":\"ob{u}\"", log);
         Assert.DoesNotContain($"oc{u}", log);
         Assert.DoesNotContain($"od{u}", log);
+        // 有 23.102049 权限的 admin 收到审批邮件
+        Assert.Contains(Directory.GetFiles(Path.Combine(SiteFixture.RepoDir, "data", "mail"), "*.eml").Select(File.ReadAllText),
+            t => t.Contains("To: admin@example.com") && Body(t).Contains(order));
     }
 
     [Fact]
