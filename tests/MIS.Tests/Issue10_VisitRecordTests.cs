@@ -26,13 +26,6 @@ public class Issue10_VisitRecordTests
     static string Hidden(string html, string id) =>
         Regex.Match(Regex.Match(html, "<input[^>]*id=\"" + id + "\"[^>]*>").Value, "value=\"([^\"]*)\"").Groups[1].Value;
 
-    static bool Mailed(string to, string text) =>
-        Directory.GetFiles(Path.Combine(SiteFixture.RepoDir, "data", "mail")).Select(File.ReadAllText)
-            .Where(m => m.Contains("To: " + to + "@"))
-            .Any(m => System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(m.Substring(m.IndexOf("\r\n\r\n") + 4).Trim())).Contains(text));
-
-    static string WebapiLog() => File.ReadAllText(Path.Combine(SiteFixture.RepoDir, "data", "webapi.log"));
-
     [Fact]
     public void Add_visit_record_inserts_a_row_per_purpose_updates_the_client_and_notifies_the_reviewers()
     {
@@ -55,8 +48,8 @@ public class Issue10_VisitRecordTests
         Assert.Contains("alert('添加拜访记录成功！')", b.Html);
         Assert.Equal(1, Db.Scalar($"select count(*) from CRM_records where client_flow_id='{c}' and rType=N'{U}回访' and rKind=N'上门' and rResult=N'良好' and rContent='<p>谈妥了</p>' and popedom_username=',{rev},'"));
         Assert.Equal(U + "回访", Db.Scalar($"select client_last_follow_up_record from CRM_client where c_flow_id='{c}'"));
-        Assert.True(Mailed(rev, "client_trace_follow_up_feedback.aspx?record_innerid="));
-        Assert.Contains($"\"alias\":[\"{rev}\"]", WebapiLog());
+        Assert.Contains(Sent.Mails(), m => m.To == rev + "@example.com" && m.Body.Contains("client_trace_follow_up_feedback.aspx?record_innerid="));
+        Assert.Contains($"\"alias\":[\"{rev}\"]", Sent.WebapiLog());
         Assert.Equal(1, Db.Scalar($"select count(*) from crm_file_brower_log where username='{rev}' and file_type='follow_up_feedback'"));
     }
 
@@ -121,7 +114,7 @@ public class Issue10_VisitRecordTests
         Assert.Contains("alert('拜访记录回复成功！')", b.Html);
         Assert.Equal(2, Db.Scalar($"select record_status from CRM_records where record_innerid='{U}f1'"));
         Assert.Equal(1, Db.Scalar($"select count(*) from scm_feedback where feedback_content like '<p>收到，继续跟进</p>%'"));
-        Assert.True(Mailed(sub, U + "f1"));
+        Assert.Contains(Sent.Mails(), m => m.To == sub + "@example.com" && m.Body.Contains(U + "f1"));
 
         b.Get(P + "client_trace_follow_up_feedback.aspx?record_innerid=" + U + "f1");
         Assert.Contains("收到，继续跟进", b.Html);

@@ -57,12 +57,6 @@ public class Issue12_PromotionApplyWeixinTests
     static string Token(string prefix, string suffix) =>
         Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(prefix + DateTime.Now.ToString("yyyyMMddHH") + suffix))).ToLower();
 
-    static string WebapiLog()
-    {
-        var f = Path.Combine(SiteFixture.RepoDir, "data", "webapi.log");
-        return File.Exists(f) ? File.ReadAllText(f) : "";
-    }
-
     [Fact]
     public void Notice_list_shows_notices_by_status()
     {
@@ -258,7 +252,7 @@ public class Issue12_PromotionApplyWeixinTests
             b.Get(Dir + "send_weixin_notice.aspx");
         Assert.Equal(0, N("select count(*) from drp_weixin_send_list where client_code='i12CQ'"));
         Assert.Contains("setTimeout(\"window.self.location='send_weixin_notice.aspx'\",5000);", b.Html);
-        var log = WebapiLog().Split('\n');
+        var log = Sent.WebapiLog().Split('\n');
         Assert.Contains(log, l => l.Contains("\"i12oidQ1\"") && l.Contains("weixin_sales_promotion_inf.aspx?id=" + id));
         Assert.Contains(log, l => l.Contains("\"i12oidQ2\"") && l.Contains("i12推送客户"));
         Assert.DoesNotContain(log, l => l.Contains("\"i12oidQ3\""));
@@ -270,7 +264,7 @@ public class Issue12_PromotionApplyWeixinTests
         var b = new Browser(null);
         b.Get(Dir + "asp_send_weixin.aspx?send_code=" + Token("TOKEN_SALT_PREFIX", "TOKEN_SALT_SUFFIX") + "&client_code=i12C1&client_name=x&out_order_id=i12O103&open_id=i12oid103");
         b.Get(Dir + "asp_send_weixin_deliver.aspx?send_code=" + Token("SALT_PREFIX_PLACEHOLDER", "SALT_SUFFIX_PLACEHOLDER") + "&client_code=i12C1&client_name=x&out_order_id=i12O016&open_id=i12oid016");
-        var log = WebapiLog().Split('\n');
+        var log = Sent.WebapiLog().Split('\n');
         Assert.Contains(log, l => l.Contains("\"i12oid103\"") && l.Contains("审核通过") && l.Contains("weixin_out_order_info.aspx?out_order_id=i12O103"));
         Assert.Contains(log, l => l.Contains("\"i12oid016\"") && l.Contains("已经出库") && l.Contains("weixin_out_order_info.aspx?out_order_id=i12O016"));
     }

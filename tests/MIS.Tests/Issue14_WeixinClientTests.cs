@@ -1,4 +1,3 @@
-using System.Text;
 using Xunit;
 
 namespace MIS.Tests;
@@ -11,19 +10,6 @@ public class Issue14_WeixinClientTests
     static readonly string U = "i14" + Guid.NewGuid().ToString("N")[..6];
 
     static string Q(string s) => Uri.EscapeDataString(s);
-
-    // 邮件目录里发给 to 的邮件正文（base64 解开）
-    static List<string> MailsTo(string to)
-    {
-        var r = new List<string>();
-        foreach (var f in Directory.GetFiles(Path.Combine(SiteFixture.RepoDir, "data", "mail")))
-        {
-            string t = File.ReadAllText(f).Replace("\r\n", "\n");
-            if (!t.Contains("\nTo: " + to + "\n")) continue;
-            r.Add(Encoding.UTF8.GetString(Convert.FromBase64String(t.Substring(t.IndexOf("\n\n")).Replace("\n", ""))));
-        }
-        return r;
-    }
 
     [Fact]
     public void Apply_stores_the_application_mails_the_reviewers_and_shows_it_filled_in()
@@ -51,7 +37,7 @@ public class Issue14_WeixinClientTests
             Assert.Equal($"{u}公司2|小王|13900000002|杭州路2|{u}华东|{u}2|{u}02|0",
                 Db.Scalar($"select client_name+'|'+client_contract_name+'|'+client_contract_phone+'|'+client_address+'|'+area+'|'+area_innerid+'|'+area_all_code+'|'+convert(varchar(10),check_status) from drp_weixin_client_apply where open_id='op{u}2'"));
             foreach (var rev in new[] { u + "r1", u + "r2" })
-                Assert.Contains(MailsTo(rev + "@example.com"), m => m.StartsWith($"{u}公司1于 ") && m.Contains("由小王申请了微信实名认证") && m.Contains("13900000001") && m.Contains("杭州路1"));
+                Assert.Contains(Sent.Mails(), m => m.To == rev + "@example.com" && m.Body.StartsWith($"{u}公司1于 ") && m.Body.Contains("由小王申请了微信实名认证") && m.Body.Contains("13900000001") && m.Body.Contains("杭州路1"));
 
             // 已申请：显示所填内容，不再显示提交按钮；再提交被拒绝
             b.Get(P + $"weixin_client_apply.aspx?openId=op{u}1");

@@ -1,4 +1,3 @@
-using System.Text;
 using Xunit;
 
 namespace MIS.Tests;
@@ -40,7 +39,6 @@ public class Issue15_WeixinOrderTests
 
     static int OrderId(string order) => Convert.ToInt32(Db.Scalar($"select id from drp_weixin_client_order where order_id='{order}'"));
 
-    static string WebapiLog() => File.ReadAllText(Path.Combine(SiteFixture.RepoDir, "data", "webapi.log"));
 
     [Fact]
     public void Redirect_sends_a_known_customer_to_ordering_and_others_to_apply()
@@ -245,14 +243,13 @@ public class Issue15_WeixinOrderTests
         Assert.Equal(2m, Convert.ToDecimal(Db.Scalar($"select product_count from drp_weixin_client_order_list where order_id='{order}' and product_type='1' and product_id='p_{p1}'")));
         Assert.Equal(9.5m, Convert.ToDecimal(Db.Scalar($"select product_price from drp_weixin_client_order_list where order_id='{order}' and product_code='{u}P1'")));
         // 给该客户每个在用的微信联系人发了订单消息
-        string log = WebapiLog();
+        string log = Sent.WebapiLog();
         Assert.Contains($"\"touser\":\"oa{u}\",\"template_id\":\"wxtemplate\",\"url\":\"http://127.0.0.1:8080/mis/new_drp/weixin_out_order_info.aspx?out_order_id={order}&now_openid=oa{u}&client_code={u}C\"", log);
         Assert.Contains($"\"touser\":\"ob{u}\"", log);
         Assert.DoesNotContain($"oc{u}", log);
         Assert.DoesNotContain($"od{u}", log);
         // 有 23.102049 权限的 admin 收到审批邮件
-        Assert.Contains(Directory.GetFiles(Path.Combine(SiteFixture.RepoDir, "data", "mail"), "*.eml").Select(File.ReadAllText),
-            t => t.Contains("To: admin@example.com") && Body(t).Contains(order));
+        Assert.Contains(Sent.Mails(), m => m.To == "admin@example.com" && m.Body.Contains(order));
     }
 
     [Fact]
@@ -338,19 +335,10 @@ public class Issue15_WeixinOrderTests
         Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select orderstat from drp_weixin_client_order where order_id='{u}O1'")));
         Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select count(*) from mis_action_log where source_id='op{u}' and description like N'%作废了订单：{u}O0。'")));
         // 有 23.102049 权限的 admin 收到邮件
-        var mail = Directory.GetFiles(Path.Combine(SiteFixture.RepoDir, "data", "mail"), "*.eml").Select(File.ReadAllText)
-            .Where(t => Body(t).Contains(u + "O0")).ToArray();
+        var mail = Sent.Mails().Where(m => m.Body.Contains(u + "O0")).ToArray();
         Assert.Single(mail);
-        Assert.Contains("To: admin@example.com", mail[0]);
-        Assert.Contains($"{u}C于 ", Body(mail[0]));
-    }
-
-    // 邮件正文（base64）
-    static string Body(string eml)
-    {
-        int i = eml.IndexOf("\r\n\r\n");
-        try { return Encoding.UTF8.GetString(Convert.FromBase64String(eml[(i + 4)..].Replace("\r\n", "").Trim())); }
-        catch (FormatException) { return eml; }
+        Assert.Equal("admin@example.com", mail[0].To);
+        Assert.Contains($"{u}C于 ", mail[0].Body);
     }
 
     [Fact]

@@ -216,8 +216,8 @@ public class Issue9_ContactsPlansTests
             Assert.Equal("<p>客户满意</p>|," + reviewer + ",", Db.Scalar($"select rContent+'|'+popedom_username from CRM_records where client_flow_id='{a}' and rType=N'{purpose}'"));
             Assert.Equal("日常拜访," + purpose, Db.Scalar($"select client_last_follow_up_record from CRM_client where c_flow_id='{a}'"));
             Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select count(*) from crm_file_brower_log where username='{reviewer}' and file_type='follow_up_feedback'")));
-            Assert.Contains(Directory.GetFiles(Path.Combine(SiteFixture.RepoDir, "data", "mail")), f => File.ReadAllText(f).Contains("To: " + reviewer + "@example.com"));
-            Assert.Contains("\"" + reviewer + "\"", File.ReadAllText(Path.Combine(SiteFixture.RepoDir, "data", "webapi.log")));
+            Assert.Contains(Sent.Mails(), m => m.To == reviewer + "@example.com");
+            Assert.Contains("\"" + reviewer + "\"", Sent.WebapiLog());
 
             url = "/MIS/crm/client_trace_plan_finish.aspx?rId=" + rId2;
             br.Get(url);

@@ -101,3 +101,21 @@ public static class Db
         return new SqlCommand(sql, conn).ExecuteScalar();
     }
 }
+
+// 网站发出的东西：data/mail 下的邮件（收件人、解开 base64 的正文）和 Web API 替身收到的消息
+public static class Sent
+{
+    public static List<(string To, string Body)> Mails() =>
+        Directory.GetFiles(Path.Combine(SiteFixture.RepoDir, "data", "mail"), "*.eml").Select(File.ReadAllText).Select(t =>
+        {
+            int i = t.IndexOf("\r\n\r\n");
+            return (Regex.Match(t, "^To: (.*?)\r$", RegexOptions.Multiline).Groups[1].Value,
+                    System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(t[(i + 4)..].Replace("\r\n", "").Trim())));
+        }).ToList();
+
+    public static string WebapiLog()
+    {
+        var f = Path.Combine(SiteFixture.RepoDir, "data", "webapi.log");
+        return File.Exists(f) ? File.ReadAllText(f) : "";
+    }
+}
