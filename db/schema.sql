@@ -459,7 +459,7 @@ CREATE TABLE CRM_records (
   record_innerid nvarchar(50),
   popedom_username nvarchar(4000),
   plan_rid nvarchar(50),
-  record_status int,
+  record_status int DEFAULT 0,
   zf_username nvarchar(200),
   zf_name nvarchar(200),
   last_feedback_content ntext,
@@ -499,7 +499,7 @@ CREATE TABLE CRM_recordsPlan (
 -- drp_weixin_client_apply：009 weixin_out_order_submit, 010 weixin_client_apply, 020 client_apply, 061 iframe_client_apply_delete, 067 client_apply_check, 093 ajax_weixin_out_order_submit_save
 CREATE TABLE drp_weixin_client_apply (
   id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-  input_time datetime,
+  input_time datetime DEFAULT (getdate()),
   is_main_saler int,
   client_contract_name nvarchar(200),
   open_id nvarchar(50),

@@ -66,6 +66,7 @@ namespace Wuqi.Webdiyer
             {
                 object o = ViewState["CurrentPageIndex"];
                 int index = o == null ? 1 : (int)o;
+                if (index > PageCount) index = PageCount;
                 if (index < 1) index = 1;
                 return index;
             }
@@ -88,7 +89,7 @@ namespace Wuqi.Webdiyer
         {
             get
             {
-                if (RecordCount == 0) return 0;
+                if (RecordCount == 0) return 1;
                 return (RecordCount + PageSize - 1) / PageSize;
             }
         }

@@ -46,7 +46,7 @@ public class Issue10_VisitRecordTests
             ["follow_up_effect" + no] = "良好", ["follow_up_result" + no] = "<p>谈妥了</p>"
         });
         Assert.Contains("alert('添加拜访记录成功！')", b.Html);
-        Assert.Equal(1, Db.Scalar($"select count(*) from CRM_records where client_flow_id='{c}' and rType=N'{U}回访' and rKind=N'上门' and rResult=N'良好' and rContent='<p>谈妥了</p>' and popedom_username=',{rev},'"));
+        Assert.Equal(1, Db.Scalar($"select count(*) from CRM_records where client_flow_id='{c}' and rType=N'{U}回访' and rKind=N'上门' and rResult=N'良好' and rContent='<p>谈妥了</p>' and popedom_username=',{rev},' and record_status=0"));
         Assert.Equal(U + "回访", Db.Scalar($"select client_last_follow_up_record from CRM_client where c_flow_id='{c}'"));
         Assert.Contains(Sent.Mails(), m => m.To == rev + "@example.com" && m.Body.Contains("client_trace_follow_up_feedback.aspx?record_innerid="));
         Assert.Contains($"\"alias\":[\"{rev}\"]", Sent.WebapiLog());
@@ -87,7 +87,7 @@ public class Issue10_VisitRecordTests
         Assert.Contains("record_innerid=" + U + "l1\"", b.Html);
         Assert.Contains("record_innerid=" + U + "l2\"", b.Html);
         Assert.DoesNotContain("record_innerid=" + U + "l3\"", b.Html);
-        b.Post(P + "client_trace_follow_up.aspx", new() { ["lookfor"] = "1", ["c_flow_id"] = U + "L2", ["record_status"] = "" });
+        b.Submit(P + "client_trace_follow_up.aspx", new() { ["c_flow_id"] = U + "L2", ["record_status"] = "" });
         Assert.DoesNotContain("record_innerid=" + U + "l1\"", b.Html);
         Assert.Contains("record_innerid=" + U + "l2\"", b.Html);
         Assert.Contains("record_innerid=" + U + "l3\"", b.Html);

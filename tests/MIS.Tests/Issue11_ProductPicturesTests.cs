@@ -299,8 +299,10 @@ public class Issue11_ProductPicturesTests
         SeedProduct("i11tb-p1", "i11绑定甲");
         SeedProduct("i11tb-p2", "i11绑定乙");
         SeedProduct("i11tb-p3", "i11绑定丙");
+        SeedProduct("i11tb-p4", "i11其他丁");
         Db.Exec("insert into drp_weixin_product_top (product_code,weixin_group) values ('i11tb-p1','i11tb-g1');" +
                 "insert into drp_weixin_product_top (product_code,weixin_group) values ('i11tb-p2','i11tb-g1');" +
+                "insert into drp_weixin_product_top (product_code,weixin_group) values ('i11tb-p4','i11tb-g1');" +
                 "insert into drp_weixin_product_top (product_code,weixin_group) values ('i11tb-p3','i11tb-g2')");
         var b = new Browser();
         string url = P + "product_top_management_delete_band.aspx?weixin_group=i11tb-g1";
@@ -313,12 +315,13 @@ public class Issue11_ProductPicturesTests
         Assert.Contains("i11绑定乙", b.Html);
         Assert.DoesNotContain("i11绑定甲", b.Html);
 
-        // 每页 1 条，第 2 页是另一条
-        b.Post(url, new() { ["product_sort"] = "02", ["show_row"] = "1" });
+        // 按名称查、每页 1 条，点第 2 页（表单照原样回发）：是查到的另一条
+        b.Submit(url, new() { ["product_sort"] = "02", ["product_name"] = "绑定", ["show_row"] = "1" });
         string first = Regex.Match(b.Html, "i11绑定[甲乙]").Value;
-        b.Post(url, new() { ["product_sort"] = "02", ["show_row"] = "1", ["__EVENTTARGET"] = "AspNetPager1", ["__EVENTARGUMENT"] = "2" });
+        b.Submit(url, new() { ["__EVENTTARGET"] = "AspNetPager1", ["__EVENTARGUMENT"] = "2" });
         Assert.Single(Regex.Matches(b.Html, "i11绑定[甲乙]"));
         Assert.DoesNotContain(first, b.Html);
+        Assert.DoesNotContain("i11其他丁", b.Html);
     }
 
     [Fact]

@@ -39,16 +39,6 @@ public class Issue12_PromotionApplyWeixinTests
         return string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => r[i].ToString()));
     }
 
-    // 像浏览器一样带上表单里的文本框、隐藏框，再加上 fields
-    static Dictionary<string, string> Inputs(string html, Dictionary<string, string> fields)
-    {
-        var form = new Dictionary<string, string>();
-        foreach (Match m in Regex.Matches(html, "<input name=\"([^\"]+)\"[^>]*?type=\"(?:text|hidden)\"(?:[^>]*?value=\"([^\"]*)\")?"))
-            form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-        foreach (var f in fields) form[f.Key] = f.Value;
-        return form;
-    }
-
     static int N(string sql) => Convert.ToInt32(Db.Scalar(sql));
 
     static string Status(string id) => Db.Scalar($"select promotion_status from drp_weixin_sales_notice where id={id}").ToString();
@@ -153,7 +143,7 @@ public class Issue12_PromotionApplyWeixinTests
         var b = new Browser();
         b.Get(Dir + "client_apply_check.aspx?id=" + add);
         Assert.Contains("value=\"i12新客户\"", b.Html);
-        b.Post(Dir + "client_apply_check.aspx?id=" + add, Inputs(b.Html, new() { ["submit_str"] = "add", ["client_status"] = "1" }));
+        b.Submit(Dir + "client_apply_check.aspx?id=" + add, new() { ["submit_str"] = "add" });
         Assert.Contains("微信实名认证成功，并且客户信息添加成功！", b.Html);
         var code = Db.Scalar("select c_flow_id from CRM_client where cCompany=N'i12新客户'").ToString();
         Assert.Equal("i12新客户联系人", Db.Scalar($"select contact_name from cdm_client_contact_inf where belong_client_flow_id='{code}' and contact_weixin_openid='i12oidCA'"));
@@ -161,13 +151,13 @@ public class Issue12_PromotionApplyWeixinTests
         Assert.Equal(1, N($"select check_status from drp_weixin_client_apply where id={add}"));
 
         // edit：同名客户已存在，审核到该客户
-        Db.Exec("insert into CRM_client (c_flow_id,cCompany,cTel) values ('i12C900',N'i12老客户','021')");
+        Db.Exec("insert into CRM_client (c_flow_id,cCompany,cTel,client_property,client_status,client_protect_status) values ('i12C900',N'i12老客户','021','2','3','1')");
         var edit = Apply("i12老客户", "i12oidCE", 0);
         b.Get(Dir + "client_apply_check.aspx?id=" + edit);
         Assert.Contains("value=\"i12C900\"", b.Html);
-        b.Post(Dir + "client_apply_check.aspx?id=" + edit, Inputs(b.Html, new() { ["submit_str"] = "edit", ["cTel"] = "022" }));
+        b.Submit(Dir + "client_apply_check.aspx?id=" + edit, new() { ["submit_str"] = "edit", ["cTel"] = "022" });
         Assert.Contains("微信实名认证成功，并且客户信息编辑成功！", b.Html);
-        Assert.Equal("022", Db.Scalar("select cTel from CRM_client where c_flow_id='i12C900'"));
+        Assert.Equal("022|2|3|1", Row("select cTel,client_property,client_status,client_protect_status from CRM_client where c_flow_id='i12C900'"));
         Assert.Equal(1, N("select count(*) from cdm_client_contact_inf where belong_client_flow_id='i12C900' and contact_weixin_openid='i12oidCE'"));
         Assert.Equal(1, N($"select check_status from drp_weixin_client_apply where id={edit}"));
 
@@ -175,11 +165,11 @@ public class Issue12_PromotionApplyWeixinTests
         var change = Apply("i12旧名", "i12oidCC", 0);
         var del = Apply("i12待删", "i12oidCD", 0);
         b.Get(Dir + "client_apply_check.aspx?id=" + change);
-        b.Post(Dir + "client_apply_check.aspx?id=" + change, Inputs(b.Html, new() { ["submit_str"] = "change", ["cCompany"] = "i12新名" }));
+        b.Submit(Dir + "client_apply_check.aspx?id=" + change, new() { ["submit_str"] = "change", ["cCompany"] = "i12新名" });
         Assert.Contains("修改客户名称成功！", b.Html);
         Assert.Equal("i12新名", Db.Scalar($"select client_name from drp_weixin_client_apply where id={change}"));
         b.Get(Dir + "client_apply_check.aspx?id=" + del);
-        b.Post(Dir + "client_apply_check.aspx?id=" + del, Inputs(b.Html, new() { ["submit_str"] = "delete" }));
+        b.Submit(Dir + "client_apply_check.aspx?id=" + del, new() { ["submit_str"] = "delete" });
         Assert.Contains("删除微信实名认证成功！", b.Html);
         Assert.Equal(0, N($"select count(*) from drp_weixin_client_apply where id={del}"));
         Assert.Equal(1, N($"select count(*) from drp_weixin_client_apply where id={change}"));

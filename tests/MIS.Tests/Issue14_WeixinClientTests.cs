@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace MIS.Tests;
@@ -38,6 +39,15 @@ public class Issue14_WeixinClientTests
                 Db.Scalar($"select client_name+'|'+client_contract_name+'|'+client_contract_phone+'|'+client_address+'|'+area+'|'+area_innerid+'|'+area_all_code+'|'+convert(varchar(10),check_status) from drp_weixin_client_apply where open_id='op{u}2'"));
             foreach (var rev in new[] { u + "r1", u + "r2" })
                 Assert.Contains(Sent.Mails(), m => m.To == rev + "@example.com" && m.Body.StartsWith($"{u}公司1于 ") && m.Body.Contains("由小王申请了微信实名认证") && m.Body.Contains("13900000001") && m.Body.Contains("杭州路1"));
+
+            // 邮件里的链接（程序拼的 /mis/... 地址）打开这条申请，申请时间是提交时间
+            string id = Db.Scalar($"select id from drp_weixin_client_apply where open_id='op{u}1'").ToString();
+            string link = Regex.Match(Sent.Mails().First(m => m.Body.StartsWith($"{u}公司1于 ")).Body, "href=\"([^\"]*client_apply_check[^\"]*)\"").Groups[1].Value;
+            Assert.Equal("/mis/new_drp/client_apply_check.aspx?id=" + id, link);
+            var admin = new Browser();
+            admin.Get(link);
+            Assert.Contains($"value=\"{u}公司1\"", admin.Html);
+            Assert.Contains($"id=\"registration_time\" type=\"text\" value=\"{DateTime.Now:yyyy/M/d} ", admin.Html);
 
             // 已申请：显示所填内容，不再显示提交按钮；再提交被拒绝
             b.Get(P + $"weixin_client_apply.aspx?openId=op{u}1");

@@ -27,7 +27,7 @@ public class Issue5_ClientTests
     public void Client_management_lists_clients_and_keeps_only_the_searched_ones()
     {
         string u = U();
-        AddClient(u + "a", u + "甲公司");
+        AddClient(u + "a", u + "甲公司", ",client_property", ",'2'");
         AddClient(u + "b", u + "乙公司");
         Db.Exec("insert into scm_product_list (product_code,product_name) values ('" + u + "p',N'" + u + "螺丝');" +
                 "insert into crm_client_product_inf (product_code,demanded_quantity,bind_status,belong_client_flow_id) values ('" + u + "p',5,0,'" + u + "b')");
@@ -40,6 +40,17 @@ public class Issue5_ClientTests
         Assert.Contains(u + "甲公司</a>", b.Html);
         Assert.Contains(u + "乙公司</a>", b.Html);
         Assert.Contains("共2条记录", b.Html);
+        Assert.Contains("<font color=\"green\">国企</font>", b.Html);
+
+        // 每页 1 条翻到第 2 页，再查只有一条的公司：回到第 1/1 页；查不到时也是 1/1 页
+        b.Post("/MIS/crm/client_management.aspx", F("c_flow_id", u, "show_row", "1"));
+        b.Post("/MIS/crm/client_management.aspx", F("c_flow_id", u, "show_row", "1", "__EVENTTARGET", "AspNetPager1", "__EVENTARGUMENT", "2"));
+        Assert.Contains("当前第2/2页", b.Html);
+        b.Post("/MIS/crm/client_management.aspx", F("c_flow_id", u, "cCompany", u + "甲", "show_row", "1"));
+        Assert.Contains(u + "甲公司</a>", b.Html);
+        Assert.Contains("当前第1/1页 共1条记录", b.Html);
+        b.Post("/MIS/crm/client_management.aspx", F("c_flow_id", u + "无", "show_row", "1"));
+        Assert.Contains("当前第1/1页 共0条记录", b.Html);
 
         b.Post("/MIS/crm/client_management.aspx", F("c_flow_id", u, "cCompany", u + "甲", "show_row", "30"));
         Assert.Contains(u + "甲公司</a>", b.Html);
@@ -171,7 +182,7 @@ public class Issue5_ClientTests
                 "insert into mis_table_field_list (table_code,field_code,field_name,field_sort,field_show,rowspan_count,colspan_count) values ('" + u + "B','" + u + "g1',N'字段三',1,'1',1,2)");
         var b = new Browser();
         b.Get("/MIS/crm/database_setup.aspx");
-        Assert.Contains("table_code=" + u + "A';return false;\">" + u + "A</a>", b.Html);
+        Assert.Contains(".src='database_setup_field_list.aspx?table_code=" + u + "A';return false;\">" + u + "A</a>", b.Html);
         Assert.Contains("table_code=" + u + "B';return false;\">" + u + "B</a>", b.Html);
 
         b.Get("/MIS/crm/database_setup_field_list.aspx?table_code=" + u + "A");

@@ -120,6 +120,19 @@ public class Issue6_ClientShareTests
         b.Post(Crm + "client_share_management.aspx", new() { ["cTrade"] = k + "制造业", ["show_row"] = "30" });   // 行业选项是名称（cdm_base_inf 1003）
         Assert.Contains("<td>" + k + "甲</td>", b.Html);
         Assert.DoesNotContain("<td>" + k + "乙</td>", b.Html);
+
+        // 没有 19.101724 的用户：不保护的和自己的保护客户看得到，别的岗位业务员的保护客户看不到
+        Db.Exec($"insert into popedom_user (username,position_inner_id,Y_InterID,popedom) values ('{k}u','','19.101728',1)");
+        Db.Exec($"insert into userinf_view (username,name,position_all_code,assist_position_all_code) values ('{k}u',N'下属','0299','')");
+        Client(k + "3", k + "丙", 1, "", ",client_protect_status", ",0");
+        Client(k + "4", k + "丁", 1, k + "u", ",client_protect_status", ",1");
+        Client(k + "5", k + "戊", 1, "admin", ",client_protect_status", ",1");
+        var low = new Browser(k + "u");
+        low.Get(Crm + "client_share_management.aspx");
+        low.Post(Crm + "client_share_management.aspx", new() { ["c_flow_id"] = k, ["show_row"] = "30" });
+        Assert.Contains("<td>" + k + "丙</td>", low.Html);
+        Assert.Contains("<td>" + k + "丁</td>", low.Html);
+        Assert.DoesNotContain(k + "戊", low.Html);
     }
 
     [Fact]

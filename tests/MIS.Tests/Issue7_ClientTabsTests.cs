@@ -67,6 +67,9 @@ public class Issue7_ClientTabsTests
         AddEditDelete("client_info_edit_legal", cid, k, "crm_client_legal_inf", "contact_name", "contact_flow_id", "contact_status", "contact_code",
             new() { ["contact_name"] = k + "丙", ["contact_mobile"] = "139", ["contact_pic_1"] = "<img src=\"a.jpg\">" }, k + "L", "法人代表：“" + k + "丙”已存在！", k + "新名");
         Assert.Equal("<img src=\"a.jpg\">", Db.Scalar($"select contact_pic_1 from crm_client_legal_inf where contact_name=N'{k}丙'"));
+        var b = new Browser();
+        b.Get("/MIS/crm/client_info_edit_legal.aspx?client_id=" + cid);
+        Assert.Contains("<tr id=\"s1\"", b.Html);   // 行号从 1 起
     }
 
     [Fact]

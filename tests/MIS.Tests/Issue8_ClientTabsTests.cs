@@ -132,6 +132,10 @@ public class Issue8_ClientTabsTests
         b.Get(Crm + "client_info_view_product.aspx?client_id=" + cid);
         Assert.Contains(">" + code + "a</td>", b.Html);
         Assert.Contains(">螺丝</td>", b.Html);
+        // 每行和表头一样 10 格，物料编码在第 4 格
+        var row = Regex.Match(b.Html, "<tr id=\"s\\d+\"[^>]*>(.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        Assert.Equal(10, Regex.Matches(row, "<td").Count);
+        Assert.Contains(">" + code + "a</td>", Regex.Matches(row, "<td[^>]*>.*?</td>")[3].Value);
         Assert.Contains(">12.5</td>", b.Html);
         Assert.Contains(">" + code + "b</td>", b.Html);
         Assert.DoesNotContain(code + "c", b.Html);
@@ -195,12 +199,13 @@ public class Issue8_ClientTabsTests
     public void Contact_iframe_fills_the_parent_with_one_active_contact()
     {
         string f = "i8" + Guid.NewGuid().ToString("N").Substring(0, 12);
-        Db.Exec($"insert into cdm_client_contact_inf (contact_flow_id, contact_name, contact_mobile, contact_status) values ('{f}1', N'赵六', '139', 1);" +
+        Db.Exec($"insert into cdm_client_contact_inf (contact_flow_id, contact_name, contact_mobile, city_all_name, contact_status) values ('{f}1', N'赵六', '139', N'Shaanxi Xi''an', 1);" +
                 $"insert into cdm_client_contact_inf (contact_flow_id, contact_name, contact_status) values ('{f}2', N'钱七', 0)");
         var b = new Browser();
         b.Get(Crm + "iframe_client_info_add_contact.aspx?contact_code=" + f + "1");
         Assert.Contains("parent.document.getElementById('contact_name').value='赵六';", b.Html);
         Assert.Contains("parent.document.getElementById('contact_mobile').value='139';", b.Html);
+        Assert.Contains("parent.document.getElementById('city_all_name').value='Shaanxi Xi\\u0027an';", b.Html);
         b.Get(Crm + "iframe_client_info_add_contact.aspx?contact_code=" + f + "2");
         Assert.DoesNotContain("<script", b.Html);
     }

@@ -1,6 +1,7 @@
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static MIS.Tests.Browser;
 
 namespace MIS.Tests;
 
@@ -9,29 +10,6 @@ namespace MIS.Tests;
 public class Issue9_ContactsPlansTests
 {
     static string Key() => "i9" + Guid.NewGuid().ToString("N")[..8];
-
-    // 像浏览器一样回发整张表单：页面上的 input（按钮、复选框除外）、select 的选中项、textarea，再盖上 overrides
-    static Dictionary<string, string> Form(string html, Dictionary<string, string> overrides)
-    {
-        var f = new Dictionary<string, string>();
-        string Attr(string tag, string name) { var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase); return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null; }
-        foreach (Match m in Regex.Matches(html, "<input\\s(?:[^>\"']|\"[^\"]*\"|'[^']*')*>", RegexOptions.IgnoreCase))
-        {
-            string name = Attr(m.Value, "name"), type = (Attr(m.Value, "type") ?? "text").ToLower();
-            if (name != null && type != "button" && type != "submit" && type != "checkbox") f[name] = Attr(m.Value, "value") ?? "";
-        }
-        foreach (Match m in Regex.Matches(html, "<select\\s([^>]*)>(.*?)</select>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
-        {
-            var o = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-            if (!o.Success) o = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"");
-            string name = Attr(" " + m.Groups[1].Value, "name");
-            if (name != null) f[name] = o.Success ? WebUtility.HtmlDecode(o.Groups[1].Value) : "";
-        }
-        foreach (Match m in Regex.Matches(html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-            f[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-        foreach (var o in overrides) f[o.Key] = o.Value;
-        return f;
-    }
 
     static void Client(string k, string company, int protect = 0) =>
         Db.Exec($"insert into CRM_client (c_flow_id,c_own_id,cCompany,client_status,client_property,cUser,cUsername,history_time,client_protect_status) values ('{k}','',N'{company}',1,'0',N'管理员','admin',getdate(),{protect})");
@@ -71,6 +49,7 @@ public class Issue9_ContactsPlansTests
         string url = "/MIS/crm/client_contact_edit.aspx?contact_id=" + idA;
         br.Get(url);
         Assert.Contains("value=\"张" + a + "\"", br.Html);
+        Assert.Contains("user_pic/" + a + "k.jpg", br.Html);
         br.Post(url, Form(br.Html, new() { ["submit_str"] = "edit", ["contact_mobile"] = "13911112222", ["contact_dept"] = "销售部" }));
         Assert.Contains("alert('客户联系人信息编辑成功！');window.self.location='client_contact_edit.aspx?contact_id=" + idA + "'", br.Html);
         Assert.Equal("13911112222|销售部|admin|1", Db.Scalar($"select contact_mobile+'|'+contact_dept+'|'+editor+'|'+cast(contact_status as varchar) from cdm_client_contact_inf where id={idA}"));
@@ -96,6 +75,7 @@ public class Issue9_ContactsPlansTests
         br.Get(url);
         Assert.Contains("value=\"张" + a + "\"", br.Html);
         Assert.Contains("value=\"客户" + a + "\"", br.Html);
+        Assert.Contains("user_pic/" + a + "k.jpg", br.Html);
         br.Post(url, Form(br.Html, new() { ["submit_str"] = "delete" }));
         Assert.DoesNotContain("alert(", br.Html);
         Assert.Equal(1L, Convert.ToInt64(Db.Scalar($"select contact_status from cdm_client_contact_inf where id={id}")));
@@ -125,6 +105,7 @@ public class Issue9_ContactsPlansTests
     {
         string a = Key(), b = Key();
         Client(a, "甲" + a); Client(b, "乙" + b);
+        Db.Exec($"update CRM_client set client_property='2' where c_flow_id='{b}'");
         var br = new Browser();
         br.Get("/MIS/crm/client_trace_plan_add.aspx");
         Assert.Contains("甲" + a, br.Html);
@@ -132,6 +113,7 @@ public class Issue9_ContactsPlansTests
         br.Post("/MIS/crm/client_trace_plan_add.aspx", Form(br.Html, new() { ["cCompany"] = "乙" + b }));
         Assert.Contains("乙" + b, br.Html);
         Assert.DoesNotContain("甲" + a, br.Html);
+        Assert.Contains("<font color=\"green\">国企</font>", br.Html);
     }
 
     [Fact]

@@ -82,6 +82,34 @@ public class Browser
         Html = r.Content.ReadAsStringAsync().Result;
         return r;
     }
+
+    // 像浏览器一样回发上次取回的表单，再盖上 fields
+    public HttpResponseMessage Submit(string url, Dictionary<string, string> fields) => Post(url, Form(Html, fields));
+
+    // 浏览器回发的整张表单：页面上的 input（按钮除外，复选框、单选框只取勾上的）、select 的选中项（或第一项）、textarea，再盖上 overrides
+    public static Dictionary<string, string> Form(string html, Dictionary<string, string> overrides)
+    {
+        var f = new Dictionary<string, string>();
+        string Attr(string tag, string name) { var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase); return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null; }
+        foreach (Match m in Regex.Matches(html, "<input\\s(?:[^>\"']|\"[^\"]*\"|'[^']*')*>", RegexOptions.IgnoreCase))
+        {
+            string name = Attr(m.Value, "name"), type = (Attr(m.Value, "type") ?? "text").ToLower();
+            if (name == null || type is "button" or "submit" or "image" or "file") continue;
+            if (type is "checkbox" or "radio") { if (Regex.IsMatch(m.Value, "\\schecked[\\s=/>]", RegexOptions.IgnoreCase)) f[name] = Attr(m.Value, "value") ?? "on"; }
+            else f[name] = Attr(m.Value, "value") ?? "";
+        }
+        foreach (Match m in Regex.Matches(html, "<select\\s([^>]*)>(.*?)</select>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
+        {
+            var o = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+            if (!o.Success) o = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"");
+            string name = Attr(" " + m.Groups[1].Value, "name");
+            if (name != null && o.Success) f[name] = WebUtility.HtmlDecode(o.Groups[1].Value);
+        }
+        foreach (Match m in Regex.Matches(html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+            f[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+        foreach (var o in overrides) f[o.Key] = o.Value;
+        return f;
+    }
 }
 
 // 直接读写替身数据库，和网站自己读到的是同一份

@@ -221,6 +221,7 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
             contact_status.Value = myTable3.Rows[0]["contact_status"].ToString();
             contact_name.Value = myTable3.Rows[0]["contact_name"].ToString();
             contact_code.Value = myTable3.Rows[0]["contact_flow_id"].ToString();
+            contact_flow_id = myTable3.Rows[0]["contact_flow_id"].ToString();
             contact_nick_name.Value = myTable3.Rows[0]["contact_nick_name"].ToString();
             contact_sex.Value = myTable3.Rows[0]["contact_sex"].ToString();
             contact_birthday.Value = myTable3.Rows[0]["contact_birthday"].ToString();

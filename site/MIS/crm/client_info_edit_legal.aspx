@@ -68,8 +68,8 @@
     </tr>
 </HeaderTemplate>
 <ItemTemplate>
-    <tr id="s<%# Repeater1.Items.Count + 1 %>" bgcolor="#ffffff" style="cursor:pointer;" onclick="selectRow('s<%# Repeater1.Items.Count + 1 %>','<%# Eval("contact_flow_id") %>');">
-        <td align="center" height="24px"><%# Repeater1.Items.Count + 1 %></td>
+    <tr id="s<%# Container.ItemIndex + 1 %>" bgcolor="#ffffff" style="cursor:pointer;" onclick="selectRow('s<%# Container.ItemIndex + 1 %>','<%# Eval("contact_flow_id") %>');">
+        <td align="center" height="24px"><%# Container.ItemIndex + 1 %></td>
         <td align="center" height="24px"><%# Eval("contact_name") + "" %></td>
         <td align="center" height="24px"><%# Eval("contact_mobile") + "" %></td>
         <td align="center" height="24px"><%# Eval("contact_email") + "" %></td>

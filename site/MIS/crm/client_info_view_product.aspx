@@ -25,6 +25,9 @@
             </HeaderTemplate>
             <ItemTemplate>
             <tr id="s<%# Repeater1.Items.Count + 1 %>" bgcolor='#ffffff' style="cursor:pointer;" onclick="selectRow('s<%# Repeater1.Items.Count + 1 %>','<%# Eval("id")%>','<%# Eval("product_code")%>');">
+                <td align="center" height="24px"><%# Container.ItemIndex + 1 %></td>
+                <td align="center" height="24px"><input type="checkbox" id="chklist_<%# Eval("id")%>" /></td>
+                <td align="center" height="24px"><%# Eval("id")%></td>
                 <td align="center" height="24px"><%# Eval("product_code")%></td>
                 <td align="center" height="24px"><%# Eval("product_name")%></td>
                 <td align="center" height="24px"><%# Eval("product_spec")%></td>

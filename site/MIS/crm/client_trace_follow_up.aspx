@@ -27,7 +27,7 @@
         <option value="1">已结案</option>
     </select>
     拜访时间 <input type="text" id="rDate_start" runat="server" /> - <input type="text" id="rDate_end" runat="server" />
-    每页 <input type="text" id="show_row" runat="server" />
+    每页 <input type="text" id="show_row" runat="server" value="30" />
     <input type="submit" value="查询" />
     <%=search_term_down_content %>
     <%=search_result_up_content %>

@@ -15,29 +15,29 @@
         <td>物料子类：</td>
         <td><select id="Y_FullNumber" name="Y_FullNumber" runat="server"></select></td>
         <td>物料规格：</td>
-        <td><input type="text" name="product_spec" value="" /></td>
+        <td><input type="text" id="product_spec" name="product_spec" value="" runat="server" /></td>
         <td>关联公司：</td>
-        <td><input type="text" name="link_company_id" value="" /></td>
+        <td><input type="text" id="link_company_id" name="link_company_id" value="" runat="server" /></td>
     </tr>
     <tr>
         <td>物料编号：</td>
-        <td><input type="text" name="product_code" value="" /></td>
+        <td><input type="text" id="product_code" name="product_code" value="" runat="server" /></td>
         <td>物料名称：</td>
-        <td><input type="text" name="product_name" value="" /></td>
+        <td><input type="text" id="product_name" name="product_name" value="" runat="server" /></td>
         <td>辅助信息：</td>
-        <td><input type="text" name="assist_info" value="" /></td>
+        <td><input type="text" id="assist_info" name="assist_info" value="" runat="server" /></td>
         <td>使用中：</td>
-        <td><select name="product_using"><option value="">请选择</option><option value="0">是</option><option value="1">否</option></select></td>
+        <td><select id="product_using" name="product_using" runat="server"><option value="">请选择</option><option value="0">是</option><option value="1">否</option></select></td>
     </tr>
     <tr>
         <td>物料型号：</td>
-        <td><input type="text" name="product_model" value="" /></td>
+        <td><input type="text" id="product_model" name="product_model" value="" runat="server" /></td>
         <td>父物料代码：</td>
-        <td><input type="text" name="product_parent_code" value="" /></td>
+        <td><input type="text" id="product_parent_code" name="product_parent_code" value="" runat="server" /></td>
         <td>组成材料：</td>
-        <td><input type="text" name="buildup_materiel" value="" /></td>
+        <td><input type="text" id="buildup_materiel" name="buildup_materiel" value="" runat="server" /></td>
         <td>显示</td>
-        <td><input type="text" name="show_row" value="30" /><input type="submit" value="查询" /></td>
+        <td><input type="text" id="show_row" name="show_row" value="30" runat="server" /><input type="submit" value="查询" /></td>
     </tr>
 </table>
 <%= search_term_down_content %>

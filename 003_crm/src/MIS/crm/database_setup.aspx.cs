@@ -38,7 +38,7 @@ public class MIS_crm_database_setup : System.Web.UI.Page, System.Web.SessionStat
                 String v_table_code = dtrootmenu.Rows[i]["table_code"].ToString();
                 v_menu = v_menu+"<img border=0 src=\"../images/openfile.gif\" align=\"absmiddle\"><a href=\"void(0)\" "
                 +"onclick=\"javascript:document.getElementById('field_info')"
-                +".src='database_setup_field_list.asp?table_code="+v_table_code+"';return false;\">"+v_table_code +"</a><br/>";
+                +".src='database_setup_field_list.aspx?table_code="+v_table_code+"';return false;\">"+v_table_code +"</a><br/>";
             }
         }
         return v_menu;

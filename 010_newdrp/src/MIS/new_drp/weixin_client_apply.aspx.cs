@@ -121,8 +121,9 @@ public class MIS_new_drp_weixin_client_apply: System.Web.UI.Page
                 if (username_get + "CS" != "CS")//如果管理部人员不为空，则发送邮件
                 {
                     string send_email_username = (username_get + ",").Replace(",", "@" + company_domain + ",");
+                    string apply_id = objCon.GetDataSet("select max(id) as id from drp_weixin_client_apply where open_id='" + EscapeSql(open_id) + "'", "idTable").Tables["idTable"].Rows[0]["id"].ToString();//新申请的ID，审核页按ID打开
                     string title = client_name + "当前申请了微信实名认证，请审批！";//邮件标题
-                    string content = client_name + "于 " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " 由" + client_contract_name + "申请了微信实名认证，请立即审批！<br><br>手机号码 ：<a href=\"/mis/new_drp/client_apply_check.aspx?open_id=" + open_id + "\" target=\"_blank\"><span style='color:red;font-size:12pt;font-weight:bold;'>" + client_contract_phone + "</span></a><br>联系地址：<br>" + client_address + "<br><br><P align=right>点晴MIS系统管理员<br>" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "</P><br><br><br><P align=center><font color=red><b>本信息为点晴MIS系统自动生成，请勿回复！</b></font></P>";//邮件内容
+                    string content = client_name + "于 " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " 由" + client_contract_name + "申请了微信实名认证，请立即审批！<br><br>手机号码 ：<a href=\"/mis/new_drp/client_apply_check.aspx?id=" + apply_id + "\" target=\"_blank\"><span style='color:red;font-size:12pt;font-weight:bold;'>" + client_contract_phone + "</span></a><br>联系地址：<br>" + client_address + "<br><br><P align=right>点晴MIS系统管理员<br>" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "</P><br><br><br><P align=center><font color=red><b>本信息为点晴MIS系统自动生成，请勿回复！</b></font></P>";//邮件内容
                     objSendEmail.Send_mail(send_email_username, title, content);//发送邮件给指定的email_address，邮箱间用"，"号分割
                 }
                 #endregion

@@ -916,20 +916,21 @@ public class MIS_crm_client_management : System.Web.UI.Page, System.Web.SessionS
 
     protected string Getclient_property(string info_time)
     {
+        string property_code = info_time;
         info_time = "民营";
-        if (info_time + "CS" == "1CS")
+        if (property_code + "CS" == "1CS")
         {
             info_time = "<font color=\"blue\">个体</font>";
         }
-        if (info_time + "CS" == "2CS")
+        if (property_code + "CS" == "2CS")
         {
             info_time = "<font color=\"green\">国企</font>";
         }
-        if (info_time + "CS" == "3CS")
+        if (property_code + "CS" == "3CS")
         {
             info_time = "<font color=\"#800040\">外资</font>";
         }
-        if (info_time + "CS" == "4CS")
+        if (property_code + "CS" == "4CS")
         {
             info_time = "<font color=\"#408080\">其它</font>";
         }

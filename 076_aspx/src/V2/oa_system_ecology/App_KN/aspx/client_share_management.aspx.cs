@@ -59,7 +59,26 @@ public partial class MIS_crm_client_share_management : System.Web.UI.Page
             get_client_source();
         }
 
+        get_user_info(user_username);
         searchOrders();
+    }
+
+    //取当前用户的姓名、部门和岗位编码（查询保护客户时用）
+    private void get_user_info(string username)
+    {
+        DbConnNameSpace.DbConn my_db = new DbConnNameSpace.DbConn();
+        DataTable user_table = my_db.GetDataSet("select name,userdept,position_all_code,assist_position_all_code from userinf_view where username='" + SqlText(username) + "'", "menuTable").Tables["menuTable"];
+        if (user_table != null && user_table.Rows.Count > 0)
+        {
+            user_name = user_table.Rows[0]["name"].ToString();
+            user_dept = user_table.Rows[0]["userdept"].ToString();
+            user_position_all_code = user_table.Rows[0]["position_all_code"].ToString();
+            user_assist_position_all_code = user_table.Rows[0]["assist_position_all_code"].ToString();
+            if (user_assist_position_all_code + "CS" == "CS")
+            {
+                user_assist_position_all_code = "jalnevik2015";
+            }
+        }
     }
 
     private static string SqlText(string value)
