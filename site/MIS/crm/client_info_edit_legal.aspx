@@ -19,6 +19,14 @@
     </style>
     <script src="/VAM/_Public/Scripts/jquery-1.4.2.min.js" type="text/javascript"></script>
 <script src="../_Public/Scripts/legalInfo.js?v=2015-04-06" type="text/javascript"></script>
+<script type="text/javascript">
+    //点选一行：记下法人代表编号，隐藏框架读入该行填表，显示录入表
+    function selectRow(obj, contact_flow_id) {
+        document.getElementById('contact_code').value = contact_flow_id;
+        document.getElementById('hidden_iframe').src = 'iframe_client_info_add_legal.aspx?contact_code=' + encodeURIComponent(contact_flow_id);
+        document.getElementById('ct270').style.display = '';
+    }
+</script>
 <link href="/VAM/_Public/Css/css.css" rel="stylesheet" type="text/css" /><style type="text/css">
 
 </style></head>
@@ -143,6 +151,7 @@
         <td height="24px" width="9%" class="category">身份证正面：</td>
         <td height="24px" width="16%" class="tdtext" colspan="7">
 			<textarea class="textarea" name="contact_pic_1" id="contact_pic_1" cols="0" rows="0" style="display:none;" runat="server"></textarea>
+            <iframe id="richedit_contact_pic_1" name="richedit_contact_pic_1" src="../simple_editor/editor.htm?id=contact_pic_1" frameborder="0" scrolling="no" width="100%" height="250px;"></iframe>
             <input type="button" value="选择文件" onclick="loadpic_id(1);">        
             <iframe id="up_pic_1" name="up_pic_1" scrolling="no" frameborder="0" marginheight="0" marginwidth="0" width="300px" height="100%"></iframe>
             <div style="width:55%;height:290px" id="pic_show_div_1">                
@@ -154,6 +163,7 @@
         <td height="24px" width="9%" class="category">身份证反面：</td>
         <td height="24px" width="16%" class="tdtext" colspan="7">
             <textarea class="textarea" name="contact_pic_2" id="contact_pic_2" cols="0" rows="0" style="display:none;" runat="server"></textarea>
+            <iframe id="richedit_contact_pic_2" name="richedit_contact_pic_2" src="../simple_editor/editor.htm?id=contact_pic_2" frameborder="0" scrolling="no" width="100%" height="250px;"></iframe>
             <input type="button" value="选择文件" onclick="loadpic_id(2);">
             <iframe id="up_pic_2" name="up_pic_2" scrolling="no" frameborder="0" marginheight="0" marginwidth="0" width="300px" height="100%"></iframe>
             <div style="width:55%;height:290px" id="pic_show_div_2">
@@ -170,7 +180,7 @@
             <input type="hidden" name="cid" id="cid" value="" runat="server" />
             <input type="hidden" name="belong_client_flow_id" id="belong_client_flow_id" value="" runat="server" />
             <input type="hidden" name="submit_str" id="submit_str" value="" />
-            <input type="button" value="新增" onclick="document.getElementById('submit_str').value='add';document.getElementById('form1').submit();" />
+            <input type="button" value="新增" onclick="if(document.getElementById('ct270').style.display=='none'){document.getElementById('ct270').style.display='';return;}document.getElementById('submit_str').value='add';document.getElementById('form1').submit();" />
             <input type="button" value="修改" onclick="document.getElementById('submit_str').value='edit';document.getElementById('form1').submit();" />
             <input type="button" value="作废" onclick="document.getElementById('submit_str').value='delete';document.getElementById('form1').submit();" />
         </td>
