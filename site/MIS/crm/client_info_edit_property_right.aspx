@@ -1,6 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_info_edit_property_right.aspx.cs" ValidateRequest="false" Inherits="MIS_crm_client_info_edit_property_right" %>
 <html>
 <head>
+<script type="text/javascript">
+    //点选一行：记下知识产权编号，隐藏框架读入该行填表
+    function selectRow(obj, property_right_flow_id) {
+        document.getElementById('property_right_code').value = property_right_flow_id;
+        document.getElementById('hidden_iframe').src = 'iframe_client_info_add_property_right.aspx?property_right_code=' + encodeURIComponent(property_right_flow_id);
+    }
+</script>
 </head>
 <body>
 <form id="form1" runat="server">
@@ -36,6 +43,7 @@
         <td height="24px" width="9%" class="category">附件上传：</td>
         <td height="24px" width="16%" class="tdtext" colspan="7">
 			<textarea class="textarea" name="property_right_pic_1" id="property_right_pic_1" runat="server" cols="0" rows="0" style="display:none;"></textarea>
+            <iframe id="richedit_property_right_pic_1" name="richedit_property_right_pic_1" src="../simple_editor/editor.htm?id=property_right_pic_1" frameborder="0" scrolling="no" width="100%" height="250px;"></iframe>
             <input type="hidden" id="property_right_code" name="property_right_code" runat="server" value="" />  
             <input type="hidden" id="tr_num" name="tr_num" runat="server" value="" />  
             <input type="hidden" name="cid" id="cid" runat="server" value="" />
