@@ -1,6 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_info_edit_shareholder.aspx.cs" ValidateRequest="false" Inherits="MIS_crm_client_info_edit_shareholder" %>
 <html>
 <head>
+<script type="text/javascript">
+    //点选一行：记下股东编号，隐藏框架读入该行填表
+    function selectRow(obj, contact_flow_id) {
+        document.getElementById('contact_code').value = contact_flow_id;
+        document.getElementById('hidden_iframe').src = 'iframe_client_info_add_shareholder.aspx?contact_code=' + encodeURIComponent(contact_flow_id);
+    }
+</script>
 </head>
 <body>
 <form id="form1" runat="server">
@@ -80,11 +87,13 @@
         <td height="24px" width="9%" class="category">身份证正面：</td>
         <td height="24px" width="16%" class="tdtext" colspan="7">
 			<textarea class="textarea" name="contact_pic_1" id="contact_pic_1" cols="0" rows="0" style="display:none;" runat="server"></textarea>
+            <iframe id="richedit_contact_pic_1" name="richedit_contact_pic_1" src="../simple_editor/editor.htm?id=contact_pic_1" frameborder="0" scrolling="no" width="100%" height="250px;"></iframe>
         </td>
     </tr>
     <tr>
         <td class="tdtext" colspan="8">
             <textarea class="textarea" name="contact_pic_2" id="contact_pic_2" cols="0" rows="0" style="display:none;" runat="server"></textarea>
+            <iframe id="richedit_contact_pic_2" name="richedit_contact_pic_2" src="../simple_editor/editor.htm?id=contact_pic_2" frameborder="0" scrolling="no" width="100%" height="250px;"></iframe>
         </td>
     </tr>
     <tr>
