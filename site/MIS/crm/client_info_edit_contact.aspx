@@ -8,11 +8,20 @@
     <script src="../../Js/JHControl.js" type="text/javascript"></script>
     <script src="../../Js/public.js" type="text/javascript"></script>
     <script src="../../Js/My97DatePicker/WdatePicker.js" type="text/javascript"></script>
+    <script type="text/javascript">
+        //点选一行（或行内编辑按钮）：记下联系人编号，隐藏框架读入该联系人填表
+        function selectRow(obj, contact_flow_id) {
+            document.getElementById('contact_code').value = contact_flow_id;
+            document.getElementById('hidden_iframe').src = 'iframe_client_info_add_contact.aspx?contact_code=' + encodeURIComponent(contact_flow_id);
+        }
+        //只读的生日框：点一下即可输入
+        function SelectDate(obj) { obj.readOnly = false; obj.focus(); }
+    </script>
 </head>
 <body>
 <form id="form1" runat="server">
       <asp:Repeater ID="Repeater1" runat="server">
-            <HeaderTemplate>
+            <HeaderTemplate><table>
                 <tr id="Tr1_0" bgcolor="#f0f0f0">
                     <td height="24px" class="tdajust" align="center">选择</td>
                     <td height="24px" class="tdajust" align="center">序号</td>
@@ -69,7 +78,7 @@
         <td height="24px" width="9%" class="category" rowspan="4">
             照片：</td>
         <td height="24px" width="16%" class="tdtext" rowspan="5">
-            <p align="center"><img src="../../files/user_pic/<%=HttpUtility.HtmlAttributeEncode(HttpUtility.UrlPathEncode(contact_flow_id)) %>.jpg" height="120" onerror="this.src='../../files/user_pic/bj.jpg'" alt="" /></p>
+            <p align="center"><img src="../../files/user_pic/<%=HttpUtility.HtmlAttributeEncode(HttpUtility.UrlPathEncode(contact_flow_id)) %>.jpg" height="120" onerror="this.onerror=null;this.src='../../files/user_pic/bj.jpg'" alt="" /></p>
         </td>
     </tr>
     <tr>
