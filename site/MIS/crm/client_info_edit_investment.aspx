@@ -57,27 +57,11 @@
         }
 
         /*
-        复选框单选控制
+        点选一行：记下投融资编号，隐藏框架读入该行填表
         */
         function selectRow(obj, num) {
-            var trObj = document.getElementById(obj);
-            var trNum = document.getElementById("tr_num");
-            if (document.getElementById("chklist_" + num).checked == true) {
-                document.getElementById("chklist_" + num).checked = false;
-                trObj.style.backgroundColor = "#ffffff";
-                trNum.value = "";
-            } else {
-                document.getElementById("chklist_" + num).checked = true;
-                trObj.style.backgroundColor = "#ffec8b";
-                //复选框单选控制
-                if (trNum.value != num) {
-                    if (trNum.value != "") {
-                        document.getElementById("s" + trNum.value).style.backgroundColor = "#ffffff";
-                        document.getElementById("chklist_" + trNum.value).checked = false;
-                    }
-                }
-                trNum.value = num;
-            }
+            document.getElementById("investment_code").value = num;
+            document.getElementById("hidden_iframe").src = "iframe_client_info_add_investment.aspx?investment_code=" + encodeURIComponent(num);
         }
 
         //选中
