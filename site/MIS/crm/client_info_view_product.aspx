@@ -4,6 +4,13 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head>
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <script type="text/javascript">
+        //点选一行：记下产品绑定编号，隐藏框架读入该产品填明细
+        function selectRow(obj, id, product_code) {
+            document.getElementById('id').value = id;
+            document.getElementById('hidden_iframe').src = 'iframe_client_info_add_product.aspx?id=' + encodeURIComponent(id);
+        }
+    </script>
 </head>
 <body>
 <form id="form1" runat="server">
