@@ -8,15 +8,6 @@
     <script src="../../Js/JHControl.js" type="text/javascript"></script>
     <script src="../../Js/public.js" type="text/javascript"></script>
     <script src="../../Js/My97DatePicker/WdatePicker.js" type="text/javascript"></script>
-    <script type="text/javascript">
-        //点选一行（或行内编辑按钮）：记下联系人编号，隐藏框架读入该联系人填表
-        function selectRow(obj, contact_flow_id) {
-            document.getElementById('contact_code').value = contact_flow_id;
-            document.getElementById('hidden_iframe').src = 'iframe_client_info_add_contact.aspx?contact_code=' + encodeURIComponent(contact_flow_id);
-        }
-        //只读的生日框：点一下即可输入
-        function SelectDate(obj) { obj.readOnly = false; obj.focus(); }
-    </script>
 </head>
 <body>
 <form id="form1" runat="server">

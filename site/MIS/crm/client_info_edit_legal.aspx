@@ -19,14 +19,6 @@
     </style>
     <script src="/VAM/_Public/Scripts/jquery-1.4.2.min.js" type="text/javascript"></script>
 <script src="../_Public/Scripts/legalInfo.js?v=2015-04-06" type="text/javascript"></script>
-<script type="text/javascript">
-    //点选一行：记下法人代表编号，隐藏框架读入该行填表，显示录入表
-    function selectRow(obj, contact_flow_id) {
-        document.getElementById('contact_code').value = contact_flow_id;
-        document.getElementById('hidden_iframe').src = 'iframe_client_info_add_legal.aspx?contact_code=' + encodeURIComponent(contact_flow_id);
-        document.getElementById('ct270').style.display = '';
-    }
-</script>
 <link href="/VAM/_Public/Css/css.css" rel="stylesheet" type="text/css" /><style type="text/css">
 
 </style></head>
