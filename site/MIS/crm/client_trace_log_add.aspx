@@ -4,6 +4,32 @@
 <head>
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>添加拜访记录</title>
+    <script type="text/javascript">
+        //勾选拜访目的：显示该目的的成效及结果，并写入 checked_rtype_list
+        function check_rtype() {
+            var list = [];
+            var count = parseInt(document.getElementById('rtype_count').value, 10) || 0;
+            for (var k = 1; k <= count; k++) {
+                var box = document.getElementById('check_rtype_' + k);
+                document.getElementById('div_rtype_' + k).style.display = box.checked ? 'block' : 'none';
+                if (box.checked) list.push(box.value);
+            }
+            document.getElementById('checked_rtype_list').value = list.join(',');
+        }
+        //勾选拜访对象：写入 contact_flow_id_list / contact_name_list
+        function change_follow_up_contact_list_f() {
+            var codes = [], names = [];
+            var count = parseInt(document.getElementById('contact_count').value, 10) || 0;
+            for (var k = 1; k <= count; k++) {
+                if (document.getElementById('f_contact_' + k).checked) {
+                    codes.push(document.getElementById('f_contact_code_' + k).value);
+                    names.push(document.getElementById('f_contact_name_' + k).value);
+                }
+            }
+            document.getElementById('contact_flow_id_list').value = codes.join(',');
+            document.getElementById('contact_name_list').value = names.join(',');
+        }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -2,6 +2,23 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head>
 <title></title>
+<script type="text/javascript">
+    //日期：直接输入
+    function SelectDate(obj) { obj.readOnly = false; obj.focus(); }
+    //勾选拜访对象：写入 contact_flow_id_list / contact_name_list
+    function change_follow_up_contact_list_f() {
+        var codes = [], names = [];
+        var count = parseInt(document.getElementById('contact_count').value, 10) || 0;
+        for (var k = 1; k <= count; k++) {
+            if (document.getElementById('f_contact_' + k).checked) {
+                codes.push(document.getElementById('f_contact_code_' + k).value);
+                names.push(document.getElementById('f_contact_name_' + k).value);
+            }
+        }
+        document.getElementById('contact_flow_id_list').value = codes.join(',');
+        document.getElementById('contact_name_list').value = names.join(',');
+    }
+</script>
 </head>
 <body>
 <form id="form1" runat="server">

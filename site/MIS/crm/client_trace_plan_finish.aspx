@@ -66,4 +66,19 @@
 	</tr>
 </table>
 <%= search_result_down_content %>
+<script type="text/javascript">
+    //日期：直接输入
+    function SelectDate(obj) { obj.readOnly = false; obj.focus(); }
+    //勾选拜访目的：显示该目的的成效及结果，并写入 checked_rtype_list
+    function check_rtype() {
+        var list = [];
+        var count = parseInt(document.getElementById('rtype_count').value, 10) || 0;
+        for (var k = 1; k <= count; k++) {
+            var box = document.getElementById('check_rtype_' + k);
+            document.getElementById('div_rtype_' + k).style.display = box.checked ? 'block' : 'none';
+            if (box.checked) list.push(box.value);
+        }
+        document.getElementById('checked_rtype_list').value = list.join(',');
+    }
+</script>
 </form>
