@@ -28,6 +28,42 @@
 		form1.submit();
 	}
 	</script>
+	<script type="text/javascript">
+	//日期：直接输入
+	function SelectDate(obj) { obj.readOnly = false; obj.focus(); }
+	//记住点选的行
+	var selected_row = '';
+	function selectRow(tr_id, cid, c_flow_id) {
+		if (selected_row != '' && selected_row != tr_id && document.getElementById(selected_row)) document.getElementById(selected_row).style.backgroundColor = '#FFFFFF';
+		selected_row = tr_id;
+	}
+	//勾选的客户编码
+	var check_sub_list = [];
+	function checksub(code) { if (check_sub_list.indexOf(code) < 0) check_sub_list.push(code); }
+	function unchecksub(code) { var n = check_sub_list.indexOf(code); if (n > -1) check_sub_list.splice(n, 1); }
+	function checked_all_sub() {
+		for (var k = 1; document.getElementById('check_sub' + k); k++) { document.getElementById('check_sub' + k).checked = true; checksub(document.getElementById('check_sub' + k).value); }
+	}
+	function unchecked_all_sub() {
+		for (var k = 1; document.getElementById('check_sub' + k); k++) { document.getElementById('check_sub' + k).checked = false; unchecksub(document.getElementById('check_sub' + k).value); }
+	}
+	//把勾选的客户从本微信群组删除：隐藏框架载入 iframe_client_management_weixin_group_delete.aspx，填入 sort_id、delete_client 后提交
+	function delete_band() {
+		if (check_sub_list.length == 0) { alert('请先勾选客户！'); return; }
+		if (!window.confirm('你确定要把勾选的客户从本微信群组删除吗？')) return;
+		var frame = document.getElementById('hidden_iframe1');
+		var sent = false;
+		frame.onload = function () {
+			if (sent) return;
+			sent = true;
+			var doc = frame.contentWindow.document;
+			doc.getElementById('sort_id').value = '<%= HttpUtility.JavaScriptStringEncode(sort_id) %>';
+			doc.getElementById('delete_client').value = check_sub_list.join(',');
+			doc.getElementById('form1').submit();
+		};
+		frame.src = 'iframe_client_management_weixin_group_delete.aspx';
+	}
+	</script>
 </head>
 <body marginwidth="0" marginheight="0">
 <form id="form1" runat="server">
