@@ -2,6 +2,10 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head>
     <title></title>
+    <script type="text/javascript">
+        //日期：直接输入
+        function SelectDate(obj) { obj.readOnly = false; obj.focus(); }
+    </script>
 </head>
 <body>
 <form id="form1" runat="server">

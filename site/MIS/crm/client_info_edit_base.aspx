@@ -1,8 +1,12 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="MIS_crm_client_info_edit_base" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="MIS_crm_client_info_edit_base" ValidateRequest="false" %>
 
 <html>
 <head>
 <title>客户基本信息</title>
+<script type="text/javascript">
+    //日期：直接输入
+    function SelectDate(obj) { obj.readOnly = false; obj.focus(); }
+</script>
 </head>
 <body>
 <form id="form1" runat="server">

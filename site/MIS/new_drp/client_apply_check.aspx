@@ -1,6 +1,11 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="client_apply_check.aspx.cs" Inherits="MIS_new_drp_client_apply_check" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="client_apply_check.aspx.cs" Inherits="MIS_new_drp_client_apply_check" %>
 <html>
-<head><title>微信实名认证审批</title></head>
+<head><title>微信实名认证审批</title>
+<script type="text/javascript">
+    //日期：直接输入
+    function SelectDate(obj) { obj.readOnly = false; obj.focus(); }
+</script>
+</head>
 <body>
 <form id="form1" runat="server">
 <%=index_top_content%>
