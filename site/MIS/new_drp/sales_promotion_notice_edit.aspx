@@ -13,7 +13,7 @@
 <tr><td>按微信群组推送：</td><td><input type="text" id="weixin_group" runat="server" /></td></tr>
 <tr><td>按选择客户推送：</td><td><textarea id="weixin_send_name_list" runat="server"></textarea><textarea id="weixin_send_list" runat="server"></textarea></td></tr>
 <tr><td colspan="2">活动具体内容：</td></tr>
-<tr><td colspan="2"><textarea id="cInfo" runat="server"></textarea><asp:Label ID="span_content_ntext_0" runat="server"></asp:Label></td></tr>
+<tr><td colspan="2"><textarea class="textarea" name="cInfo" id="cInfo" runat="server" cols="0" rows="0" style="display:none;"></textarea><iframe id="richedit_cInfo" name="richedit_cInfo" src="../simple_editor/editor.htm?id=cInfo&upload=1&filepath=drp" frameborder="0" scrolling="no" width="100%" height="250px;"></iframe><asp:Label ID="span_content_ntext_0" runat="server" style="display:none;"></asp:Label></td></tr>
 </table>
 <input type="hidden" name="submit_str" id="submit_str" value=""/>
 <input type="hidden" id="id" runat="server" />
