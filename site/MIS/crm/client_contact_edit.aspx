@@ -26,7 +26,7 @@
         </td>
         <td height="24px" width="9%" class="category" rowspan="5">照片：</td>
         <td height="24px" width="16%" class="tdtext" rowspan="5">
-            <p align="center"><img src="../../files/user_pic/<%:contact_flow_id%>.jpg" height="120" onerror="this.src='../../files/user_pic/bj.jpg'" alt="" /></p>
+            <p align="center"><img src="../../files/user_pic/<%:contact_flow_id%>.jpg" height="120" onerror="this.onerror=null;this.src='../../files/user_pic/bj.jpg'" alt="" /></p>
         </td>
     </tr>
     <tr>

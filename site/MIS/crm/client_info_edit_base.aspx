@@ -170,6 +170,16 @@
         </td>
     </tr>
 </table>
+<script type="text/javascript">
+    //自定义字段：保存过的值（span_custom_field_N）填回表单和编辑器，保存时不被清空
+    for (var n = 0; n < 10; n++) {
+        var span = document.getElementById('span_custom_field_' + n), field = document.getElementById('custom_field_' + n);
+        if (!span || !field || span.innerHTML == '') continue;
+        field.value = field.tagName == 'TEXTAREA' ? span.innerHTML : span.innerText;
+        var editor = document.getElementById('richedit_cInfocustom_field_' + n);
+        if (editor && editor.contentWindow.save) editor.contentWindow.save(field.value);
+    }
+</script>
 <input type="hidden" id="cid" runat="server" />
 <input type="hidden" id="submit_str" name="submit_str" value="" />
 <input type="button" value="保存" onclick="document.getElementById('submit_str').value='edit';document.getElementById('form1').submit();" />

@@ -46,6 +46,16 @@
 <asp:Label ID="span_custom_field_7" runat="server"></asp:Label>
 <asp:Label ID="span_custom_field_8" runat="server"></asp:Label>
 <asp:Label ID="span_custom_field_9" runat="server"></asp:Label>
+<script type="text/javascript">
+    //自定义字段：保存过的值（span_custom_field_N）填回表单和编辑器，保存时不被清空
+    for (var n = 0; n < 10; n++) {
+        var span = document.getElementById('span_custom_field_' + n), field = document.getElementById('custom_field_' + n);
+        if (!span || !field || span.innerHTML == '') continue;
+        field.value = field.tagName == 'TEXTAREA' ? span.innerHTML : span.innerText;
+        var editor = document.getElementById('richedit_cInfocustom_field_' + n);
+        if (editor && editor.contentWindow.save) editor.contentWindow.save(field.value);
+    }
+</script>
 <input type="hidden" name="submit_str" id="submit_str" value=""/>
 <input type="button" id="submit_button" runat="server" value="审核并新增客户" onclick="document.getElementById('submit_str').value='add';document.forms[0].submit();" />
 <input type="button" id="edit_button" runat="server" value="审核并更新客户" onclick="document.getElementById('submit_str').value='edit';document.forms[0].submit();" />
