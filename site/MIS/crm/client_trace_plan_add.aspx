@@ -75,6 +75,18 @@
 </table>
 <webdiyer:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"></webdiyer:AspNetPager>
 <%= search_result_down_content %>
+<script type="text/javascript">
+//新增拜访计划：勾选的客户 cid 以逗号连接，打开批量添加计划页
+function add_order() {
+    var check_client_id = "";
+    var boxes = document.getElementsByName("check_client_id");
+    for (var i = 0; i < boxes.length; i++) {
+        if (boxes[i].checked) { check_client_id += boxes[i].value + ","; }
+    }
+    if (check_client_id == "") { alert("请先勾选客户！"); return; }
+    window.open("client_trace_plan_add_info.aspx?check_client_id=" + check_client_id, "", "toolbar=no,scrollbars=yes,resizable=1,menubar=no,width=900,height=600");
+}
+</script>
 </form>
 </body>
 </html>
