@@ -74,6 +74,23 @@
     </asp:Repeater>
     <webdiyer:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"></webdiyer:AspNetPager>
     <%= search_result_down_content %>
+    <iframe id="hidden_iframe" name="hidden_iframe" style="display:none;"></iframe>
+    <script type="text/javascript">
+    //领用/放弃：勾选的客户编码交给 client_use_give_up.aspx，该页只在回发时处理，故在隐藏框架中打开后提交它的表单
+    function client_use_give_up(action) {
+        var client_all_code = "";
+        var boxes = document.getElementsByName("check_sub");
+        for (var i = 0; i < boxes.length; i++) {
+            if (boxes[i].checked) { client_all_code += boxes[i].value + ","; }
+        }
+        if (client_all_code == "") { alert("请先勾选客户！"); return; }
+        var f = document.getElementById("hidden_iframe");
+        f.onload = function () { f.onload = null; f.contentWindow.document.getElementById("form1").submit(); };
+        f.src = "client_use_give_up.aspx?client_all_code=" + encodeURIComponent(client_all_code) + "&action=" + action;
+    }
+    function give_up_order() { client_use_give_up("give_up"); }
+    function use_order() { client_use_give_up("use"); }
+    </script>
     </form>
 </body>
 </html>
