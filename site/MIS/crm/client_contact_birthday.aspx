@@ -52,11 +52,12 @@
 <%= search_result_up_content %>
 <table width="<%= GetTableWidth() %>">
     <tr>
-        <td>客户编码</td><td>客户名称</td><td>联系人</td><td>尊称</td><td>生日</td><td>距生日天数</td><td>部门</td><td>岗位</td><td>办公电话</td><td>手机</td><td>Email</td><td>吸烟</td><td>饮酒</td><td>饮茶</td><td>状态</td><td>客户状态</td><td>客户性质</td><td>业务员</td>
+        <td>选择</td><td>客户编码</td><td>客户名称</td><td>联系人</td><td>尊称</td><td>生日</td><td>距生日天数</td><td>部门</td><td>岗位</td><td>办公电话</td><td>手机</td><td>Email</td><td>吸烟</td><td>饮酒</td><td>饮茶</td><td>状态</td><td>客户状态</td><td>客户性质</td><td>业务员</td>
     </tr>
 <asp:Repeater ID="Repeater1" runat="server">
     <ItemTemplate>
     <tr>
+        <td><input type="radio" name="check_contact_id" value="<%# Eval("id") %>" client_code="<%# Eval("belong_client_flow_id") %>" /></td>
         <td style="<%# border_CSS(0,1,0,1) %>"><%# Eval("belong_client_flow_id") %></td>
         <td><%# Eval("cCompany") %></td>
         <td><a href="client_contact_view.aspx?contact_id=<%# Eval("id") %>"><%# Eval("contact_name") %></a></td>
@@ -81,6 +82,28 @@
 </table>
 <webdiyer:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"></webdiyer:AspNetPager>
 <%= search_result_down_content %>
+<script type="text/javascript">
+//工具栏：读取所选行的单选框（联系人 id，client_code 为所属客户编码）
+function choose_contact() {
+    var r = document.getElementsByName("check_contact_id");
+    for (var i = 0; i < r.length; i++) { if (r[i].checked) { return r[i]; } }
+    alert("请先选择联系人！");
+    return null;
+}
+//新增：在所选行的客户下添加联系人
+function add_order() {
+    var r = choose_contact();
+    if (r != null) { window.open("client_info_add_contact.aspx?client_code=" + encodeURIComponent(r.getAttribute("client_code")), "", "toolbar=no,scrollbars=yes,resizable=1,menubar=no,width=900,height=600"); }
+}
+function edit_order() {
+    var r = choose_contact();
+    if (r != null) { window.open("client_contact_edit.aspx?contact_id=" + r.value, "", "toolbar=no,scrollbars=yes,resizable=1,menubar=no,width=900,height=600"); }
+}
+function view_order() {
+    var r = choose_contact();
+    if (r != null) { window.open("client_contact_view.aspx?contact_id=" + r.value, "", "toolbar=no,scrollbars=yes,resizable=1,menubar=no,width=900,height=600"); }
+}
+</script>
 </form>
 </body>
 </html>
