@@ -84,7 +84,7 @@ td { word-break:break-all;word-wrap:break-word }
 
 <asp:Repeater ID="Repeater1" runat="server" >
     <HeaderTemplate>
-
+<table cellpadding="0" cellspacing="0" align="center" style="width: 100%" class="border">
     <tr class="border">
         <td nowrap="nowrap" style="height:24px;font-weight:bold;<%=table_show_no_style("序号", "''", "40px", "center")%>">序号</td>
         <td nowrap="nowrap" style="height:24px;font-weight:bold;<%=table_show_no_style("排序码", "''", "60px", "center")%>">排序码</td>
@@ -142,6 +142,21 @@ td { word-break:break-all;word-wrap:break-word }
      ShowPageIndexBox="Always" ShowPageIndex="false" LayoutType="Div"
         OnPageChanged="AspNetPager1_PageChanged" runat="server"> </webdiyer:AspNetPager> </td> </tr> </table>
 <%=search_result_down_content%>
+<script type="text/javascript">
+//点选行：取消上一行的底色，记下所选物料编码
+var choose_tr = "";
+function selectRow(tr_id, id, product_code) {
+    if (choose_tr != "" && document.getElementById(choose_tr) != null) { document.getElementById(choose_tr).style.backgroundColor = ""; }
+    choose_tr = tr_id;
+    document.getElementById("choose_code").value = product_code;
+}
+//编辑所选物料的图文信息
+function edit_order() {
+    var choose_code = document.getElementById("choose_code").value;
+    if (choose_code == "") { alert("请先选择物料！"); return; }
+    window.open("product_list_inf_edit.aspx?choose_code=" + encodeURIComponent(choose_code), "", "toolbar=no,scrollbars=yes,resizable=1,menubar=no,width=900,height=600");
+}
+</script>
 </form>
 
 </body>
