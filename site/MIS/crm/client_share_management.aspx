@@ -70,6 +70,18 @@
     </asp:Repeater>
     <webdiyer:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"></webdiyer:AspNetPager>
     <%= search_result_down_content %>
+    <script type="text/javascript">
+    //共享设置：打开勾选客户（一个）的共享设置页
+    function edit_order() {
+        var client_id = "", n = 0;
+        var boxes = document.getElementsByName("check_sub");
+        for (var i = 0; i < boxes.length; i++) {
+            if (boxes[i].checked) { client_id = boxes[i].value; n++; }
+        }
+        if (n != 1) { alert("请勾选一个客户！"); return; }
+        window.open("client_share_save.aspx?client_id=" + client_id, "", "toolbar=no,scrollbars=yes,resizable=1,menubar=no,width=900,height=600");
+    }
+    </script>
     </form>
 </body>
 </html>
