@@ -58,6 +58,7 @@
     </div>
 	<div class="row">
         
+        <input id="btn_more" type="button" value="加载更多" style="display:none;" onclick="load_list(false);" />
     </div>
 	
     <div id="preloader">
@@ -94,6 +95,47 @@
     })
 
 	</script>
+    <script type="text/javascript">
+        //商品列表：按分类、搜索取 weixin_product_list_content.aspx，加载更多时排除已显示的商品
+        var all_file_id = "", min_id = "999999999";
+        function v(id) { return encodeURIComponent(document.getElementById(id).value); }
+        function load_list(clear) {
+            var ul = document.getElementById("goods_list").getElementsByTagName("ul")[0], x = new XMLHttpRequest();
+            if (clear) { ul.innerHTML = ""; all_file_id = ""; min_id = "999999999"; }
+            x.onload = function () {
+                var rows = x.responseText.charAt(0) == "[" ? JSON.parse(x.responseText) : [];
+                for (var i = 0; i < rows.length; i++) {
+                    var r = rows[i], url = "weixin_product_content.aspx?product_code=" + encodeURIComponent(r.product_code) + "&now_openid=" + v("nowOpenid") + "&client_code=" + v("clientCode");
+                    ul.insertAdjacentHTML("beforeend", "<li><a href=\"" + url + "\"><img src=\"/Files/upload/image/" + r.content_3 + "\" alt=\"\" /><p>" + r.product_name + " " + r.product_spec + "</p></a><p><em class=\"price\">￥" + r.reference_sale_price + "</em>／" + r.product_unit + " " + r.promotion_remark + "</p>"
+                        + "<a class=\"btn-fav\" id=\"fav_" + r.id + "\" data-status=\"" + r.fav_status + "\" onclick=\"addFav('" + r.product_code + "','" + r.id + "');\">" + (r.fav_status == "1" ? "已收藏" : "收藏") + "</a></li>");
+                    all_file_id += "," + r.id;
+                    min_id = r.id;
+                }
+                document.getElementById("btn_more").style.display = rows.length < 10 ? "none" : "";
+            };
+            x.open("GET", "weixin_product_list_content.aspx?td_num=10&min_id=" + min_id + "&sort_inner_id=" + v("sortInnerId") + "&search_value=" + v("searchValue") + "&client_code=" + v("clientCode") + "&all_file_id=" + all_file_id);
+            x.send();
+        }
+        //选分类
+        function change_sort(sort_inner_id) {
+            document.getElementById("sortInnerId").value = sort_inner_id == "all" ? "" : sort_inner_id;
+            load_list(true);
+        }
+        //收藏、取消收藏
+        function addFav(product_code, id) {
+            var a = document.getElementById("fav_" + id), x = new XMLHttpRequest();
+            x.onload = function () {
+                var r = JSON.parse(x.responseText)[0];
+                a.setAttribute("data-status", r.fav_result);
+                a.innerHTML = r.fav_result == "1" ? "已收藏" : "收藏";
+            };
+            x.open("GET", "ajax_weixin_product_list_fav.aspx?client_code=" + v("clientCode") + "&pstatus=" + a.getAttribute("data-status") + "&pcode=" + encodeURIComponent(product_code) + "&pid=" + id);
+            x.send();
+        }
+        //搜索
+        document.getElementById("form1").onsubmit = function () { load_list(true); return false; };
+        load_list(true);
+    </script>
     
 </body>
 </html>
