@@ -19,5 +19,15 @@
     <input type="hidden" id="save_me" name="save_me" value="" />
     <input type="text" id="submit_button" runat="server" value="提交申请" readonly="readonly" onclick="document.getElementById('save_me').value='yes';this.form.submit();" />
     </form>
+    <script type="text/javascript">
+        //选区域：区域内码、编码、名称写入 area_innerid、area_all_code、area_all_name
+        function choose_address(id) {
+            document.getElementById("area_innerid").value = document.getElementById("inner_id_" + id).value;
+            document.getElementById("area_all_code").value = document.getElementById("area_all_code_" + id).value;
+            document.getElementById("area_all_name").value = document.getElementById("address_btn_" + id).getElementsByTagName("span")[1].innerHTML;
+            var all = document.querySelectorAll("div[id^='address_'][onclick]");
+            for (var i = 0; i < all.length; i++) all[i].style.backgroundColor = all[i].id == "address_" + id ? "#D9F1FB" : "white";
+        }
+    </script>
 </body>
 </html>
