@@ -54,9 +54,9 @@
             x.open("GET", "ajax_weixin_out_order_info_content.aspx?" + order_query());
             x.send();
         }
-        //作废本订单：ajax_weixin_out_order_info_delete.aspx
+        //作废订单：ajax_weixin_out_order_info_delete.aspx
         function go_submit_order() {
-            if (!confirm("确定作废本订单吗？")) return;
+            if (!confirm("确定作废这张订单吗？")) return;
             var x = new XMLHttpRequest();
             x.onload = function () {
                 var r = x.responseText.charAt(0) == "[" ? JSON.parse(x.responseText)[0] : {};
