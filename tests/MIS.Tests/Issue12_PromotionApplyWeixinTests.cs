@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using Microsoft.Data.SqlClient;
-using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;

@@ -1,4 +1,3 @@
-using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -18,21 +17,6 @@ public class Issue8_ClientTabsTests
         return (Db.Scalar($"select cid from CRM_client where c_flow_id='{code}'").ToString(), code);
     }
 
-    // 像浏览器一样带上页面里全部 input 的值（按钮除外），再加上 fields
-    static HttpResponseMessage Submit(Browser b, string url, Dictionary<string, string> fields)
-    {
-        var form = new Dictionary<string, string>();
-        foreach (Match m in Regex.Matches(b.Html, "<input [^>]*>"))
-        {
-            var name = Regex.Match(m.Value, "name=\"([^\"]*)\"");
-            if (!name.Success || m.Value.Contains("type=\"button\"")) continue;
-            var value = Regex.Match(m.Value, "value=\"([^\"]*)\"");
-            form[name.Groups[1].Value] = value.Success ? WebUtility.HtmlDecode(value.Groups[1].Value) : "";
-        }
-        foreach (var f in fields) form[f.Key] = f.Value;
-        return b.Post(url, form);
-    }
-
     static string Other(string code, string key, string col = "other_content_n") =>
         Db.Scalar($"select {col} from crm_client_other_inf where belong_client_flow_id='{code}' and other_flow_id='{key}'")?.ToString();
 
@@ -46,7 +30,7 @@ public class Issue8_ClientTabsTests
         b.Get(url);
         Assert.Contains("value=\"1\" maxlength", b.Html);
 
-        Submit(b, url, new() { ["submit_str"] = "edit", ["finance_sales"] = "120", ["finance_profit"] = "30", ["finance_remark"] = "稳定" });
+        b.Submit(url, new() { ["submit_str"] = "edit", ["finance_sales"] = "120", ["finance_profit"] = "30", ["finance_remark"] = "稳定" });
         Assert.Contains("财务状况编辑成功！", b.Html);
         Assert.Equal(6, Convert.ToInt32(Db.Scalar($"select count(*) from crm_client_other_inf where belong_client_flow_id='{code}'")));
         Assert.Equal("120", Other(code, "finance_sales"));
@@ -65,7 +49,7 @@ public class Issue8_ClientTabsTests
         var b = new Browser();
         string url = Crm + "client_info_edit_rent_pay.aspx?client_id=" + cid;
         b.Get(url);
-        Submit(b, url, new() { ["submit_str"] = "edit", ["rent_pay_start_time"] = "2026-01-05", ["rent_pay_area"] = "100",
+        b.Submit(url, new() { ["submit_str"] = "edit", ["rent_pay_start_time"] = "2026-01-05", ["rent_pay_area"] = "100",
             ["rent_pay_price"] = "3.5", ["rent_pay_type"] = "季付", ["rent_pay_remark"] = "按季" });
         Assert.Contains("租金缴纳编辑成功！", b.Html);
         Assert.Equal(7, Convert.ToInt32(Db.Scalar($"select count(*) from crm_client_other_inf where belong_client_flow_id='{code}'")));
@@ -91,11 +75,11 @@ public class Issue8_ClientTabsTests
         foreach (var (p, q) in new[] { (p1, "12.5"), (p2, "3") })
         {
             b.Get(url);
-            Submit(b, url, new() { ["submit_str"] = "add", ["product_code"] = p, ["demanded_quantity"] = q });
+            b.Submit(url, new() { ["submit_str"] = "add", ["product_code"] = p, ["demanded_quantity"] = q });
             Assert.Contains("产品绑定信息保存成功！", b.Html);
         }
         b.Get(url);
-        Submit(b, url, new() { ["submit_str"] = "add", ["product_code"] = p1 });
+        b.Submit(url, new() { ["submit_str"] = "add", ["product_code"] = p1 });
         Assert.Contains("已绑定！", b.Html);
 
         string id1 = Db.Scalar($"select id from crm_client_product_inf where product_code='{p1}'").ToString();
@@ -103,10 +87,10 @@ public class Issue8_ClientTabsTests
         b.Get(url);
         Assert.Contains("<td>" + p1 + "</td>", b.Html);
         Assert.Contains("<td>螺母</td>", b.Html);
-        Submit(b, url, new() { ["submit_str"] = "edit", ["id"] = id1, ["product_code"] = p1, ["demanded_quantity"] = "20" });
+        b.Submit(url, new() { ["submit_str"] = "edit", ["id"] = id1, ["product_code"] = p1, ["demanded_quantity"] = "20" });
         Assert.Contains("绑定产品信息编辑成功！", b.Html);
         b.Get(url);
-        Submit(b, url, new() { ["submit_str"] = "delete", ["id"] = id2, ["product_code"] = p2 });
+        b.Submit(url, new() { ["submit_str"] = "delete", ["id"] = id2, ["product_code"] = p2 });
         Assert.Contains("作废绑定产品成功！", b.Html);
 
         Assert.Equal(20m, (decimal)Db.Scalar($"select demanded_quantity from crm_client_product_inf where id={id1}"));
@@ -159,7 +143,7 @@ public class Issue8_ClientTabsTests
         foreach (var name in new[] { code + "甲", code + "乙" })
         {
             b.Get(url);
-            Submit(b, url, new() { ["submit_str"] = "add", ["contact_name"] = name, ["contact_mobile"] = "138" + name.Length, ["contact_birthday"] = "1980-02-03" });
+            b.Submit(url, new() { ["submit_str"] = "add", ["contact_name"] = name, ["contact_mobile"] = "138" + name.Length, ["contact_birthday"] = "1980-02-03" });
             Assert.Contains("客户联系人信息保存成功！", b.Html);
         }
         string f1 = Db.Scalar($"select contact_flow_id from cdm_client_contact_inf where contact_name='{code}甲'").ToString();
@@ -167,10 +151,10 @@ public class Issue8_ClientTabsTests
         b.Get(url);
         Assert.Contains(code + "甲</td>", b.Html);
         Assert.Contains(code + "乙</td>", b.Html);
-        Submit(b, url, new() { ["submit_str"] = "edit", ["contact_code"] = f1, ["contact_name"] = code + "丙", ["contact_msn"] = "msn1", ["contact_tel"] = "0571" });
+        b.Submit(url, new() { ["submit_str"] = "edit", ["contact_code"] = f1, ["contact_name"] = code + "丙", ["contact_msn"] = "msn1", ["contact_tel"] = "0571" });
         Assert.Contains("客户联系人信息编辑成功！", b.Html);
         b.Get(url);
-        Submit(b, url, new() { ["submit_str"] = "delete", ["contact_code"] = f2 });
+        b.Submit(url, new() { ["submit_str"] = "delete", ["contact_code"] = f2 });
         Assert.Contains("客户联系人信息删除成功！", b.Html);
 
         Assert.Equal("0571", Db.Scalar($"select contact_tel from cdm_client_contact_inf where contact_flow_id='{f1}'"));

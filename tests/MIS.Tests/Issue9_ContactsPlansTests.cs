@@ -1,7 +1,5 @@
-using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
-using static MIS.Tests.Browser;
 
 namespace MIS.Tests;
 
@@ -32,7 +30,7 @@ public class Issue9_ContactsPlansTests
         br.Get("/MIS/crm/client_contact_management.aspx");
         Assert.Contains("张" + a, br.Html);
         Assert.Contains("李" + b, br.Html);
-        br.Post("/MIS/crm/client_contact_management.aspx", Form(br.Html, new() { ["contact_name"] = "张" + a }));
+        br.Submit("/MIS/crm/client_contact_management.aspx", new() { ["contact_name"] = "张" + a });
         Assert.Contains("张" + a, br.Html);
         Assert.Contains("甲" + a, br.Html);
         Assert.DoesNotContain("李" + b, br.Html);
@@ -50,14 +48,14 @@ public class Issue9_ContactsPlansTests
         br.Get(url);
         Assert.Contains("value=\"张" + a + "\"", br.Html);
         Assert.Contains("user_pic/" + a + "k.jpg", br.Html);
-        br.Post(url, Form(br.Html, new() { ["submit_str"] = "edit", ["contact_mobile"] = "13911112222", ["contact_dept"] = "销售部" }));
+        br.Submit(url, new() { ["submit_str"] = "edit", ["contact_mobile"] = "13911112222", ["contact_dept"] = "销售部" });
         Assert.Contains("alert('客户联系人信息编辑成功！');window.self.location='client_contact_edit.aspx?contact_id=" + idA + "'", br.Html);
         Assert.Equal("13911112222|销售部|admin|1", Db.Scalar($"select contact_mobile+'|'+contact_dept+'|'+editor+'|'+cast(contact_status as varchar) from cdm_client_contact_inf where id={idA}"));
         Assert.NotEqual("13911112222", Db.Scalar($"select contact_mobile from cdm_client_contact_inf where id={idB}"));
 
         url = "/MIS/crm/client_contact_edit.aspx?contact_id=" + idB;
         br.Get(url);
-        br.Post(url, Form(br.Html, new() { ["submit_str"] = "delete" }));
+        br.Submit(url, new() { ["submit_str"] = "delete" });
         Assert.Contains("alert('作废联系人成功！')", br.Html);
         Assert.Equal(0L, Convert.ToInt64(Db.Scalar($"select contact_status from cdm_client_contact_inf where id={idB}")));
         Assert.Equal(1L, Convert.ToInt64(Db.Scalar($"select contact_status from cdm_client_contact_inf where id={idA}")));
@@ -76,7 +74,7 @@ public class Issue9_ContactsPlansTests
         Assert.Contains("value=\"张" + a + "\"", br.Html);
         Assert.Contains("value=\"客户" + a + "\"", br.Html);
         Assert.Contains("user_pic/" + a + "k.jpg", br.Html);
-        br.Post(url, Form(br.Html, new() { ["submit_str"] = "delete" }));
+        br.Submit(url, new() { ["submit_str"] = "delete" });
         Assert.DoesNotContain("alert(", br.Html);
         Assert.Equal(1L, Convert.ToInt64(Db.Scalar($"select contact_status from cdm_client_contact_inf where id={id}")));
     }
@@ -95,7 +93,7 @@ public class Issue9_ContactsPlansTests
         Assert.Contains("张" + a, br.Html);
         Assert.Contains("李" + b, br.Html);
         Assert.DoesNotContain("王" + c, br.Html);
-        br.Post("/MIS/crm/client_contact_birthday.aspx", Form(br.Html, new() { ["contact_name"] = "李" + b }));
+        br.Submit("/MIS/crm/client_contact_birthday.aspx", new() { ["contact_name"] = "李" + b });
         Assert.Contains("李" + b, br.Html);
         Assert.DoesNotContain("张" + a, br.Html);
     }
@@ -110,7 +108,7 @@ public class Issue9_ContactsPlansTests
         br.Get("/MIS/crm/client_trace_plan_add.aspx");
         Assert.Contains("甲" + a, br.Html);
         Assert.Contains("乙" + b, br.Html);
-        br.Post("/MIS/crm/client_trace_plan_add.aspx", Form(br.Html, new() { ["cCompany"] = "乙" + b }));
+        br.Submit("/MIS/crm/client_trace_plan_add.aspx", new() { ["cCompany"] = "乙" + b });
         Assert.Contains("乙" + b, br.Html);
         Assert.DoesNotContain("甲" + a, br.Html);
         Assert.Contains("<font color=\"green\">国企</font>", br.Html);
@@ -129,12 +127,12 @@ public class Issue9_ContactsPlansTests
         Assert.Contains("value=\"甲" + a + "\"", br.Html);
         Assert.Contains("value=\"乙" + b + "\"", br.Html);
         Assert.Contains("张" + a, br.Html);
-        br.Post(url, Form(br.Html, new()
+        br.Submit(url, new()
         {
             ["submit_str"] = "add", ["rDate_0"] = "2030-01-05", ["rDate_1"] = "2030-01-06",
             ["contact_flow_id_list_0"] = a + "k", ["contact_name_list_0"] = "张" + a,
             ["checked_rtype_list_0"] = "日常拜访", ["rContent_0"] = "<p>带上样品</p>"
-        }));
+        });
         Assert.Contains("alert('拜访计划保存成功！');window.close();", br.Html);
         Assert.Equal("0|张" + a + "|日常拜访|<p>带上样品</p>|2|" + ca, Db.Scalar($"select cast(rDone as varchar)+'|'+contact_name_list+'|'+rType+'|'+rContent+'|'+cast(rDay as varchar)+'|'+cast(cId as varchar) from CRM_recordsPlan where client_flow_id='{a}'"));
         Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_recordsPlan where client_flow_id='{b}' and rDone=0")));
@@ -153,7 +151,7 @@ public class Issue9_ContactsPlansTests
         Assert.Contains("甲" + a, br.Html);
         Assert.Contains("乙" + b, br.Html);
         Assert.DoesNotContain("丙" + c, br.Html);
-        br.Post("/MIS/crm/client_trace_plan_notice.aspx", Form(br.Html, new() { ["client_name"] = "乙" + b }));
+        br.Submit("/MIS/crm/client_trace_plan_notice.aspx", new() { ["client_name"] = "乙" + b });
         Assert.Contains("乙" + b, br.Html);
         Assert.DoesNotContain("甲" + a, br.Html);
     }
@@ -170,7 +168,7 @@ public class Issue9_ContactsPlansTests
         Assert.Contains("甲开" + a, br.Html);
         Assert.DoesNotContain("甲结" + a, br.Html);
         Assert.DoesNotContain("乙开" + b, br.Html);
-        br.Post(url, Form(br.Html, new() { ["rDone"] = "" }));
+        br.Submit(url, new() { ["rDone"] = "" });
         Assert.Contains("甲开" + a, br.Html);
         Assert.Contains("甲结" + a, br.Html);
         Assert.DoesNotContain("乙开" + b, br.Html);
@@ -191,7 +189,7 @@ public class Issue9_ContactsPlansTests
             br.Get(url);
             Assert.Contains("value=\"甲" + a + "\"", br.Html);
             string k = Regex.Match(br.Html, "name=\"rtype_name_(\\d+)\" id=\"rtype_name_\\d+\" value=\"" + purpose + "\"").Groups[1].Value;
-            br.Post(url, Form(br.Html, new() { ["submit_str"] = "finish", ["checked_rtype_list"] = "日常拜访," + purpose, ["follow_up_result" + k] = "<p>客户满意</p>" }));
+            br.Submit(url, new() { ["submit_str"] = "finish", ["checked_rtype_list"] = "日常拜访," + purpose, ["follow_up_result" + k] = "<p>客户满意</p>" });
             Assert.Contains("alert('拜访计划结案成功！')", br.Html);
             Assert.Equal(1L, Convert.ToInt64(Db.Scalar($"select rDone from CRM_recordsPlan where rId={rId}")));
             Assert.Equal(2, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_records where client_flow_id='{a}'")));
@@ -203,7 +201,7 @@ public class Issue9_ContactsPlansTests
 
             url = "/MIS/crm/client_trace_plan_finish.aspx?rId=" + rId2;
             br.Get(url);
-            br.Post(url, Form(br.Html, new() { ["submit_str"] = "delete" }));
+            br.Submit(url, new() { ["submit_str"] = "delete" });
             Assert.Contains("alert('拜访计划删除成功！')", br.Html);
             Assert.Equal(0, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_recordsPlan where rId={rId2}")));
             Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_recordsPlan where rId={rId}")));

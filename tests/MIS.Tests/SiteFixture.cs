@@ -87,7 +87,7 @@ public class Browser
     public HttpResponseMessage Submit(string url, Dictionary<string, string> fields) => Post(url, Form(Html, fields));
 
     // 浏览器回发的整张表单：页面上的 input（按钮除外，复选框、单选框只取勾上的）、select 的选中项（或第一项）、textarea，再盖上 overrides
-    public static Dictionary<string, string> Form(string html, Dictionary<string, string> overrides)
+    static Dictionary<string, string> Form(string html, Dictionary<string, string> overrides)
     {
         var f = new Dictionary<string, string>();
         string Attr(string tag, string name) { var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase); return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null; }
