@@ -135,7 +135,7 @@ namespace Wuqi.Webdiyer
                 string box = Page != null ? Page.Request.Form[UniqueID + "_input"] : null;
                 if (!int.TryParse(box, out index)) return;
             }
-            if (PageCount > 0 && index > PageCount) index = PageCount;
+            if (index > PageCount) index = PageCount;
             if (index < 1) index = 1;
 
             PageChangingEventArgs args = new PageChangingEventArgs(index);
@@ -175,7 +175,6 @@ namespace Wuqi.Webdiyer
         {
             int pageCount = PageCount;
             int current = CurrentPageIndex;
-            if (pageCount > 0 && current > pageCount) current = pageCount;
 
             StringBuilder sb = new StringBuilder();
             if (ShowCustomInfoSection == ShowCustomInfoSection.Left) sb.Append(CustomInfo());
@@ -183,7 +182,7 @@ namespace Wuqi.Webdiyer
             sb.Append("<div class=\"pager_links\">");
             sb.Append(PageLink(1, FirstPageText, current > 1));
             sb.Append(PageLink(current - 1, PrevPageText, current > 1));
-            if (ShowPageIndex && pageCount > 0)
+            if (ShowPageIndex)
             {
                 int count = NumericButtonCount < 1 ? 10 : NumericButtonCount;
                 int start = Math.Max(1, current - count / 2);
