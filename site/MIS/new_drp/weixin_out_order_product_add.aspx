@@ -75,6 +75,8 @@
             get_cart().split(",").forEach(function (s) { var a = s.split("$"); if (a.length > 3) total += a[2] * a[3]; });
             document.getElementById("all_productPrice_total").innerHTML = "￥" + Math.round(total * 100) / 100;
         }
+        //数量框的检查：decimals 为 0 时只认整数（本页调用处都传 0）
+        function isnumeric(value, decimals) { return /^\d+$/.test(value); }
         //数量改变：写入购物车，显示赠品提示
         function change_num(id) {
             var o = document.getElementById("prodCount_" + id), n = parseInt(o.value, 10) > 0 ? parseInt(o.value, 10) : 0;

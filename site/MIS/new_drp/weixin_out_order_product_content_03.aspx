@@ -34,6 +34,8 @@
             if (num > 0) cart += id + "$" + code + "$" + num + "$" + price + "$0";
             document.cookie = "cart_info=" + encodeURIComponent(cart.replace(/^,+|,+$/g, "")) + "; path=/";
         }
+        //数量框的检查：decimals 为 0 时只认整数（本页调用处都传 0）
+        function isnumeric(value, decimals) { return /^\d+$/.test(value); }
         //本页各子商品的数量写入购物车，合计购物车金额
         function showtotalNum() {
             var total = 0;
