@@ -27,7 +27,7 @@ public class MIS_crm_client_trace_plan_add : System.Web.UI.Page
     protected Wuqi.Webdiyer.AspNetPager AspNetPager1;
     protected HtmlForm form1;
 
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -183,7 +183,8 @@ public class MIS_crm_client_trace_plan_add : System.Web.UI.Page
         }
         if (popedom101724 < 1)
         {
-            queryStr = queryStr + " and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + SqlEscape(user_username) + "') or CRM_client.edit_username like '%," + SqlEscape(user_username) + ",%' or CRM_client.edit_position_code like '%," + SqlEscape(user_position_all_code) + ",%' or CRM_client.edit_position_code like '%," + SqlEscape(user_assist_position_all_code) + ",%' or CRM_client.check_username like '%," + SqlEscape(user_username) + ",%' or CRM_client.check_position_code like '%," + SqlEscape(user_position_all_code) + ",%' or CRM_client.check_position_code like '%," + SqlEscape(user_assist_position_all_code) + ",%' or mis_position.position_all_code like '" + SqlEscape(user_position_all_code) + "_%' or mis_position.position_all_code like '" + SqlEscape(user_assist_position_all_code) + "_%')";
+            string position_code = user_position_all_code + "CS" == "CS" ? "jalnevik2015" : user_position_all_code;
+            queryStr = queryStr + " and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + SqlEscape(user_username) + "') or CRM_client.edit_username like '%," + SqlEscape(user_username) + ",%' or CRM_client.edit_position_code like '%," + SqlEscape(position_code) + ",%' or CRM_client.edit_position_code like '%," + SqlEscape(user_assist_position_all_code) + ",%' or CRM_client.check_username like '%," + SqlEscape(user_username) + ",%' or CRM_client.check_position_code like '%," + SqlEscape(position_code) + ",%' or CRM_client.check_position_code like '%," + SqlEscape(user_assist_position_all_code) + ",%' or mis_position.position_all_code like '" + SqlEscape(position_code) + "_%' or mis_position.position_all_code like '" + SqlEscape(user_assist_position_all_code) + "_%')";
         }
         int follow_up_days;
         if (follow_up_time_type + "CS" != "CS" && int.TryParse(follow_up_time_type, out follow_up_days))
