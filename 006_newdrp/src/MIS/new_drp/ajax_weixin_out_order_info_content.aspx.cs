@@ -65,15 +65,15 @@ public class MIS_new_drp_ajax_weixin_out_order_info_content : System.Web.UI.Page
                     string product_unit = myDataTable.Rows[i]["product_unit"].ToString();
                     string assist_info = myDataTable.Rows[i]["assist_info"].ToString();
                     
-                    json = json + "{\"id\":\"" + id + "\",";
-                    json = json + "\"product_code\":\"" + product_code + "\",";
-                    json = json + "\"product_name\":\"" + product_name + "\",";
-                    json = json + "\"product_spec\":\"" + product_spec + "\",";
-                    json = json + "\"content_3\":\"" + content_3 + "\",";                  
-                    json = json + "\"product_unit\":\"" + product_unit + "\",";
-                    json = json + "\"product_count\":\"" + product_count + "\",";
-                    json = json + "\"assist_info\":\"" + assist_info + "\",";                   
-                    json = json + "\"reference_sale_price\":\"" + product_price + "\"},";
+                    json = json + "{\"id\":\"" + HttpUtility.JavaScriptStringEncode(id) + "\",";
+                    json = json + "\"product_code\":\"" + HttpUtility.JavaScriptStringEncode(product_code) + "\",";
+                    json = json + "\"product_name\":\"" + HttpUtility.JavaScriptStringEncode(product_name) + "\",";
+                    json = json + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(product_spec) + "\",";
+                    json = json + "\"content_3\":\"" + HttpUtility.JavaScriptStringEncode(content_3) + "\",";                  
+                    json = json + "\"product_unit\":\"" + HttpUtility.JavaScriptStringEncode(product_unit) + "\",";
+                    json = json + "\"product_count\":\"" + HttpUtility.JavaScriptStringEncode(product_count) + "\",";
+                    json = json + "\"assist_info\":\"" + HttpUtility.JavaScriptStringEncode(assist_info) + "\",";                   
+                    json = json + "\"reference_sale_price\":\"" + HttpUtility.JavaScriptStringEncode(product_price) + "\"},";
 
                 }
 
