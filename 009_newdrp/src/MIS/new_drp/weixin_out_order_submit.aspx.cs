@@ -83,14 +83,14 @@ public partial class MIS_new_drp_weixin_out_order_submit : System.Web.UI.Page, S
             string contact_man = DealerItems_dt.Rows[0]["contact_man"].ToString();
             string client_name = DealerItems_dt.Rows[0]["client_name"].ToString();
 
-            tel_span.InnerHtml = tel;
+            tel_span.InnerHtml = HttpUtility.HtmlEncode(tel);
             now_tel.Value = tel;
-            address_span.InnerHtml = address;
+            address_span.InnerHtml = HttpUtility.HtmlEncode(address);
             now_address.Value = address;
-            contact_man_span.InnerHtml = contact_man;
+            contact_man_span.InnerHtml = HttpUtility.HtmlEncode(contact_man);
             now_contact_man.Value = contact_man;
 
-            client_name_span.InnerHtml = client_name;
+            client_name_span.InnerHtml = HttpUtility.HtmlEncode(client_name);
         }
 
 
@@ -112,9 +112,9 @@ public partial class MIS_new_drp_weixin_out_order_submit : System.Web.UI.Page, S
             for (int i = 0; i < DealerItems_dt.Rows.Count; i++)
             {
                 string id = DealerItems_dt.Rows[i]["id"].ToString();
-                string address = DealerItems_dt.Rows[i]["address"].ToString();
-                string tel = DealerItems_dt.Rows[i]["tel"].ToString();
-                string contact_man = DealerItems_dt.Rows[i]["contact_man"].ToString();
+                string address = HttpUtility.HtmlEncode(DealerItems_dt.Rows[i]["address"].ToString());
+                string tel = HttpUtility.HtmlEncode(DealerItems_dt.Rows[i]["tel"].ToString());
+                string contact_man = HttpUtility.HtmlEncode(DealerItems_dt.Rows[i]["contact_man"].ToString());
 
                 return_str += "<div class=\"ub ub-ac\" style=\"border-bottom: 1px solid;border-color: #BABABA;background-color: white;min-height: 3em;\" id=\"address_" + id + "\" onclick=\"choose_address('" + id + "');\">";
                 return_str += "<div class=\"ub ub-ac\" style=\"width:100%;padding: 0.5em 0.3em 0.5em 0.3em; min-height: 3em;font-size: 1em;color:#000000;text-align: center;\" id=\"address_btn_" + id + "\">";
@@ -156,7 +156,7 @@ public partial class MIS_new_drp_weixin_out_order_submit : System.Web.UI.Page, S
         #region 地址明细查询
         DbConnNameSpace.DbConn DbConn_ent = new DbConnNameSpace.DbConn();
         string strSql_sms = "";
-        if (userPopedomValue_124 < 1 && userPopedomValue_125 < 1 && userPopedomValue_067 < 1)
+        if (userPopedomValue_125 < 1 && userPopedomValue_067 < 1)
         {
             strSql_sms = "SELECT top 10 scm_client_address.id, scm_client_address.client_code, scm_client_address.client_name, scm_client_address.tel, scm_client_address.address, scm_client_address.contact_man, scm_client_address.state FROM scm_client_address LEFT OUTER JOIN scm_client_inf ON scm_client_inf.client_code = scm_client_address.client_code where scm_client_inf.main_saler='" + sql_value(main_saler) + "' and scm_client_inf.cooperating='0'";
         }
@@ -171,11 +171,11 @@ public partial class MIS_new_drp_weixin_out_order_submit : System.Web.UI.Page, S
             for (int i = 0; i < DealerItems_dt.Rows.Count; i++)
             {
                 string id = DealerItems_dt.Rows[i]["id"].ToString();
-                string client_name = DealerItems_dt.Rows[i]["client_name"].ToString();
-                string client_code = DealerItems_dt.Rows[i]["client_code"].ToString();
-                string address = DealerItems_dt.Rows[i]["address"].ToString();
-                string tel = DealerItems_dt.Rows[i]["tel"].ToString();
-                string contact_man = DealerItems_dt.Rows[i]["contact_man"].ToString();
+                string client_name = HttpUtility.HtmlEncode(DealerItems_dt.Rows[i]["client_name"].ToString());
+                string client_code = HttpUtility.HtmlEncode(DealerItems_dt.Rows[i]["client_code"].ToString());
+                string address = HttpUtility.HtmlEncode(DealerItems_dt.Rows[i]["address"].ToString());
+                string tel = HttpUtility.HtmlEncode(DealerItems_dt.Rows[i]["tel"].ToString());
+                string contact_man = HttpUtility.HtmlEncode(DealerItems_dt.Rows[i]["contact_man"].ToString());
 
                 return_str += "<div class=\"ub ub-ac\" style=\"border-bottom: 1px solid;border-color: #BABABA;background-color: white;min-height: 3em;\" id=\"address_" + id + "\" onclick=\"choose_address('" + id + "');\">";
                 return_str += "<div class=\"ub ub-ac\" style=\"width:100%;padding: 0.5em 0.3em 0.5em 0.3em; min-height: 3em;font-size: 1em;color:#000000;text-align: center;\" id=\"address_btn_" + id + "\">";
