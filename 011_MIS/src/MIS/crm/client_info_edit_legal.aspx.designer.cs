@@ -125,19 +125,19 @@ namespace ASP {
 
             @__ctrl.SetDataBoundString(2, System.Convert.ToString(this.Eval("contact_flow_id"), System.Globalization.CultureInfo.CurrentCulture));
 
-            @__ctrl.SetDataBoundString(3, System.Convert.ToString(this.Eval("contact_name") + "", System.Globalization.CultureInfo.CurrentCulture));
+            @__ctrl.SetDataBoundString(3, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_name") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(4, System.Convert.ToString(this.Eval("contact_mobile") + "", System.Globalization.CultureInfo.CurrentCulture));
+            @__ctrl.SetDataBoundString(4, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_mobile") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(5, System.Convert.ToString(this.Eval("contact_email") + "", System.Globalization.CultureInfo.CurrentCulture));
+            @__ctrl.SetDataBoundString(5, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_email") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(6, System.Convert.ToString(this.Eval("contact_tel") + "", System.Globalization.CultureInfo.CurrentCulture));
+            @__ctrl.SetDataBoundString(6, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_tel") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(7, System.Convert.ToString(this.Eval("contact_qq") + "", System.Globalization.CultureInfo.CurrentCulture));
+            @__ctrl.SetDataBoundString(7, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_qq") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(8, System.Convert.ToString(this.Eval("contact_weixin") + "", System.Globalization.CultureInfo.CurrentCulture));
+            @__ctrl.SetDataBoundString(8, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_weixin") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(9, System.Convert.ToString(this.Eval("contact_note") + "", System.Globalization.CultureInfo.CurrentCulture));
+            @__ctrl.SetDataBoundString(9, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_note") + "", System.Globalization.CultureInfo.CurrentCulture)));
         }
 
         [global::System.Diagnostics.DebuggerNonUserCode()]
