@@ -13,7 +13,7 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
     protected string table_info = "";
     protected string contact_flow_id = "";
     protected void Page_Load(object sender, EventArgs e)
@@ -91,7 +91,7 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
         int error_id = 0;
         string form_contact_name = FilterWordClass.GetFilterWord(Request.Form["contact_name"]);
         string form_cid = Request.Form["cid"];
-        string belong_client_flow_id = SqlQuote(Request.Form["belong_client_flow_id"]);
+        string belong_client_flow_id = SqlQuote(this.belong_client_flow_id.Value);
         HtmEndNameSpace.HtmEnd HtmEndClass = new HtmEndNameSpace.HtmEnd();
         if (string.IsNullOrEmpty(belong_client_flow_id))
         {
@@ -171,7 +171,7 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
             if (rs == 0)
             {
                 string IP;
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
@@ -238,7 +238,7 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
                 "',contact_note='" + form_contact_note + "',contact_pic_1='" + form_contact_pic_1 + "'" +
                 ",contact_pic_2='" + form_contact_pic_2 + "',contact_card_no='" + form_contact_card_no +
                 "',contact_address='" + form_contact_address + "'" +
-                " where contact_flow_id='" + form_contact_code + "'";
+                " where contact_flow_id='" + form_contact_code + "' and belong_client_flow_id='" + SqlQuote(this.belong_client_flow_id.Value) + "'";
 
             DbConnNameSpace.DbConn DbConnClass = new DbConnNameSpace.DbConn();
             int rs = DbConnClass.ExecSQL(changeSql);
@@ -291,7 +291,7 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
             //执行作废：
             string changeSql = "";
 
-            changeSql = "update crm_client_legal_inf set contact_status=0 where contact_flow_id='" + form_contact_code + "'";
+            changeSql = "update crm_client_legal_inf set contact_status=0 where contact_flow_id='" + form_contact_code + "' and belong_client_flow_id='" + SqlQuote(this.belong_client_flow_id.Value) + "'";
 
             DbConnNameSpace.DbConn DbConnClass = new DbConnNameSpace.DbConn();
             int rs = DbConnClass.ExecSQL(changeSql);
@@ -377,6 +377,10 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
             if (user_assist_position_all_code == "")
             {
                 user_assist_position_all_code = "jalnevik2015";
+            }
+            if (user_position_all_code == "")
+            {
+                user_position_all_code = "jalnevik2015";
             }
         }
     }
