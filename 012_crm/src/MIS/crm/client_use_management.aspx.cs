@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 
 public partial class MIS_crm_client_use_management : System.Web.UI.Page
 {
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string index_top_content = "";//顶部注释区域
     protected string search_term_up_content = "";//查询区域上部分
     protected string search_term_down_content = "";//查询区域下部分
