@@ -116,6 +116,13 @@ public partial class MIS_crm_client_contact_birthday : System.Web.UI.Page
         return value == null ? null : value.Replace("'", "''");
     }
 
+    private static string GetLeftDaySql(string show_now)
+    {
+        string years = "datediff(year,cdm_client_contact_inf.contact_birthday,'" + show_now + "')";
+        string birthday = "dateadd(year," + years + ",cdm_client_contact_inf.contact_birthday)";
+        return "datediff(day,'" + show_now + "',case when datediff(day,'" + show_now + "'," + birthday + ")<0 then dateadd(year," + years + "+1,cdm_client_contact_inf.contact_birthday) else " + birthday + " end)";
+    }
+
     private void searchOrders()
     {
         //过滤非法参数
@@ -165,7 +172,7 @@ public partial class MIS_crm_client_contact_birthday : System.Web.UI.Page
         "cdm_client_contact_inf.contact_email,cdm_client_contact_inf.contact_like_smoking,cdm_client_contact_inf.contact_like_drinking," +
         "cdm_client_contact_inf.contact_like_tea,cdm_client_contact_inf.contact_drive_license,cdm_client_contact_inf.contact_car,cdm_client_contact_inf.contact_sex," +
         "cdm_client_contact_inf.contact_status,CRM_client.history_time,cdm_client_contact_inf.contact_illness,cdm_client_contact_inf.contact_diet" +
-        ",datediff(day,'" + show_now + "',rtrim(convert(char,year(getdate())))+'-'+rtrim(convert(char,month(cdm_client_contact_inf.contact_birthday)))+'-'+rtrim(convert(char,day(cdm_client_contact_inf.contact_birthday)))) as left_day" +
+        "," + GetLeftDaySql(show_now) + " as left_day" +
         " FROM CRM_client RIGHT OUTER JOIN cdm_client_contact_inf ON CRM_client.c_flow_id = cdm_client_contact_inf.belong_client_flow_id";
 
         strTemp = "";
@@ -240,7 +247,7 @@ public partial class MIS_crm_client_contact_birthday : System.Web.UI.Page
             {
                 days_left = 30;
             }
-            strTemp = strTemp + " and datediff(day,'" + show_now + "',rtrim(convert(char,year(getdate())))+'-'+rtrim(convert(char,month(cdm_client_contact_inf.contact_birthday)))+'-'+rtrim(convert(char,day(cdm_client_contact_inf.contact_birthday)))) between 0 and " + days_left + "";
+            strTemp = strTemp + " and " + GetLeftDaySql(show_now) + " between 0 and " + days_left + "";
         }
 
         if (popedom101724 < 1)
@@ -253,7 +260,7 @@ public partial class MIS_crm_client_contact_birthday : System.Web.UI.Page
             strTemp = " where " + Right(strTemp, (strTemp.Length - 4));
         }
 
-        strFrom = strFrom + strTemp + " order by datediff(day,'" + show_now + "',rtrim(convert(char,year(getdate())))+'-'+rtrim(convert(char,month(cdm_client_contact_inf.contact_birthday)))+'-'+rtrim(convert(char,day(cdm_client_contact_inf.contact_birthday)))) asc";
+        strFrom = strFrom + strTemp + " order by " + GetLeftDaySql(show_now) + " asc";
 
         DbConnNameSpace.DbConn DbConnBll = new DbConnNameSpace.DbConn();
 
