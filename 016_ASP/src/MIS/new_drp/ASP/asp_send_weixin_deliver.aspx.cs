@@ -22,7 +22,6 @@ public partial class MIS_new_drp_asp_send_weixin_deliver : System.Web.UI.Page
         DbConnNameSpace.DbConn MyConnection = new DbConnNameSpace.DbConn();
         string send_code = Request["send_code"]; //客户端传入的参数     
         int check_result = Check_url(send_code);
-        check_result = 1;
         if (check_result == 1)
         {
             string ssStr, strSql;
