@@ -56,7 +56,7 @@ public class MIS_crm_client_share_save : System.Web.UI.Page
     protected HtmlInputButton edit_button;
     protected HtmlForm form1;
 
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] != null ? HttpContext.Current.Request.Cookies["oabusyusername"].Value : "";
     protected string user_name = ""; protected string user_dept = "";
 
     protected string index_top_content = "";
@@ -141,7 +141,7 @@ public class MIS_crm_client_share_save : System.Web.UI.Page
         int error_sign = 0;
 
         string cid;
-        cid = Request.Form["cid"];
+        cid = this.cid.Value;
 
         string c_flow_id = FilterWordList.GetFilterWord(Request.Form["c_flow_id"]);
         string cCompany = FilterWordList.GetFilterWord(Request.Form["cCompany"]);
@@ -221,16 +221,16 @@ public class MIS_crm_client_share_save : System.Web.UI.Page
             area_all_name.Value = Checktable.Rows[0]["cArea"].ToString();
             area_all_code.Value = Checktable.Rows[0]["cArea_all_code"].ToString();
 
-            span_custom_field_0.Text = Checktable.Rows[0]["custom_field_0"].ToString();
-            span_custom_field_1.Text = Checktable.Rows[0]["custom_field_1"].ToString();
-            span_custom_field_2.Text = Checktable.Rows[0]["custom_field_2"].ToString();
-            span_custom_field_3.Text = Checktable.Rows[0]["custom_field_3"].ToString();
-            span_custom_field_4.Text = Checktable.Rows[0]["custom_field_4"].ToString();
-            span_custom_field_5.Text = Checktable.Rows[0]["custom_field_5"].ToString();
-            span_custom_field_6.Text = Checktable.Rows[0]["custom_field_6"].ToString();
-            span_custom_field_7.Text = Checktable.Rows[0]["custom_field_7"].ToString();
-            span_custom_field_8.Text = Checktable.Rows[0]["custom_field_8"].ToString();
-            span_custom_field_9.Text = Checktable.Rows[0]["custom_field_9"].ToString();
+            span_custom_field_0.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_0"].ToString());
+            span_custom_field_1.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_1"].ToString());
+            span_custom_field_2.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_2"].ToString());
+            span_custom_field_3.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_3"].ToString());
+            span_custom_field_4.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_4"].ToString());
+            span_custom_field_5.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_5"].ToString());
+            span_custom_field_6.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_6"].ToString());
+            span_custom_field_7.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_7"].ToString());
+            span_custom_field_8.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_8"].ToString());
+            span_custom_field_9.Text = HttpUtility.HtmlEncode(Checktable.Rows[0]["custom_field_9"].ToString());
 
             check_name.Value = Checktable.Rows[0]["check_name"].ToString();
             check_username.Value = Checktable.Rows[0]["check_username"].ToString();
