@@ -52,7 +52,6 @@ public class MIS_new_drp_client_apply : System.Web.UI.Page, System.Web.SessionSt
         search_result_up_content = backGround.Search_result_up("查询结果", "");
         search_result_down_content = backGround.Search_result_down();
         
-        if (!IsPostBack)
         {
             UserPopedomNameSpace.UserPopedom popedom = new UserPopedomNameSpace.UserPopedom();
             int popedom_status = popedom.Get_userpopedom("23.102158");
@@ -381,11 +380,11 @@ namespace ASP {
             @__ctrl = ((System.Web.UI.DataBoundLiteralControl)(sender));
             System.Web.UI.WebControls.RepeaterItem Container;
             Container = ((System.Web.UI.WebControls.RepeaterItem)(@__ctrl.BindingContainer));
-            @__ctrl.SetDataBoundString(0, System.Convert.ToString(this.Eval("client_name"), System.Globalization.CultureInfo.CurrentCulture));
-            @__ctrl.SetDataBoundString(1, System.Convert.ToString(this.Eval("client_contract_name"), System.Globalization.CultureInfo.CurrentCulture));
-            @__ctrl.SetDataBoundString(2, System.Convert.ToString(this.Eval("client_contract_phone"), System.Globalization.CultureInfo.CurrentCulture));
-            @__ctrl.SetDataBoundString(3, System.Convert.ToString(this.Eval("client_address"), System.Globalization.CultureInfo.CurrentCulture));
-            @__ctrl.SetDataBoundString(4, System.Convert.ToString(this.Eval("open_id"), System.Globalization.CultureInfo.CurrentCulture));
+            @__ctrl.SetDataBoundString(0, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("client_name"), System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(1, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("client_contract_name"), System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(2, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("client_contract_phone"), System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(3, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("client_address"), System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(4, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("open_id"), System.Globalization.CultureInfo.CurrentCulture)));
             @__ctrl.SetDataBoundString(5, System.Convert.ToString(this.status_color(this.Eval("check_status").ToString()) ?? "", System.Globalization.CultureInfo.CurrentCulture));
             @__ctrl.SetDataBoundString(6, System.Convert.ToString(this.Eval("id"), System.Globalization.CultureInfo.CurrentCulture));
             @__ctrl.SetDataBoundString(7, System.Convert.ToString(this.status_disabled(this.Eval("check_status").ToString()) ?? "", System.Globalization.CultureInfo.CurrentCulture));
