@@ -27,7 +27,6 @@ public partial class MIS_new_drp_iframe_product_top_manangement : System.Web.UI.
     {
 
         string comm_txt = "SELECT scm_product_list.product_code, scm_product_list.product_name FROM scm_product_list RIGHT OUTER JOIN drp_weixin_product_top ON scm_product_list.product_code = drp_weixin_product_top.product_code LEFT OUTER JOIN drp_weixin_product_list ON scm_product_list.product_code = drp_weixin_product_list.product_code LEFT OUTER JOIN scm_product_sort ON scm_product_list.sort_inner_id = scm_product_sort.Y_shortInterID where drp_weixin_product_top.weixin_group='" + weixin_group.Replace("'", "''") + "'";
-        Response.Write(comm_txt);
         DbConnNameSpace.DbConn dbConn = new DbConnNameSpace.DbConn();
 
         DataSet ds = dbConn.GetDataSet(comm_txt, "menuTable");
