@@ -47,7 +47,7 @@ public partial class MIS_new_drp_iframe_product_list_upload_sort_pic_showing : S
 
         string sql = "update scm_product_sort set y_showing='" + showing_value_update + "' where id='" + safe_id + "'";
 
-        Response.Write(sql);
+        Response.Write(HttpUtility.HtmlEncode(sql));
         DbConn myconn = new DbConn();
 
         myconn.ExecSQL(sql);
