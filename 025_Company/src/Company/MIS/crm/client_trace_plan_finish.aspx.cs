@@ -21,8 +21,8 @@ public partial class MIS_crm_client_trace_plan_finish : ATC.MISPage
                     "',[details_flow_id]='," + checked_rtype_list.Value.Replace("'", "''") +
                     "',[modify_man]='" + MY_DB.DBText(System.Web.HttpContext.Current.Session["username"].ToString(), "B") +
                     "',[modify_time]='" + DateTime.Now.ToString() +
-                    "' WHERE [handle_status]='待处理' AND flow_id='" + MY_Comm.ComText(flow_id.Value, "N") + "';")
-                    + MY_DB.ExecuteNonQuery("INSERT INTO client_trace_plan_out([flow_id],[client_flow_id],[contact_flow_id],[contact_name],[handle_status],[work_stage],[details_flow_id],[user_code],[username],[content],[create_man],[create_time],[modify_man],[modify_time]) "
+                    "' WHERE [handle_status]='待处理' AND flow_id='" + MY_Comm.ComText(flow_id.Value, "N") + "';");
+                    if (iResult > 0) iResult += MY_DB.ExecuteNonQuery("INSERT INTO client_trace_plan_out([flow_id],[client_flow_id],[contact_flow_id],[contact_name],[handle_status],[work_stage],[details_flow_id],[user_code],[username],[content],[create_man],[create_time],[modify_man],[modify_time]) "
                         + "SELECT [flow_id],[client_flow_id],[contact_flow_id],[contact_name],'" + MY_Comm.ComText(rStatus.Value, "B") + "','" + MY_Comm.ComText(rStage.Value, "B")
                         + "',[details_flow_id],[user_code],[username],[content],[create_man],[create_time],'" + MY_DB.DBText(System.Web.HttpContext.Current.Session["username"].ToString(), "B") + "','" 
                         + DateTime.Now.ToString() + "' FROM client_trace_plan WHERE flow_id='" + MY_Comm.ComText(flow_id.Value, "N") + "';");
@@ -39,8 +39,8 @@ public partial class MIS_crm_client_trace_plan_finish : ATC.MISPage
                 try
                 {
                     int iResult = MY_DB.ExecuteNonQuery("UPDATE client_trace_plan SET [handle_status]='已删除',[work_stage]='已删除',[modify_man]='" + MY_DB.DBText(System.Web.HttpContext.Current.Session["username"].ToString(), "B") + "',[modify_time]='" + DateTime.Now.ToString() + "' WHERE [handle_status]='待处理' AND flow_id='"
-                        + MY_Comm.ComText(flow_id.Value, "N") + "';")
-                        + MY_DB.ExecuteNonQuery("INSERT INTO client_trace_plan_out([flow_id],[client_flow_id],[contact_flow_id],[contact_name],[handle_status],[work_stage],[details_flow_id],[user_code],[username],[content],[create_man],[create_time],[modify_man],[modify_time]) "
+                        + MY_Comm.ComText(flow_id.Value, "N") + "';");
+                    if (iResult > 0) iResult += MY_DB.ExecuteNonQuery("INSERT INTO client_trace_plan_out([flow_id],[client_flow_id],[contact_flow_id],[contact_name],[handle_status],[work_stage],[details_flow_id],[user_code],[username],[content],[create_man],[create_time],[modify_man],[modify_time]) "
                         + "SELECT [flow_id],[client_flow_id],[contact_flow_id],[contact_name],[handle_status],[work_stage],[details_flow_id],[user_code],[username],[content],[create_man],[create_time],'" + MY_DB.DBText(System.Web.HttpContext.Current.Session["username"].ToString(), "B") + "','"
                         + DateTime.Now.ToString() + "' FROM client_trace_plan WHERE flow_id='" + MY_Comm.ComText(flow_id.Value, "N") + "';");
 
