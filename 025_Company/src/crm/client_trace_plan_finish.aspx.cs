@@ -209,7 +209,7 @@ public class MIS_crm_client_trace_plan_finish : System.Web.UI.Page
             string rId = Request["rId"];
             string cId = Request.Form["cId"];
 
-            string client_flow_id = Request.Form["client_flow_id"];
+            string client_flow_id = c_code;
             string client_name = Request.Form["client_name"];
             string contact_flow_id_list = Request.Form["contact_flow_id_list"];
             string contact_name_list = Request.Form["contact_name_list"];
@@ -260,7 +260,7 @@ public class MIS_crm_client_trace_plan_finish : System.Web.UI.Page
                                 rPopedom_username = rPopedom_username + ",";
                             }
 
-                            changeInsertSql = changeInsertSql + "insert into CRM_records (client_flow_id,client_name,contact_flow_id_list,contact_name_list,rusername,ruser,rDate,rKind,rType,rResult,rContent,input_time,inputor,inputor_name,record_innerid,popedom_username) values ('" + SqlText(client_flow_id) + "','" + SqlText(client_name) + "','" + SqlText(contact_flow_id_list) + "','" + SqlText(contact_name_list) + "','" + SqlText(rUsername) + "','" + SqlText(rUser) + "','" + SqlText(follow_up_time) + "','" + SqlText(rKind) + "','" + SqlText(follow_up_type) + "','" + SqlText(follow_up_effect) + "','" + follow_up_result + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(user_username) + "','" + SqlText(user_name) + "','" + SqlText(record_innerid) + "','" + SqlText(rPopedom_username) + "');";
+                            changeInsertSql = changeInsertSql + "insert into CRM_records (client_flow_id,client_name,contact_flow_id_list,contact_name_list,rusername,ruser,rDate,rKind,rType,rResult,rContent,input_time,inputor,inputor_name,record_innerid,popedom_username,plan_rid) values ('" + SqlText(client_flow_id) + "','" + SqlText(client_name) + "','" + SqlText(contact_flow_id_list) + "','" + SqlText(contact_name_list) + "','" + SqlText(rUsername) + "','" + SqlText(rUser) + "','" + SqlText(follow_up_time) + "','" + SqlText(rKind) + "','" + SqlText(follow_up_type) + "','" + SqlText(follow_up_effect) + "','" + follow_up_result + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(user_username) + "','" + SqlText(user_name) + "','" + SqlText(record_innerid) + "','" + SqlText(rPopedom_username) + "','" + SqlText(rId) + "');";
                             //发送反馈内部短信给被抄送人，邮件抄送
 
                             //邮件发送
