@@ -259,7 +259,7 @@ public class MIS_new_drp_about_setup : System.Web.UI.Page
 
 
             DbConnNameSpace.DbConn sqlconn0 = new DbConnNameSpace.DbConn();
-            string sqlstr0 = "select id,sort_content_name,template_content from cdm_base_inf where sort_name='微信群发群组' and sort_level=2 and sort_content_name='" + weixin_group + "' order by sort_number asc";
+            string sqlstr0 = "select id,sort_content_name,template_content from cdm_base_inf where sort_name='微信群发群组' and sort_level=2 and (sort_content_name='" + weixin_group + "') order by sort_number asc";
             DataSet ds0 = sqlconn0.GetDataSet(sqlstr0, "menuTable");
             DataTable dt0 = ds0.Tables["menuTable"];
             if (dt0 != null && dt0.Rows.Count > 0)
@@ -314,7 +314,7 @@ public class MIS_new_drp_about_setup : System.Web.UI.Page
 
             for (int i = 0; i < weixin_send_list_array.Length; i++)
             {
-                if (weixin_send_list_array_all.IndexOf(weixin_send_list_array[i]) <= -1)
+                if (weixin_send_list_array[i] != "" && (weixin_send_list_array_all + ",").IndexOf("," + weixin_send_list_array[i] + ",") <= -1)
                 {
                     weixin_send_list_array_all = weixin_send_list_array_all + "," + weixin_send_list_array[i];
                 }
