@@ -93,7 +93,7 @@ public partial class MIS_new_drp_weixin_sales_promotion_content : System.Web.UI.
                 string read_status = get_read_status(client_code, promotion_code);//公告阅读状态
                 
                 show_result = show_result + "{\"id\":\"" + id + "\",";
-                show_result = show_result + "\"promotion_title\":\"" + promotion_title + "\",";
+                show_result = show_result + "\"promotion_title\":\"" + HttpUtility.JavaScriptStringEncode(promotion_title) + "\",";
                 show_result = show_result + "\"promotion_time_start\":\"" + promotion_time_start + "\",";
                 show_result = show_result + "\"promotion_time_end\":\"" + promotion_time_end + "\",";
                 show_result = show_result + "\"read_status\":\"" + read_status + "\"},";
