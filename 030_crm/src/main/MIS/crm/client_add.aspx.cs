@@ -18,7 +18,7 @@ public class MIS_crm_client_add : System.Web.UI.Page
     protected string index_top_content = "";
     protected string search_result_up_content = "";
     protected string search_result_down_content = "";
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string td_inf = "";
     
     protected void Page_Load(object sender, EventArgs e)
