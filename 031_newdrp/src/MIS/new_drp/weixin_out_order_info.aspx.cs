@@ -85,9 +85,9 @@ public class MIS_new_drp_weixin_out_order_info : System.Web.UI.Page
             tel_span.InnerHtml=tel;
             now_tel.Value = tel;
 
-            address_span.InnerHtml = address;
+            address_span.InnerText = address;
             now_address.Value = address;
-            contact_man_span.InnerHtml = contact_man;
+            contact_man_span.InnerText = contact_man;
             now_contact_man.Value = contact_man;
 
             if(remark+"CS"=="CS")
