@@ -69,7 +69,6 @@ public class MIS_new_drp_iframe_product_top_management_delete : System.Web.UI.Pa
                 MyRow = MyRow + tempstr;
 
             }
-            Response.Write(MyRow);
             MyConn.ExecSQL(MyRow);		//执行数据库写入数据命令
 
             Response.Write("<script type=\"text/javascript\" language=\"javascript\">");
