@@ -37,7 +37,7 @@ public partial class MIS_crm_client_info_edit_rent_pay : System.Web.UI.Page
     protected string user_name = "";   //息报人姓名
     protected string user_dept = "";   //用户部门
     protected string user_assist_position_all_code = "jalnevik2015";   //用户职务辅助授权码
-    protected string user_position_all_code = "";   //用户职务完整授权码
+    protected string user_position_all_code = "jalnevik2015";   //用户职务完整授权码
 
     protected string table_info = "";   //客户服务记录信息
 
@@ -140,7 +140,7 @@ public partial class MIS_crm_client_info_edit_rent_pay : System.Web.UI.Page
         FilterWordNameSpace.FilterWord fw = new FilterWordNameSpace.FilterWord();
         HtmEndNameSpace.HtmEnd he = new HtmEndNameSpace.HtmEnd();
 
-        string belong_client_flow_id = sql_escape(Request.Form["belong_client_flow_id"]);   //所属客户ID
+        string belong_client_flow_id = sql_escape(this.belong_client_flow_id.Value);   //所属客户ID
         string belong_client_name = sql_escape(Request.Form["belong_client_name"]);   //所属客户
         string client_id = Request.Form["cid"];
 
@@ -366,6 +366,10 @@ public partial class MIS_crm_client_info_edit_rent_pay : System.Web.UI.Page
             user_name = myDT.Rows[0]["name"].ToString();
             user_dept = myDT.Rows[0]["userdept"].ToString();
             user_position_all_code = myDT.Rows[0]["position_all_code"].ToString();
+            if (user_position_all_code + "CS" == "CS")
+            {
+                user_position_all_code = "jalnevik2015";
+            }
             user_assist_position_all_code = myDT.Rows[0]["assist_position_all_code"].ToString();
             if (user_assist_position_all_code + "CS" == "CS")
             {
