@@ -103,7 +103,7 @@
         protected string user_name = "";
         protected string user_dept = "";
         protected string user_assist_position_all_code = "jalnevik2015";
-        protected string user_position_all_code = "";
+        protected string user_position_all_code = "jalnevik2015";
         protected int popedom101723 = 0;
         protected int popedom101724 = 0;
         protected string index_top_content = "";
@@ -359,6 +359,10 @@
                 user_name = myTable.Rows[0]["name"].ToString();
                 user_dept = myTable.Rows[0]["userdept"].ToString();
                 user_position_all_code = myTable.Rows[0]["position_all_code"].ToString();
+                if (user_position_all_code + "CS" == "CS")
+                {
+                    user_position_all_code = "jalnevik2015";
+                }
                 user_assist_position_all_code = myTable.Rows[0]["assist_position_all_code"].ToString();
                 if (user_assist_position_all_code + "CS" == "CS")
                 {
