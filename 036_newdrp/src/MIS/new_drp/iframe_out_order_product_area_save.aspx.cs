@@ -45,7 +45,6 @@ public partial class MIS_new_drp_iframe_out_order_product_area_save : System.Web
         if (!string.IsNullOrEmpty(area_all_code))
         {
             string sql = "update scm_product_sort set content_ntext_1='" + area_all_code.Replace("'", "''") + "',content_ntext_1_bak='" + (area_all_name ?? "").Replace("'", "''") + "' where id='" + id.Replace("'", "''") + "'";
-            Response.Write(sql);
             _db.ExecSQL(sql);
 
             Response.Write("<script type=\"text/javascript\" language=\"javascript\">");
@@ -56,7 +55,6 @@ public partial class MIS_new_drp_iframe_out_order_product_area_save : System.Web
         else 
         {
             string sql = "update scm_product_sort set content_ntext_1 = NULL,content_ntext_1_bak=NULL where id='" + id.Replace("'", "''") + "'";
-            Response.Write(sql);
             _db.ExecSQL(sql);
 
             Response.Write("<script type=\"text/javascript\" language=\"javascript\">");
