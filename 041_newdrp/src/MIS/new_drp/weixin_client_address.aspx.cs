@@ -49,9 +49,9 @@ public partial class MIS_new_drp_weixin_client_address : System.Web.UI.Page
             for (int k = 0; k < addressTable.Rows.Count; k++)
             {
                 string Row_id = addressTable.Rows[k]["id"].ToString();
-                string Row_address = addressTable.Rows[k]["address"].ToString();
-                string Row_tel = addressTable.Rows[k]["tel"].ToString();
-                string Row_contact_man = addressTable.Rows[k]["contact_man"].ToString();
+                string Row_address = HttpUtility.HtmlEncode(addressTable.Rows[k]["address"].ToString());
+                string Row_tel = HttpUtility.HtmlEncode(addressTable.Rows[k]["tel"].ToString());
+                string Row_contact_man = HttpUtility.HtmlEncode(addressTable.Rows[k]["contact_man"].ToString());
                 string Row_default_status = addressTable.Rows[k]["default_status"].ToString();
 
                 string fav_img;
