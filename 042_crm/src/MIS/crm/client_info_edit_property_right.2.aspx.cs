@@ -78,11 +78,13 @@ public partial class MIS_crm_client_info_edit_property_right : System.Web.UI.Pag
                                 SqlDataReader sqlDataReader = null;
                                 if (Fuction_ws.SQlCmd(sql, out sqlDataReader, out error))
                                 {
-                                    this.Repeater1.DataSource = sqlDataReader;
+                                    DataTable dtRows = new DataTable();
+                                    dtRows.Load(sqlDataReader);
+                                    this.Repeater1.DataSource = dtRows;
                                     this.DataBind();
-                                    while (sqlDataReader.Read())
+                                    foreach (DataRow row in dtRows.Rows)
                                     {
-                                        this.belong_client_flow_id.Value = Convert.ToString(sqlDataReader["belong_client_flow_id"]);
+                                        this.belong_client_flow_id.Value = Convert.ToString(row["belong_client_flow_id"]);
                                     }
                                     sqlDataReader.Close();
                                     sqlDataReader.Dispose();
@@ -138,6 +140,7 @@ public partial class MIS_crm_client_info_edit_property_right : System.Web.UI.Pag
                         });
                         Fuction_ws.TimetworkID_Set(t);
                         t.Start();
+                        t.Join();
                         #endregion
                     }
                     else
@@ -163,7 +166,7 @@ public partial class MIS_crm_client_info_edit_property_right : System.Web.UI.Pag
         }
         catch (Exception exp)
         {
-            Response.Write("<script>alert('" + exp + "');</script>");
+            Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(exp.ToString()) + "');</script>");
         }
     }
 
