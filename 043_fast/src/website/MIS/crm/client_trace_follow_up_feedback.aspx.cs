@@ -105,7 +105,7 @@ public partial class MIS_crm_client_trace_follow_up_feedback : System.Web.UI.Pag
             {
                 save_info(2);
             }
-            if (submit_str == "finish")
+            if (submit_str == "finish" && popedom101750 > 0 && finish_popedom > 0)
             {
                 save_info(1);
             }
@@ -128,7 +128,7 @@ public partial class MIS_crm_client_trace_follow_up_feedback : System.Web.UI.Pag
             string record_innerid = Request["record_innerid"];
 
             string client_name = Request.Form["client_name"];
-            string rId = Request.Form["rId"];
+            string rId = this.rId.Value;
             string source_sort = "CDM客户信息交互";
             string feedbackor = user_name;
             string feedback_dept = user_dept;
