@@ -130,7 +130,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
         int error = 0;
         string contact_name = FilterWordSql.GetFilterWord(Request.Form["contact_name"]);
         string cid = Request.Form["cid"];
-        string belong_client_flow_id = SqlSafe(Request.Form["belong_client_flow_id"]);
+        string belong_client_flow_id = SqlSafe(this.belong_client_flow_id.Value);
 
         HtmEnd HtmEndSql = new HtmEnd();
 
@@ -256,7 +256,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
             string contact_address = SqlSafe(Request.Form["contact_address"]);
             string contact_share_proportion = SqlSafe(Request.Form["contact_share_proportion"]);
 
-            string savesql = "update crm_client_shareholder_inf set contact_name='" + contact_name + "',contact_tel='" + contact_tel + "',contact_mobile='" + contact_mobile + "',contact_email='" + contact_email + "',contact_qq='" + contact_qq + "',contact_weixin='" + contact_weixin + "',contact_note='" + contact_note + "',contact_pic_1='" + contact_pic_1 + "',contact_pic_2='" + contact_pic_2 + "',contact_card_no='" + contact_card_no + "',contact_address='" + contact_address + "',contact_share_proportion='" + contact_share_proportion + "' where contact_flow_id='" + contact_flow_id + "'";
+            string savesql = "update crm_client_shareholder_inf set contact_name='" + contact_name + "',contact_tel='" + contact_tel + "',contact_mobile='" + contact_mobile + "',contact_email='" + contact_email + "',contact_qq='" + contact_qq + "',contact_weixin='" + contact_weixin + "',contact_note='" + contact_note + "',contact_pic_1='" + contact_pic_1 + "',contact_pic_2='" + contact_pic_2 + "',contact_card_no='" + contact_card_no + "',contact_address='" + contact_address + "',contact_share_proportion='" + contact_share_proportion + "' where contact_flow_id='" + contact_flow_id + "' and belong_client_flow_id='" + SqlSafe(this.belong_client_flow_id.Value) + "'";
             DbConn MyConn = new DbConn();
             int result = MyConn.ExecSQL(savesql);
             if (result == 0)
@@ -288,7 +288,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
 
         if (error == 0)
         {
-            string deletesql = "update crm_client_shareholder_inf set contact_status=0 where contact_flow_id='" + contact_flow_id + "'";
+            string deletesql = "update crm_client_shareholder_inf set contact_status=0 where contact_flow_id='" + contact_flow_id + "' and belong_client_flow_id='" + SqlSafe(this.belong_client_flow_id.Value) + "'";
             DbConn MyConn = new DbConn();
             int result = MyConn.ExecSQL(deletesql);
 
