@@ -21,7 +21,7 @@ public partial class MIS_crm_client_info_edit_shareholder : SalesMasterPage
         if ((Session["MIS_manager_purview"] != null && Session["MIS_manager_purview"].ToString() != "")
             || (Session["MIS_sales_purview"] != null && Session["MIS_sales_purview"].ToString() != ""))
         {
-            if ((Session["MIS_manager_purview"].ToString().IndexOf(purview) == -1) && (Session["MIS_sales_purview"].ToString().IndexOf(purview) == -1))
+            if ((Convert.ToString(Session["MIS_manager_purview"]).IndexOf(purview) == -1) && (Convert.ToString(Session["MIS_sales_purview"]).IndexOf(purview) == -1))
             {
                 Response.Write("<link href='/adaptive/commontable/css/main.css' type=text/css rel=stylesheet ></link>");
                 Response.Write("<div style='width:100%'>");
@@ -184,7 +184,9 @@ public partial class MIS_crm_client_info_edit_shareholder : SalesMasterPage
                     " contact_weixin, contact_address,contact_note, add_date, add_id) values (@cid,@belong_client_flow_id," +
                     "@contact_code,@contact_name,@contact_mobile,@contact_email,@contact_tel" +
                     ",@contact_qq" +
-                    ",@contact_weixin,@contact_address,@contact_note,getdate(),@alter_id)";
+                    ",@contact_weixin,@contact_address,@contact_note,getdate(),@alter_id)" +
+                    ";update sales_customer_linkman_info set " + sql_contact +
+                    " where contact_flow_id = @contact_code";
             }
 
 
@@ -194,7 +196,7 @@ public partial class MIS_crm_client_info_edit_shareholder : SalesMasterPage
             #region 客户的基本联系人信息
             string sql_change_info = "declare @uniqueid nvarchar(50);set @uniqueid='" + uniqueId + "';" +
                                     "insert into sales_change_approval(flow_id,operation_submitter,change_id,operation_type,change_type,check_state," +
-                                    "ProductName,ss,approval_submitter,approval_result,created_by,created_date,updated_date) values(" +
+                                    "ProductName,ss,approval_submitter,approval_result,created_by,created_date,updated_date) select " +
                                     "@uniqueid," + //流程编号
                                     "@alter_id," + //流程提交人
                                     "@cid," +//关联模块ID
@@ -203,7 +205,7 @@ public partial class MIS_crm_client_info_edit_shareholder : SalesMasterPage
                                     "'0'," ;//审批状态 
                                     //根据客户ID查出客户名称
             sql_change_info += "(SELECT corp_name FROM sales_customer  WHERE corp_flow_id=@belong_client_flow_id)," + 
-                                    "'步骤：联系人管理（' + isnull((SELECT contact_name FROM sales_customer_linkman_info  WHERE contact_flow_id=@contact_code),'') + '）：" +
+                                    "'步骤：联系人管理（' + isnull((SELECT contact_name FROM sales_customer_linkman_info  WHERE contact_flow_id=@contact_code),@contact_name) + '）：" +
                                     "'+";
             
             sql_change_info += "''";
@@ -266,20 +268,21 @@ public partial class MIS_crm_client_info_edit_shareholder : SalesMasterPage
                                 "+'）',''," + //提交人审批意见
                                 "'提交审批'," +
                                 "getdate()," +
-                                "getdate())";
+                                "getdate() from (select 1 as x) t left join sales_customer_linkman_info on contact_flow_id=@contact_code";
             #endregion
 
             SqlConnection saveConn = new SqlConnection(ConfigurationManager.AppSettings["SOASqlConnectString"]);
             saveConn.Open();
-            SqlCommand saveCmd = new SqlCommand(sql, saveConn);
+            //先记变更审批（比对保存前的旧值），再保存
+            sql_change_info += ";select @uniqueid;";
+            SqlCommand saveCmd = new SqlCommand(sql_change_info, saveConn);
             saveCmd.CommandType = CommandType.Text;
             saveCmd.Parameters.AddRange(paras.ToArray());
-            saveCmd.ExecuteNonQuery();
 
             #region 3、判断是否需要创建客户审批任务,针对基本信息
-            sql_change_info += ";select @uniqueid;";
-            saveCmd.CommandText = sql_change_info;
             string flow_id = saveCmd.ExecuteScalar().ToString();//添加/修改客户基本资料审批记录
+            saveCmd.CommandText = sql;
+            saveCmd.ExecuteNonQuery();
             saveConn.Close();
             #endregion
 
