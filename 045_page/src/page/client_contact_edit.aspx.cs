@@ -91,7 +91,7 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
         FilterWord FilterCall = new FilterWord();
         int if_edit_continue = 0;
         string contact_name = FilterCall.GetFilterWord(this.Request.Form["contact_name"]);
-        string contact_code = this.Request.Form["contact_code"];
+        string contact_code = contact_flow_id;
         string contact_id = Request["contact_id"];
         HtmEnd Note = new HtmEnd();
         if (contact_name + "CS" == "CS" || contact_code + "CS" == "CS")
@@ -176,7 +176,7 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
     private void delete_info()
     {
         int if_edit_continue = 0;
-        string contact_code = this.Request.Form["contact_code"];
+        string contact_code = contact_flow_id;
         string belong_client_flow_id = this.Request.Form["belong_client_flow_id"];
 
         string contact_id = Request["contact_id"];
