@@ -75,12 +75,12 @@ public partial class MIS_new_drp_weixin_fav_product_list_content : System.Web.UI
                     string content_3 = myDt_small.Rows[i]["content_3"].ToString();
                     string reference_sale_price = MyConn.GetZeroFormat(myDt_small.Rows[i]["reference_sale_price"].ToString());
                     string fav_status = get_fav_status(client_code, product_code);
-                    r = r + "{\"id\":\"" + id + "\",";
-                    r = r + "\"product_code\":\"" + product_code + "\",";
-                    r = r + "\"product_name\":\"" + product_name + "\",";
-                    r = r + "\"product_spec\":\"" + product_spec + "\",";
-                    r = r + "\"content_3\":\"" + content_3 + "\",";
-                    r = r + "\"product_spec\":\"" + product_spec + "\",";
+                    r = r + "{\"id\":\"" + HttpUtility.JavaScriptStringEncode(id) + "\",";
+                    r = r + "\"product_code\":\"" + HttpUtility.JavaScriptStringEncode(product_code) + "\",";
+                    r = r + "\"product_name\":\"" + HttpUtility.JavaScriptStringEncode(product_name) + "\",";
+                    r = r + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(product_spec) + "\",";
+                    r = r + "\"content_3\":\"" + HttpUtility.JavaScriptStringEncode(content_3) + "\",";
+                    r = r + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(product_spec) + "\",";
                     r = r + "\"fav_status\":\"" + fav_status + "\",";
                     r = r + "\"reference_sale_price\":\"" + reference_sale_price + "\"},";
                 }
