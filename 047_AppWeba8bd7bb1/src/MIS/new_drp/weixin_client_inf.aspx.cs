@@ -67,7 +67,7 @@ public class MIS_new_drp_weixin_client_inf : System.Web.UI.Page, IRequiresSessio
             string client_address = table.Rows[0]["address"].ToString();
             string client_tel = table.Rows[0]["tel"].ToString();
             string contact_man = table.Rows[0]["contact_man"].ToString();
-            fristAddressSpan.InnerHtml = client_address + "  "+ contact_man + "  " + client_tel;
+            fristAddressSpan.InnerHtml = HttpUtility.HtmlEncode(client_address + "  "+ contact_man + "  " + client_tel);
 
         }
         else
@@ -88,7 +88,7 @@ public class MIS_new_drp_weixin_client_inf : System.Web.UI.Page, IRequiresSessio
                 string client_tel = table2.Rows[0]["tel"].ToString();
                 string mobilephone = table2.Rows[0]["mobilephone"].ToString();
                 string contact_man = table2.Rows[0]["contact_man"].ToString();
-                fristAddressSpan.InnerHtml = client_address + "&nbsp;&nbsp;" + contact_man + "&nbsp;&nbsp;" + client_tel + "&nbsp;&nbsp;"+ mobilephone;
+                fristAddressSpan.InnerHtml = HttpUtility.HtmlEncode(client_address) + "&nbsp;&nbsp;" + HttpUtility.HtmlEncode(contact_man) + "&nbsp;&nbsp;" + HttpUtility.HtmlEncode(client_tel) + "&nbsp;&nbsp;" + HttpUtility.HtmlEncode(mobilephone);
 
             }
         }
