@@ -59,7 +59,7 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
 		p_special_type = io.getFieldValue(Request,"special_type",true);
 		p_duty_type = io.getFieldValue(Request,"duty_type",true);
 		s_user_name = "";
-		s_company_id = "";
+		s_company_id = io.getFieldValue(Request,"cCompany",true);
 		s_year = "";
 		s_month = "";
 		s_day = "";
@@ -327,8 +327,8 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
 				javascript_text+="document.getElementById(\"cType\").setAttribute(\"style\",\"width:99%;\");";
 				break;
 			}
-		s_cType="<option value="+s_cType+" selected>"+s_cType+"</option>";	
-		if(!s_cType.Equals("<option value=E selected>E</option>")){
+		s_cType="<option value='"+js_text(System.Web.HttpUtility.HtmlEncode(s_cType))+"' selected>"+js_text(System.Web.HttpUtility.HtmlEncode(s_cType))+"</option>";	
+		if(!s_cType.Equals("<option value='E' selected>E</option>")){
 			javascript_text+="document.form1.cType.removeAttribute(\"readonly\");"+	
 							 "document.form1.cType.removeAttribute(\"disabled\");"+
 							 "document.form1.cType.style.backgroundColor=\"\";"+ 	
@@ -617,32 +617,32 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
 			"document.getElementById(\"client_status_td\").innerHTML=\"<select style='width:99%;' class='Text' name='client_status' readonly='readonly' onclick='this.onfocus=window.alert(\\\"对不起,当前单据已锁定!\\\");'>"+s_client_status+"</select>\";"+	
 			"document.getElementById(\"client_group_td\").innerHTML=\"<select style='width:99%;' class='Text' name='client_group' readonly='readonly' onclick='this.onfocus=window.alert(\\\"对不起,当前单据已锁定!\\\");'><option value=''>请选择"+get_combobox_option("crm_client_group","client_group_id","client_group_name",s_client_group)+"</select>\";"+	
 			"document.getElementById(\"client_protect_status_td\").innerHTML=\"<select style='width:99%;background-color:#FFFFAA;' class='Text' name='client_protect_status' readonly='readonly' onclick='this.onfocus=window.alert(\\\"对不起,当前单据已锁定!\\\");' Need='1'>"+s_client_protect_status+"</select>\";"+
-			"document.getElementById(\"client_post_td\").innerHTML=\"<input style='width:99%;' class='Text' type='text' name='client_post' readonly='readonly' maxlength=100 value='"+s_client_post+"'>\";"+
+			"document.getElementById(\"client_post_td\").innerHTML=\"<input style='width:99%;' class='Text' type='text' name='client_post' readonly='readonly' maxlength=100 value='"+js_text(System.Web.HttpUtility.HtmlEncode(s_client_post))+"'>\";"+
 			"document.getElementById(\"client_operation_td\").innerHTML=\"<select style='width:99%;' class='Text' name='client_operation' readonly='readonly' onclick='this.onfocus=window.alert(\\\"对不起,当前单据已锁定!\\\");'>"+s_client_operation+"</select>\";"+
 			"document.getElementById(\"client_finances_td\").innerHTML=\"<select style='width:99%;' class='Text' name='client_finances' readonly='readonly' onclick='this.onfocus=window.alert(\\\"对不起,当前单据已锁定!\\\");'>"+s_client_finances+"</select>\";";
 		
-		javascript_text+="document.getElementById(\"c_flow_id\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["c_flow_id"])+"\";"+
-			"document.getElementById(\"c_own_id\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["c_own_id"])+"\";"+
-			"document.getElementById(\"cCompany\").setAttribute(\"innerValue\",\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cCompany"])+"\");"+
-			"document.getElementById(\"cCompany\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cCompany"])+"\";"+			
-			"document.getElementById(\"industry_innerid\").value=\""+s_industry_name+"\";"+
+		javascript_text+="document.getElementById(\"c_flow_id\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["c_flow_id"]))+"\";"+
+			"document.getElementById(\"c_own_id\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["c_own_id"]))+"\";"+
+			"document.getElementById(\"cCompany\").setAttribute(\"innerValue\",\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cCompany"]))+"\");"+
+			"document.getElementById(\"cCompany\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cCompany"]))+"\";"+			
+			"document.getElementById(\"industry_innerid\").value=\""+js_text(s_industry_name)+"\";"+
 			"document.getElementById(\"cUser\").value=\""+escape_javascript(s_cUser)+"\";"+
-			"document.getElementById(\"cUsername\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cUsername"])+"\";"+
-			"document.getElementById(\"cTel\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cTel"])+"\";"+
-			"document.getElementById(\"cFax\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cFax"])+"\";"+
-			"document.getElementById(\"cHomepage\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cHomepage"])+"\";"+
-			"document.getElementById(\"cEmail\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cEmail"])+"\";"+
-			"document.getElementById(\"area_innerid\").value=\""+s_area_innerid_name+"\";"+
-			"document.getElementById(\"city_innerid\").value=\""+s_city_innerid_name+"\";"+	
-			"document.getElementById(\"cAddress\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cAddress"])+"\";"+
-			"document.getElementById(\"registration_no\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["registration_no"])+"\";"+
-			"document.getElementById(\"registration_capital\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["registration_capital"])+"\";"+
-			"document.getElementById(\"registration_address\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["registration_address"])+"\";"+
-			"document.getElementById(\"registration_term\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["registration_term"])+"\";"+
-			"document.getElementById(\"registration_authority\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["registration_authority"])+"\";"+
-			"document.getElementById(\"registration_scope\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["registration_scope"])+"\";"+
-			"document.getElementById(\"cInfo\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cInfo"])+"\";"+
-			"document.getElementById(\"cid\").value=\""+Convert.ToString(ds_client.Tables[0].Rows[0]["cid"])+"\";";
+			"document.getElementById(\"cUsername\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cUsername"]))+"\";"+
+			"document.getElementById(\"cTel\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cTel"]))+"\";"+
+			"document.getElementById(\"cFax\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cFax"]))+"\";"+
+			"document.getElementById(\"cHomepage\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cHomepage"]))+"\";"+
+			"document.getElementById(\"cEmail\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cEmail"]))+"\";"+
+			"document.getElementById(\"area_innerid\").value=\""+js_text(s_area_innerid_name)+"\";"+
+			"document.getElementById(\"city_innerid\").value=\""+js_text(s_city_innerid_name)+"\";"+	
+			"document.getElementById(\"cAddress\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cAddress"]))+"\";"+
+			"document.getElementById(\"registration_no\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["registration_no"]))+"\";"+
+			"document.getElementById(\"registration_capital\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["registration_capital"]))+"\";"+
+			"document.getElementById(\"registration_address\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["registration_address"]))+"\";"+
+			"document.getElementById(\"registration_term\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["registration_term"]))+"\";"+
+			"document.getElementById(\"registration_authority\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["registration_authority"]))+"\";"+
+			"document.getElementById(\"registration_scope\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["registration_scope"]))+"\";"+
+			"document.getElementById(\"cInfo\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cInfo"]))+"\";"+
+			"document.getElementById(\"cid\").value=\""+js_text(Convert.ToString(ds_client.Tables[0].Rows[0]["cid"]))+"\";";
 		//真实值可写
 		if(!s_client_protect_status.Equals("<option value=\"0\" selected>否<option value=\"1\">是")){
 			javascript_text+="document.getElementById(\"client_protect_status_td\").setAttribute(\"style\",\"background-color:#FFFFFF;\");"+
@@ -663,10 +663,13 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
 		}
 		//跟进信息
 		string myGuid = Convert.ToString(ds_client.Tables[0].Rows[0]["cid"]);
-		ds_client=query("select top 1 merits_bank_cfollow, merits_bank_cfollow_cUserName,create_time from crm_client_merits_bank where cid="+myGuid+" order by merits_bank_id desc");
-		string merits_bank_cfollow = Convert.ToString(ds_client.Tables[0].Rows[0]["create_time"])+"\r\n"+
+		ds_client=query("select top 1 merits_bank_cfollow, merits_bank_cfollow_cUserName,create_time from crm_client_merits_bank where cid='"+myGuid.Replace("'","''")+"' order by merits_bank_id desc");
+		string merits_bank_cfollow = "";
+		if(null!=ds_client && ds_client.Tables[0].Rows.Count>0){
+			merits_bank_cfollow = Convert.ToString(ds_client.Tables[0].Rows[0]["create_time"])+"\r\n"+
 							Convert.ToString(ds_client.Tables[0].Rows[0]["merits_bank_cfollow"])+"\r\n"+
 							Convert.ToString(ds_client.Tables[0].Rows[0]["merits_bank_cfollow_cUserName"]);
+		}
 		javascript_text+="document.form1.all.client_follow.value=\""+escape_javascript(merits_bank_cfollow)+"\";";	
 	}else{//增加
 		ds_client=query(" select"+
@@ -696,7 +699,7 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
 									"</select>\";"+
 									"document.getElementById(\"cType_td\").innerHTML=\"<select style='width:99%;' class='Text' name='cType' Need='1'>"+
 									"<option value=''>请选择"+
-									"<option value=\"A\",\"B\" selected>"+Convert.ToString(ds_client.Tables[0].Rows[0]["client_source_name"])+
+									"<option value='A' selected>A"+
 									"</select>\";";
 		}else{
 			replace_default_control="document.getElementById(\"client_source_td\").innerHTML=\"<select style='width:99%;' class='Text' name='client_source'>"+
@@ -755,5 +758,9 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
     
 	public string addslashes(string text) {
 		return text.Replace("'","\\'");
+	}
+
+	private static string js_text(string text){
+		return System.Web.HttpUtility.JavaScriptStringEncode(text ?? "");
 	}
 }
