@@ -45,7 +45,8 @@ public partial class MIS_new_drp_sales_promotion_notice_list : System.Web.UI.Pag
 
         string lookfor = Request.Form["lookfor"];
 
-        int show_row = Convert.ToInt32(Request.Form["showRow"]);
+        int show_row;
+        int.TryParse(Request.Form["showRow"], out show_row);
         if (show_row + "CS" == "CS" || show_row < 1)
         {
             show_row = 30;
