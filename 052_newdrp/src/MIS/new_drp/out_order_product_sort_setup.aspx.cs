@@ -28,7 +28,7 @@ public partial class MIS_new_drp_out_order_product_sort_setup : System.Web.UI.Pa
     protected string search_result_up_content2 = "";
     protected string search_result_down_content = "";
 
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] != null ? HttpContext.Current.Request.Cookies["oabusyusername"].Value : "";
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
