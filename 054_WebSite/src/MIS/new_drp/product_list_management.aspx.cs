@@ -13,7 +13,7 @@ using System.Web.UI.WebControls.WebParts;
 public class MIS_new_drp_product_list_management : System.Web.UI.Page , System.Web.SessionState.IRequiresSessionState
 {
 
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;//获得用户登录名
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;//获得用户登录名
 
     protected string user_name = "";//获得用户姓名
     protected string user_dept = "";//获得用户部门代码
@@ -286,7 +286,7 @@ public class MIS_new_drp_product_list_management : System.Web.UI.Page , System.W
         {
             int table_w = 0;
 
-            string[] one = p_value.Split('$');
+            string[] one = p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string AreaList in one)
             {
                 string[] two = AreaList.Split(',');
