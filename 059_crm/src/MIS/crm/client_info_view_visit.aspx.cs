@@ -30,7 +30,7 @@ public class MIS_crm_client_info_view_visit : System.Web.UI.Page
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
     protected string client_id = System.Web.HttpContext.Current.Request["client_id"];
     protected string index_top_content = "";
     protected string search_term_up_content = "";
@@ -601,6 +601,10 @@ public class MIS_crm_client_info_view_visit : System.Web.UI.Page
                 user_name = myGetTable.Rows[0]["name"].ToString();
                 user_dept = myGetTable.Rows[0]["userdept"].ToString();
                 user_position_all_code = myGetTable.Rows[0]["position_all_code"].ToString();
+                if (user_position_all_code == "")
+                {
+                    user_position_all_code = "jalnevik2015";
+                }
                 user_assist_position_all_code = myGetTable.Rows[0]["assist_position_all_code"].ToString();
                 if (user_assist_position_all_code == "")
                 {
