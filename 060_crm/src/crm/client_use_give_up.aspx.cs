@@ -95,7 +95,7 @@ public partial class MIS_crm_client_use_give_up : System.Web.UI.Page
             if (is_change_scm == "是")//判断是否勾选了同步，勾选之后就领用客户
             {
                 string temp_arr_scm = SqlStr(client_all_code).Replace(",", "' or client_code='");
-                string strSql_scm = @"update scm_client_inf set main_saler_name='" + SqlStr(user_name) + @"',main_saler='" + SqlStr(user_username) + @"' where client_code='" + temp_arr_scm + @"'";
+                string strSql_scm = @"update scm_client_inf set main_saler_name='" + SqlStr(user_name) + @"',main_saler='" + SqlStr(user_username) + @"' where (client_code='" + temp_arr_scm + @"') and client_code in (select c_flow_id from CRM_client where cUser_state='0' and cUsername='" + SqlStr(user_username) + @"')";
                 con.ExecSQL(strSql_scm);
             }
 
