@@ -131,18 +131,18 @@ public partial class MIS_new_drp_ajax_weixin_out_order_submit_content : System.W
 					promotion_result_i = get_promotion_result_i(product_code_i, order_count_i);
 				}
 
-				result = result + "{\"id\":\"" + product_code_i + "\",";
-				result = result + "\"product_code\":\"" + product_code_x + "\",";
-				result = result + "\"product_name\":\"" + product_name_i + "\",";
-				result = result + "\"product_spec\":\"" + product_spec_i + "\",";
-				result = result + "\"content_3\":\"" + content_3_i + "\",";
-				result = result + "\"product_unit\":\"" + product_unit_i + "\",";
+				result = result + "{\"id\":\"" + HttpUtility.JavaScriptStringEncode(product_code_i) + "\",";
+				result = result + "\"product_code\":\"" + HttpUtility.JavaScriptStringEncode(product_code_x) + "\",";
+				result = result + "\"product_name\":\"" + HttpUtility.JavaScriptStringEncode(product_name_i) + "\",";
+				result = result + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(product_spec_i) + "\",";
+				result = result + "\"content_3\":\"" + HttpUtility.JavaScriptStringEncode(content_3_i) + "\",";
+				result = result + "\"product_unit\":\"" + HttpUtility.JavaScriptStringEncode(product_unit_i) + "\",";
 				result = result + "\"product_count\":\"" + order_count_i + "\",";
-				result = result + "\"promotion_remark\":\"" + remark_i + "\",";
+				result = result + "\"promotion_remark\":\"" + HttpUtility.JavaScriptStringEncode(remark_i) + "\",";
 				result = result + "\"promotion_type\":\"" + promotion_type + "\",";
 				result = result + "\"promotion_sale_quantity\":\"" + promotion_sale_quantity + "\",";
 				result = result + "\"promotion_product_code\":\"" + promotion_product_code + "\",";
-				result = result + "\"promotion_product_name\":\"" + promotion_product_name + "\",";
+				result = result + "\"promotion_product_name\":\"" + HttpUtility.JavaScriptStringEncode(promotion_product_name) + "\",";
 				result = result + "\"promotion_quantity\":\"" + promotion_quantity + "\",";
 				result += "\"product_type\":\"0\",";
 				result = result + "\"reference_sale_price\":\"" + reference_sale_price + "\"},";
@@ -210,11 +210,11 @@ public partial class MIS_new_drp_ajax_weixin_out_order_submit_content : System.W
                 if (dtable_p != null && dtable_p.Rows.Count > 0)
                 {
 					result = result + "{\"id\":\"p_" + id_i + "\",";
-					result = result + "\"product_code\":\"" + dtable_p.Rows[0]["product_code"].ToString() + "\",";
-					result = result + "\"product_name\":\"" + dtable_p.Rows[0]["product_name"].ToString() + "\",";
-					result = result + "\"product_spec\":\"" + dtable_p.Rows[0]["product_spec"].ToString() + "\",";
-					result = result + "\"content_3\":\"" + dtable_p.Rows[0]["content_3"].ToString() + "\",";
-					result = result + "\"product_unit\":\"" + dtable_p.Rows[0]["product_unit"].ToString() + "\",";
+					result = result + "\"product_code\":\"" + HttpUtility.JavaScriptStringEncode(dtable_p.Rows[0]["product_code"].ToString()) + "\",";
+					result = result + "\"product_name\":\"" + HttpUtility.JavaScriptStringEncode(dtable_p.Rows[0]["product_name"].ToString()) + "\",";
+					result = result + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(dtable_p.Rows[0]["product_spec"].ToString()) + "\",";
+					result = result + "\"content_3\":\"" + HttpUtility.JavaScriptStringEncode(dtable_p.Rows[0]["content_3"].ToString()) + "\",";
+					result = result + "\"product_unit\":\"" + HttpUtility.JavaScriptStringEncode(dtable_p.Rows[0]["product_unit"].ToString()) + "\",";
 					result = result + "\"product_count\":\"" + promotion_result + "\",";
 					result = result + "\"promotion_remark\":\"" + "" + "\",";
 					result = result + "\"promotion_type\":\"" + "0" + "\",";
