@@ -36,20 +36,20 @@ public partial class MIS_new_drp_iframe_product_list_upload_sort_pic_inf : Syste
         if (dt != null && dt.Rows.Count > 0)
         {
             Response.Write("<script type=\"text/javascript\" language=\"javascript\">");
-            Response.Write("parent.document.getElementById('Y_InterID').value='" + dt.Rows[0]["Y_InterID"].ToString() + "';");
-            Response.Write("parent.document.getElementById('y_fullname').value='" + dt.Rows[0]["y_fullname"].ToString() + "';");
-            Response.Write("parent.document.getElementById('area_all_code').value='" + dt.Rows[0]["content_ntext_1"].ToString() + "';");
-            Response.Write("parent.document.getElementById('area_all_name').value='" + dt.Rows[0]["content_ntext_1_bak"].ToString() + "';");
-            Response.Write("parent.document.getElementById('band_client').value='" + dt.Rows[0]["content_ntext_2"].ToString() + "';");
-            Response.Write("parent.document.getElementById('band_client').value='" + dt.Rows[0]["content_ntext_2"].ToString() + "';");
-            Response.Write("parent.document.getElementById('band_client_name').value='" + get_name(dt.Rows[0]["content_ntext_2"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('Y_InterID').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["Y_InterID"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('y_fullname').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["y_fullname"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('area_all_code').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["content_ntext_1"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('area_all_name').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["content_ntext_1_bak"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('band_client').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["content_ntext_2"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('band_client').value='" + HttpUtility.JavaScriptStringEncode(dt.Rows[0]["content_ntext_2"].ToString()) + "';");
+            Response.Write("parent.document.getElementById('band_client_name').value='" + HttpUtility.JavaScriptStringEncode(get_name(dt.Rows[0]["content_ntext_2"].ToString())) + "';");
 
             string path = "../images/notfound.gif";
             if (dt.Rows[0]["content_ntext_0"].ToString() + "" != "")
             {
                 path = "/Files/upload/image/" + dt.Rows[0]["content_ntext_0"].ToString();
             }
-            Response.Write("parent.document.getElementById('pic').src='" + path + "';");
+            Response.Write("parent.document.getElementById('pic').src='" + HttpUtility.JavaScriptStringEncode(path) + "';");
 
             Response.Write("</script>");
         }
