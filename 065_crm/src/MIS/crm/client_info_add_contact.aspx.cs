@@ -13,7 +13,7 @@ using FilterWordNameSpace;
 public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
 {
     //页面权限传入变量
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
 	protected string table_info = "";
@@ -154,7 +154,7 @@ public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
                 + "','" + contact_graduate_school + "','" + contact_native_place + "','" + contact_nation + "','" + contact_height + "','" + contact_weight + "','" + contact_build + "','" + contact_shoe_number + "','" + contact_like_smoking + "','" + contact_like_smoke_brand + "','" + contact_like_drinking + "','" + contact_like_wine_type
                 + "','" + contact_like_wine_brand + "','" + contact_drinking_capacity + "','" + contact_like_tea + "','" + contact_like_tea_type + "','" + contact_diet + "','" + contact_illness + "','" + contact_drive_license + "','"
                 + contact_car + "','" + contact_car_type + "','" + contact_car_number + "','" + contact_feature + "','" + contact_interest_and_speciality + "','" + contact_note + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','"
-                + user_username + "','" + user_name + "','" + city_innerid + "','" + city_all_code + "','" + city_all_name + "','" + contact_pic + "'," + filedvalue + ");";
+                + SqlSafe(user_username) + "','" + SqlSafe(user_name) + "','" + city_innerid + "','" + city_all_code + "','" + city_all_name + "','" + contact_pic + "'," + filedvalue + ");";
             }
             else
             {
@@ -164,7 +164,7 @@ public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
                 + "','" + contact_graduate_school + "','" + contact_native_place + "','" + contact_nation + "','" + contact_height + "','" + contact_weight + "','" + contact_build + "','" + contact_shoe_number + "','" + contact_like_smoking + "','" + contact_like_smoke_brand + "','" + contact_like_drinking + "','" + contact_like_wine_type
                 + "','" + contact_like_wine_brand + "','" + contact_drinking_capacity + "','" + contact_like_tea + "','" + contact_like_tea_type + "','" + contact_diet + "','" + contact_illness + "','" + contact_drive_license + "','"
                 + contact_car + "','" + contact_car_type + "','" + contact_car_number + "','" + contact_feature + "','" + contact_interest_and_speciality + "','" + contact_note + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','"
-                + user_username + "','" + user_name + "','" + city_innerid + "','" + city_all_code + "','" + city_all_name + "','" + contact_pic + "');";
+                + SqlSafe(user_username) + "','" + SqlSafe(user_name) + "','" + city_innerid + "','" + city_all_code + "','" + city_all_name + "','" + contact_pic + "');";
             }
             int AppExecCnt1 = DbConn1.ExecSQL(strinsert);
             if (AppExecCnt1 == 0)
@@ -178,7 +178,7 @@ public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
                 {
                     remoteIP1 = Request.ServerVariables["REMOTE_ADDR"].ToString();
                 }
-                string strlog = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + user_dept + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlSafe(remoteIP1) + "','" + user_name + "新增联系人：" + contact_flow_id + contact_name + "')";
+                string strlog = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + SqlSafe(user_username) + "','" + SqlSafe(user_dept) + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlSafe(remoteIP1) + "','" + SqlSafe(user_name) + "新增联系人：" + contact_flow_id + contact_name + "')";
                 DbConn1.ExecSQL(strlog);
                 HtmEnd1.GetAlertUrl("客户联系人信息保存成功！", "client_info_add_contact.aspx?client_code=" + belong_client_flow_id);
             }
@@ -269,7 +269,7 @@ public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
                 + "',contact_like_tea_type='" + contact_like_tea_type + "',contact_diet='" + contact_diet + "',contact_illness='" + contact_illness + "',contact_drive_license='" + contact_drive_license
                 + "',contact_feature='" + contact_feature + "',contact_car='" + contact_car + "',contact_car_type='" + contact_car_type + "',contact_car_number='" + contact_car_number + "',contact_interest_and_speciality='" + contact_interest_and_speciality
                 + "',contact_note='" + contact_note + "',edit_time='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                + "',editor='" + user_username + "',editor_name='" + user_name + "',city_innerid='" + city_innerid + "',city_all_code='" + city_all_code
+                + "',editor='" + SqlSafe(user_username) + "',editor_name='" + SqlSafe(user_name) + "',city_innerid='" + city_innerid + "',city_all_code='" + city_all_code
                 + "',city_all_name='" + city_all_name + "',contact_pic='" + contact_pic + "' where contact_flow_id='" + contact_code + "'";
 
             DbConn DbConn1 = new DbConn();
@@ -285,7 +285,7 @@ public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
                 {
                     remoteIP1 = Request.ServerVariables["REMOTE_ADDR"].ToString();
                 }
-                string strlog = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_code + "','" + user_username + "','" + user_dept + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlSafe(remoteIP1) + "','" + user_name + "编辑联系人：" + contact_code + contact_name + "')";
+                string strlog = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_code + "','" + SqlSafe(user_username) + "','" + SqlSafe(user_dept) + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlSafe(remoteIP1) + "','" + SqlSafe(user_name) + "编辑联系人：" + contact_code + contact_name + "')";
                 DbConn1.ExecSQL(strlog);
                 HtmEnd1.GetAlertUrl("客户联系人信息编辑成功！", "client_info_add_contact.aspx?client_code=" + belong_client_flow_id);        
             }
@@ -322,7 +322,7 @@ public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
                 {
                     remoteIP1 = Request.ServerVariables["REMOTE_ADDR"].ToString();
                 }
-                string strlog = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_code + "','" + user_username + "','" + user_dept + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlSafe(remoteIP1) + "','" + user_name + "作废联系人：" + contact_code + "')";
+                string strlog = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_code + "','" + SqlSafe(user_username) + "','" + SqlSafe(user_dept) + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlSafe(remoteIP1) + "','" + SqlSafe(user_name) + "作废联系人：" + contact_code + "')";
                 DbConn1.ExecSQL(strlog);
                 HtmEnd1.GetAlertUrl("客户联系人信息删除成功！", "client_info_add_contact.aspx?client_code=" + belong_client_flow_id);  
             }
