@@ -76,7 +76,7 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
     protected string index_top_content = "";
     protected string search_result_up_content = "";
     protected string search_result_down_content = "";
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] != null ? System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value : "";
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -1069,7 +1069,7 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
                     template_content = dt.Rows[0]["template_content"].ToString();
                     template_content = template_content.Replace("," + c_flow_id + ",", ",");
 
-                    if (select_weixin_group.IndexOf(each_weixin_group) > -1)
+                    if (select_weixin_group.IndexOf("," + each_weixin_group + ",") > -1)
                     {
                         template_content = template_content + "," + c_flow_id + ",";
                     }
