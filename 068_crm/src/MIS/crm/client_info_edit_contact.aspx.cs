@@ -14,7 +14,7 @@ public partial class MIS_crm_client_info_edit_contact : System.Web.UI.Page
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
     protected string oabusyusername = "";
     protected string table_info = "";
 
@@ -126,7 +126,7 @@ int is_save = 0;
 
         string cid = Request.Form["cid"];
 
-        string belong_client_flow_id = SqlStr(Request.Form["belong_client_flow_id"]);
+        string belong_client_flow_id = SqlStr(this.belong_client_flow_id.Value);
         if (belong_client_flow_id + "CS" == "CS")
         {
             Common.HtmEnd("未保存客户基本信息，请先保存客户基本信息！");
@@ -351,7 +351,7 @@ int is_save = 0;
                 sql_str_insert += "'" + contact_note + "',";
                 sql_str_insert += "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
                 sql_str_insert += "'" + SqlStr(user_username) + "',";
-                sql_str_insert += "'" + user_name + "',";
+                sql_str_insert += "'" + SqlStr(user_name) + "',";
                 sql_str_insert += "'" + city_innerid + "',";
                 sql_str_insert += "'" + city_all_code + "',";
                 sql_str_insert += "'" + city_all_name + "',";
@@ -461,7 +461,7 @@ int is_save = 0;
                 sql_str_insert += "'" + contact_feature + "',";
                 sql_str_insert += "'" + contact_interest_and_speciality + "',";
                 sql_str_insert += "'" + contact_note + "',";
-                sql_str_insert += "getdate(),'" + SqlStr(user_username) + "','" + user_name + "',";
+                sql_str_insert += "getdate(),'" + SqlStr(user_username) + "','" + SqlStr(user_name) + "',";
                 sql_str_insert += "'" + city_innerid + "',";
                 sql_str_insert += "'" + city_all_code + "',";
                 sql_str_insert += "'" + city_all_name + "',";
@@ -476,7 +476,7 @@ int is_save = 0;
 
                 //操作流水表信息录入开始
                 string ip2 = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     ip2 = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString(); //获取代理的ip地址
                 }
@@ -485,8 +485,8 @@ int is_save = 0;
                     ip2 = Request.ServerVariables["REMOTE_ADDR"].ToString();
                 }
                 string sql_log = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values(";
-                sql_log += "'CRM操作','" + contact_flow_id + "','" + SqlStr(user_username) + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
-                sql_log += "'" + SqlStr(ip2) + "','" + user_name + "新增联系人：" + contact_flow_id + contact_name + "')";
+                sql_log += "'CRM操作','" + contact_flow_id + "','" + SqlStr(user_username) + "','" + SqlStr(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
+                sql_log += "'" + SqlStr(ip2) + "','" + SqlStr(user_name) + "新增联系人：" + contact_flow_id + contact_name + "')";
 
                 dbconn.ExecSQL(sql_log);
                 //操作流水表信息录入结束
@@ -583,12 +583,12 @@ int is_save = 0;
             contact_update += "contact_drive_license='" + contact_drive_license + "',contact_feature='" + contact_feature + "',contact_car='" + contact_car + "',";
             contact_update += "contact_car_type='" + contact_car_type + "',contact_car_number='" + contact_car_number + "',";
             contact_update += "contact_interest_and_speciality='" + contact_interest_and_speciality + "',contact_note='" + contact_note + "',";
-            contact_update += "edit_time=getdate(),editor='" + SqlStr(user_username) + "',editor_name='" + user_name + "',";
+            contact_update += "edit_time=getdate(),editor='" + SqlStr(user_username) + "',editor_name='" + SqlStr(user_name) + "',";
 
             contact_update += "city_innerid='" + city_innerid + "',";
             contact_update += "city_all_code='" + city_all_code + "',";
             contact_update += "city_all_name='" + city_all_name + "',";
-            contact_update += "contact_pic='" + contact_pic + "' where contact_flow_id='" + contact_code + "'";
+            contact_update += "contact_pic='" + contact_pic + "' where contact_flow_id='" + contact_code + "' and belong_client_flow_id='" + SqlStr(this.belong_client_flow_id.Value) + "'";
 
             DbConnNameSpace.DbConn dbconn = new DbConnNameSpace.DbConn();
 
@@ -599,7 +599,7 @@ int is_save = 0;
 
                 //操作流水表信息录入开始
                 string ip2 = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     ip2 = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString(); //获取代理的ip地址
                 }
@@ -608,8 +608,8 @@ int is_save = 0;
                     ip2 = Request.ServerVariables["REMOTE_ADDR"].ToString();
                 }
                 string sql_log = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values(";
-                sql_log += "'CRM操作','" + contact_code + "','" + SqlStr(user_username) + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
-                sql_log += "'" + SqlStr(ip2) + "','" + user_name + "编辑联系人：" + contact_code + contact_name + "')";
+                sql_log += "'CRM操作','" + contact_code + "','" + SqlStr(user_username) + "','" + SqlStr(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
+                sql_log += "'" + SqlStr(ip2) + "','" + SqlStr(user_name) + "编辑联系人：" + contact_code + contact_name + "')";
 
                 dbconn.ExecSQL(sql_log);
                 //操作流水表信息录入结束
@@ -637,7 +637,7 @@ int is_save = 0;
 
         if (is_save == 0)
         {
-            string contact_delete = "update cdm_client_contact_inf set contact_status=0 where contact_flow_id='" + contact_code + "'";
+            string contact_delete = "update cdm_client_contact_inf set contact_status=0 where contact_flow_id='" + contact_code + "' and belong_client_flow_id='" + SqlStr(this.belong_client_flow_id.Value) + "'";
 
             DbConnNameSpace.DbConn dbconn = new DbConnNameSpace.DbConn();
 
@@ -648,7 +648,7 @@ int is_save = 0;
 
                 //操作流水表信息录入开始
                 string ip2 = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     ip2 = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString(); //获取代理的ip地址
                 }
@@ -657,8 +657,8 @@ int is_save = 0;
                     ip2 = Request.ServerVariables["REMOTE_ADDR"].ToString();
                 }
                 string sql_log = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values(";
-                sql_log += "'CRM操作','" + contact_code + "','" + SqlStr(user_username) + "','" + user_dept + "',getdate(),";
-                sql_log += "'" + SqlStr(ip2) + "','" + user_name + "作废联系人：" + contact_code + "')";
+                sql_log += "'CRM操作','" + contact_code + "','" + SqlStr(user_username) + "','" + SqlStr(user_dept) + "',getdate(),";
+                sql_log += "'" + SqlStr(ip2) + "','" + SqlStr(user_name) + "作废联系人：" + contact_code + "')";
 
                 dbconn.ExecSQL(sql_log);
                 //操作流水表信息录入结束
@@ -723,6 +723,10 @@ int is_save = 0;
             user_name = dt_user.Rows[0]["name"].ToString();
             user_dept = dt_user.Rows[0]["userdept"].ToString();
             user_position_all_code = dt_user.Rows[0]["position_all_code"].ToString();
+            if (user_position_all_code + "CS" == "CS")
+            {
+                user_position_all_code = "jalnevik2015";
+            }
             user_assist_position_all_code = dt_user.Rows[0]["assist_position_all_code"].ToString();
             if (user_assist_position_all_code + "CS" == "CS")
             {
