@@ -9,7 +9,7 @@ public partial class MIS_crm_client_trace_plan_notice : System.Web.UI.Page
    protected int popedom101731; 
    protected int popedom101724;
    
-   protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+   protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] != null ? System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value : "";
    protected string index_top_content = "";
    protected string search_term_up_content = "";
    protected string search_term_down_content = "";
