@@ -39,19 +39,19 @@ public class MIS_crm_database_setup_field_list : System.Web.UI.Page
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 int j = i + 1;
-                string field_name = dt.Rows[i]["field_name"].ToString();
-                string field_code = dt.Rows[i]["field_code"].ToString();
-                string field_type = dt.Rows[i]["field_type"].ToString();
-                string field_length = dt.Rows[i]["field_length"].ToString();
-                string field_default_value = dt.Rows[i]["field_default_value"].ToString();
-                string field_sort = dt.Rows[i]["field_sort"].ToString();
-                string rowspan_count = dt.Rows[i]["rowspan_count"].ToString();
-                string colspan_count = dt.Rows[i]["colspan_count"].ToString();
-                string field_need_value = dt.Rows[i]["field_need_value"].ToString();
-                string show_type = dt.Rows[i]["show_type"].ToString();
-                string field_bold = dt.Rows[i]["field_bold"].ToString(); 
-                string field_show = dt.Rows[i]["field_show"].ToString();
-                string remark = dt.Rows[i]["remark"].ToString();
+                string field_name = HttpUtility.HtmlEncode(dt.Rows[i]["field_name"].ToString());
+                string field_code = HttpUtility.HtmlEncode(dt.Rows[i]["field_code"].ToString());
+                string field_type = HttpUtility.HtmlEncode(dt.Rows[i]["field_type"].ToString());
+                string field_length = HttpUtility.HtmlEncode(dt.Rows[i]["field_length"].ToString());
+                string field_default_value = HttpUtility.HtmlEncode(dt.Rows[i]["field_default_value"].ToString());
+                string field_sort = HttpUtility.HtmlEncode(dt.Rows[i]["field_sort"].ToString());
+                string rowspan_count = HttpUtility.HtmlEncode(dt.Rows[i]["rowspan_count"].ToString());
+                string colspan_count = HttpUtility.HtmlEncode(dt.Rows[i]["colspan_count"].ToString());
+                string field_need_value = HttpUtility.HtmlEncode(dt.Rows[i]["field_need_value"].ToString());
+                string show_type = HttpUtility.HtmlEncode(dt.Rows[i]["show_type"].ToString());
+                string field_bold = HttpUtility.HtmlEncode(dt.Rows[i]["field_bold"].ToString()); 
+                string field_show = HttpUtility.HtmlEncode(dt.Rows[i]["field_show"].ToString());
+                string remark = HttpUtility.HtmlEncode(dt.Rows[i]["remark"].ToString());
                 str_list += "<tr ONMOUSEOVER=\"this.bgColor='#CCE2F5';\" ONMOUSEOUT=\"this.bgColor='white';\" style=\"cursor:pointer;\" bgcolor=\"white\" onclick=\"javascript:show_this_tr(" + i + ");\">";
                  
 				str_list += "<td height=\"24\" align=center style=\"" + border_CSS(0, 1, 1, 0) + "\" id=\"tr_num" + i +"\">" + j + "</td>";
