@@ -100,7 +100,7 @@ public partial class MIS_crm_client_trace_log_edit : System.Web.UI.Page
                             foreach (DataRow contact_num_item in dataTable_client_leader_contact.Rows)
                             {
                                 contact_num_i++;
-                                sBuilder_checkbox.AppendFormat("<input type=\"checkbox\" name=\"checkbox_contact\" id=\"checkbox_contact\" class=\"checkbox\" title=\"{0}\" value=\"{1}\" {2}/>\r\n", contact_num_item["contact_name"].ToString().Trim(), contact_num_item["flow_id"].ToString().Trim(), (contact_num_i == 1 ? "CHECKED" : ""));
+                                sBuilder_checkbox.AppendFormat("<input type=\"checkbox\" name=\"checkbox_contact\" id=\"checkbox_contact\" class=\"checkbox\" title=\"{0}\" value=\"{1}\" {2}/>\r\n", HttpUtility.HtmlEncode(contact_num_item["contact_name"].ToString().Trim()), HttpUtility.HtmlEncode(contact_num_item["flow_id"].ToString().Trim()), (contact_num_i == 1 ? "CHECKED" : ""));
                             }
                             this.contact_count.Value = contact_num_i.ToString();
                             this.client_contact_list.InnerHtml = sBuilder_checkbox.ToString();
