@@ -158,11 +158,11 @@ public partial class MIS_crm_client_trace_log_edit : System.Web.UI.Page
                 {
                     contact_checked = " checked";
                 }
-                client_contact_list = client_contact_list + "、<input type=\"checkbox\" name=\"f_contact_" + j + "\" id=\"f_contact_" + j + "\" value=\"\" onclick=\"javascript:change_follow_up_contact_list_f();\" " + contact_checked + " runat=\"server\"/><font color=DarkBlue>" + contact_name + "</font><font color=gray><" + contact_nick_name + "></font>";
+                client_contact_list = client_contact_list + "、<input type=\"checkbox\" name=\"f_contact_" + j + "\" id=\"f_contact_" + j + "\" value=\"\" onclick=\"javascript:change_follow_up_contact_list_f();\" " + contact_checked + " runat=\"server\"/><font color=DarkBlue>" + HttpUtility.HtmlEncode(contact_name) + "</font><font color=gray><" + HttpUtility.HtmlEncode(contact_nick_name) + "></font>";
 
-                client_contact_list = client_contact_list + "<input type=\"hidden\" name=\"f_contact_code_" + j + "\" id=\"f_contact_code_" + j + "\" value=\"" + contact_flow_id + "\"/>";
+                client_contact_list = client_contact_list + "<input type=\"hidden\" name=\"f_contact_code_" + j + "\" id=\"f_contact_code_" + j + "\" value=\"" + HttpUtility.HtmlAttributeEncode(contact_flow_id) + "\"/>";
 
-                client_contact_list = client_contact_list + "<input type=\"hidden\" name=\"f_contact_name_" + j + "\" id=\"f_contact_name_" + j + "\" value=\"" + contact_name + "\"/>";
+                client_contact_list = client_contact_list + "<input type=\"hidden\" name=\"f_contact_name_" + j + "\" id=\"f_contact_name_" + j + "\" value=\"" + HttpUtility.HtmlAttributeEncode(contact_name) + "\"/>";
                 j++;
             }
             if (client_contact_list + "" != "" && client_contact_list.Substring(0, 1) == "、")
