@@ -85,7 +85,7 @@ public partial class MIS_crm_iframe_client_management_weixin_group_delete : Syst
 
             for (j = 0; j < strlist2.Length; j++)
             {
-                menu = menu.Replace("," + strlist2[j], "");
+                menu = menu.Replace("," + strlist2[j] + ",", ",");
                 s = replace_weixin_group(strlist2[j], weixin_content);
                 if ((s + "CS") != "CS")
                 {
