@@ -175,7 +175,8 @@ public partial class MIS_crm_client_share_management : System.Web.UI.Page
 		//查看权限--s
 	    if (popedom101724 < 1)
 	    {
-	        my_where = my_where + " and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + SqlText(user_username) + "') or CRM_client.edit_username like '%," + SqlText(user_username) + ",%' or CRM_client.edit_position_code like '%," + user_position_all_code + ",%' or CRM_client.edit_position_code like '%," + user_assist_position_all_code + ",%' or mis_position.position_all_code like '" + user_position_all_code + "_%' or mis_position.position_all_code like '" + user_assist_position_all_code + "_%')";
+	        string my_position_code = (user_position_all_code + "CS" == "CS") ? "jalnevik2015" : user_position_all_code;
+	        my_where = my_where + " and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + SqlText(user_username) + "') or CRM_client.edit_username like '%," + SqlText(user_username) + ",%' or CRM_client.edit_position_code like '%," + my_position_code + ",%' or CRM_client.edit_position_code like '%," + user_assist_position_all_code + ",%' or mis_position.position_all_code like '" + my_position_code + "_%' or mis_position.position_all_code like '" + user_assist_position_all_code + "_%')";
 	    }
 		//查看权限--e
 		
