@@ -171,14 +171,14 @@ public partial class MIS_new_drp_ajax_weixin_history_product_list_content : Syst
 
                     tmp_show = tmp_show + "{\"id\":\"" + tmp_row_id + "\",";
                     tmp_show = tmp_show + "\"product_code\":\"" + tmp_row_file_code + "\",";
-                    tmp_show = tmp_show + "\"product_name\":\"" + tmp_row_file_name + "\",";
-                    tmp_show = tmp_show + "\"product_spec\":\"" + tmp_row_file_spec + "\",";
+                    tmp_show = tmp_show + "\"product_name\":\"" + HttpUtility.JavaScriptStringEncode(tmp_row_file_name) + "\",";
+                    tmp_show = tmp_show + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(tmp_row_file_spec) + "\",";
                     tmp_show = tmp_show + "\"content_3\":\"" + tmp_row_product_size + "\",";
-                    tmp_show = tmp_show + "\"product_spec\":\"" + tmp_row_file_spec + "\",";
+                    tmp_show = tmp_show + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(tmp_row_file_spec) + "\",";
                     tmp_show = tmp_show + "\"assist_info\":\"" + tmp_row_assist_info + "\",";
                     tmp_show = tmp_show + "\"product_unit\":\"" + tmp_row_file_unit + "\",";
                     tmp_show = tmp_show + "\"fav_status\":\"" + tmp_fav_status + "\",";
-                    tmp_show = tmp_show + "\"promotion_remark\":\"" + tmp_row_promotion_remark + "\",";
+                    tmp_show = tmp_show + "\"promotion_remark\":\"" + HttpUtility.JavaScriptStringEncode(tmp_row_promotion_remark) + "\",";
                     tmp_show = tmp_show + "\"reference_sale_price\":\"" + tmp_row_file_price + "\"},";
                 }
             }
