@@ -37,7 +37,7 @@ public class MIS_crm_client_management : System.Web.UI.Page, System.Web.SessionS
     protected HtmlGenericControl span_close_loading;
 
     protected int no_m = 1;
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] != null ? System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value : "";
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -612,12 +612,13 @@ public class MIS_crm_client_management : System.Web.UI.Page, System.Web.SessionS
         }
 
         string user_name = SafeSql(user_username);
+        string sub_position_code = user_position_all_code + "CS" == "CS" ? "jalnevik2015" : user_position_all_code;
 
         //是否需要防范权限
         if (popedom101724 < 1)
         {
             where_sql = where_sql + " and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + user_name + "') or CRM_client.edit_username like '%," + user_name + ",%' or CRM_client.edit_position_code like '%," + user_position_all_code + ",%' or CRM_client.edit_position_code like '%," + user_assist_position_all_code + ",%' or CRM_client.check_username like '%," + user_name + ",%' or CRM_client.check_position_code like '%," + user_position_all_code + ",%' or CRM_client.check_position_code like '%," + user_assist_position_all_code + ",%' or "
-                                                                    + "mis_position.position_all_code like '" + user_position_all_code + "_%' or mis_position.position_all_code like '" + user_assist_position_all_code + "_%')";
+                                                                    + "mis_position.position_all_code like '" + sub_position_code + "_%' or mis_position.position_all_code like '" + user_assist_position_all_code + "_%')";
         }
 
         //需要搜索产品
@@ -667,14 +668,14 @@ public class MIS_crm_client_management : System.Web.UI.Page, System.Web.SessionS
                         {
                             where_sql = where_sql + " and (CRM_client." + temp_filed_name + ">='" + SafeSql(temp_start_value) + "')";
 
-                            JS_load_custum_filed_value = JS_load_custum_filed_value + "document.getElementById('" + temp_filed_name + "_start').value='" + temp_start_value + "';" + System.Environment.NewLine;
+                            JS_load_custum_filed_value = JS_load_custum_filed_value + "document.getElementById('" + temp_filed_name + "_start').value='" + HttpUtility.JavaScriptStringEncode(temp_start_value) + "';" + System.Environment.NewLine;
                         }
 
                         if (temp_end_value + "CS" != "CS")
                         {
                             where_sql = where_sql + " and (CRM_client." + temp_filed_name + "<='" + SafeSql(temp_end_value) + " 23:59:59')";
 
-                            JS_load_custum_filed_value = JS_load_custum_filed_value + "document.getElementById('" + temp_filed_name + "_end').value='" + temp_end_value + "';" + System.Environment.NewLine;
+                            JS_load_custum_filed_value = JS_load_custum_filed_value + "document.getElementById('" + temp_filed_name + "_end').value='" + HttpUtility.JavaScriptStringEncode(temp_end_value) + "';" + System.Environment.NewLine;
                         }
                     }
                 }
