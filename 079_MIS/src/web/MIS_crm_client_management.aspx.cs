@@ -86,7 +86,12 @@ public partial class MIS_crm_client_management : System.Web.UI.Page
    
     protected void Button2_Click(object sender, EventArgs e)
     {
-        customerpagerdisplay.PageIndex = int.Parse(this.TextBox1.Text.Trim());
+        int pageIndex;
+        if (!int.TryParse(this.TextBox1.Text.Trim(), out pageIndex))
+        {
+            return;
+        }
+        customerpagerdisplay.PageIndex = pageIndex;
 
         customerpagerdisplay.RecordCount = int.Parse(this.total.Value);
         bind_Data();
