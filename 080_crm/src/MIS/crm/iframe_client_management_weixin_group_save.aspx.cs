@@ -98,7 +98,6 @@ public partial class MIS_crm_iframe_client_management_weixin_group_save : System
                         weixingroup = weixingroup.Replace(",,", ",");
 
                         sql = "update CRM_client set weixin_group='" + SqlText(weixingroup) + "' where c_flow_id='" + SqlText(allclient[j]) + "';";
-                        Response.Write(sql);
                         thecon.ExecSQL(sql);
                     }
                 }
