@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 
 public partial class MIS_new_drp_sales_promotion_notice_inf : System.Web.UI.Page
 {
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -143,7 +143,7 @@ public partial class MIS_new_drp_sales_promotion_notice_inf : System.Web.UI.Page
             //加入操作日志
             string insert_sql;
             string source_page_str = "";
-            if (Request.ServerVariables["HTTP_VIA"] != null)
+            if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
             {
                 source_page_str = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
             }
@@ -238,7 +238,7 @@ public partial class MIS_new_drp_sales_promotion_notice_inf : System.Web.UI.Page
             }
             weixin_group = sql_text(weixin_group).Replace(",", "' or sort_content_name='");
             DbConnNameSpace.DbConn dbconn = new DbConnNameSpace.DbConn();
-            string strconn = "select id,sort_content_name,template_content from cdm_base_inf where sort_name='微信群发群组' and sort_level=2 and sort_content_name='" + weixin_group + "' order by sort_number asc";
+            string strconn = "select id,sort_content_name,template_content from cdm_base_inf where sort_name='微信群发群组' and sort_level=2 and (sort_content_name='" + weixin_group + "') order by sort_number asc";
             DataSet ds;
             ds = dbconn.GetDataSet(strconn, "menuTable");
             DataTable m_Table;
@@ -274,7 +274,7 @@ public partial class MIS_new_drp_sales_promotion_notice_inf : System.Web.UI.Page
             strs = Regex.Split(str_list, ",", RegexOptions.IgnoreCase);
             for (int i = 0; i < strs.Length; i++)
             {
-                if (strupgrade.IndexOf(strs[i]) <= -1)
+                if (("," + strupgrade + ",").IndexOf("," + strs[i] + ",") <= -1)
                 {
                     strupgrade = strupgrade + "," + strs[i];
                 }
