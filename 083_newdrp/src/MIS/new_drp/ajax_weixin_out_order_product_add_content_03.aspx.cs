@@ -145,12 +145,12 @@ public partial class MIS_new_drp_ajax_weixin_out_order_product_add_content_03 : 
                     show_str = show_str + "{\"id\":\"" + id + "\",";
                      
                   
-                    show_str = show_str + "\"product_code\":\"" + product_code + "\",";
-                    show_str = show_str + "\"product_name\":\"" + product_name + "\",";
-                    show_str = show_str + "\"product_spec\":\"" + product_spec + "\",";
-                    show_str = show_str + "\"content_3\":\"" + content_3 + "\",";
+                    show_str = show_str + "\"product_code\":\"" + HttpUtility.JavaScriptStringEncode(product_code) + "\",";
+                    show_str = show_str + "\"product_name\":\"" + HttpUtility.JavaScriptStringEncode(product_name) + "\",";
+                    show_str = show_str + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(product_spec) + "\",";
+                    show_str = show_str + "\"content_3\":\"" + HttpUtility.JavaScriptStringEncode(content_3) + "\",";
 
-                    show_str = show_str + "\"product_spec\":\"" + product_spec + "\",";
+                    show_str = show_str + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(product_spec) + "\",";
 
                 
                     show_str = show_str + "\"fav_status\":\"" + fav_status + "\",";
@@ -251,6 +251,7 @@ public partial class MIS_new_drp_ajax_weixin_out_order_product_add_content_03 : 
         return id_str;
 
     }
+
 
 
     private string Quote(string value)
