@@ -101,7 +101,9 @@ public class MIS_new_drp_iframe_weixin_client_inf_save : Page, IRequiresSessionS
     private void save_change_tel(string save_content) {
         DbConn dbConn = new DbConn();
         string sql = "update crm_client set cTel='" + SqlQuote(save_content)
-            + "' where c_flow_id='" + SqlQuote(client_code) + "'";
+            + "' where c_flow_id='" + SqlQuote(client_code) + "'"
+            + " and exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + SqlQuote(now_openid)
+            + "' and belong_client_flow_id=crm_client.c_flow_id and contact_status=1)";
         int result = dbConn.ExecSQL(sql);
         if (result == 0) {
             WriteParentValue("clientTel", save_content);
@@ -122,7 +124,9 @@ public class MIS_new_drp_iframe_weixin_client_inf_save : Page, IRequiresSessionS
 
         if (exists == 0) {
             string sql = "update crm_client set cCompany='" + SqlQuote(save_content)
-                + "' where c_flow_id='" + SqlQuote(client_code) + "'";
+                + "' where c_flow_id='" + SqlQuote(client_code) + "'"
+                + " and exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + SqlQuote(now_openid)
+                + "' and belong_client_flow_id=crm_client.c_flow_id and contact_status=1)";
             int result = dbConn.ExecSQL(sql);
             if (result == 0) {
                 WriteParentValue("clientName", save_content);
