@@ -226,18 +226,18 @@ public partial class MIS_new_drp_weixin_out_order_product_add_content : System.W
 
                     show_result = show_result + "{\"id\":" + "\"" + id + "\"" + ",";
                     show_result = show_result + "\"product_code\":" + "\"" + product_code + "\"" + ",";
-                    show_result = show_result + "\"product_name\":" + "\"" + product_name + "\"" + ",";
-                    show_result = show_result + "\"product_spec\":" + "\"" + product_spec + "\"" + ",";
-                    show_result = show_result + "\"content_3\":" + "\"" + content_3 + "\"" + ",";
-                    show_result = show_result + "\"product_spec\":" + "\"" + product_spec + "\"" + ",";
-                    show_result = show_result + "\"assist_info\":" + "\"" + assist_info + "\"" + ",";
-                    show_result = show_result + "\"product_unit\":" + "\"" + product_unit + "\"" + ",";
+                    show_result = show_result + "\"product_name\":" + "\"" + HttpUtility.JavaScriptStringEncode(product_name) + "\"" + ",";
+                    show_result = show_result + "\"product_spec\":" + "\"" + HttpUtility.JavaScriptStringEncode(product_spec) + "\"" + ",";
+                    show_result = show_result + "\"content_3\":" + "\"" + HttpUtility.JavaScriptStringEncode(content_3) + "\"" + ",";
+                    show_result = show_result + "\"product_spec\":" + "\"" + HttpUtility.JavaScriptStringEncode(product_spec) + "\"" + ",";
+                    show_result = show_result + "\"assist_info\":" + "\"" + HttpUtility.JavaScriptStringEncode(assist_info) + "\"" + ",";
+                    show_result = show_result + "\"product_unit\":" + "\"" + HttpUtility.JavaScriptStringEncode(product_unit) + "\"" + ",";
                     show_result = show_result + "\"fav_status\":" + "\"" + fav_status + "\"" + ",";//是否收藏的，
-                    show_result = show_result + "\"promotion_remark\":" + "\"" + promotion_remark + "\"" + ",";
-                    show_result = show_result + "\"promotion_type\":" + "\"" + promotion_type + "\"" + ",";
+                    show_result = show_result + "\"promotion_remark\":" + "\"" + HttpUtility.JavaScriptStringEncode(promotion_remark) + "\"" + ",";
+                    show_result = show_result + "\"promotion_type\":" + "\"" + HttpUtility.JavaScriptStringEncode(promotion_type) + "\"" + ",";
                     show_result = show_result + "\"promotion_sale_quantity\":" + "\"" + promotion_sale_quantity + "\"" + ",";
                     show_result = show_result + "\"promotion_product_code\":" + "\"" + promotion_product_code + "\"" + ",";
-                    show_result = show_result + "\"promotion_product_name\":" + "\"" + promotion_product_name + "\"" + ",";
+                    show_result = show_result + "\"promotion_product_name\":" + "\"" + HttpUtility.JavaScriptStringEncode(promotion_product_name) + "\"" + ",";
                     show_result = show_result + "\"promotion_quantity\":" + "\"" + promotion_quantity + "\"" + ",";
                     show_result = show_result + "\"reference_sale_price\":" + "\"" + reference_sale_price + "\"},";
                 }
