@@ -127,17 +127,20 @@ public partial class MIS_new_drp_product_list_inf_edit : System.Web.UI.Page
         //******************End Checking the Screen Access Authorized or not.****************
         PROMOTION_CODE = Request.QueryString["PROMOTION_CODE"];
         Handel_Mode = "";
-        sort_num.Value = "0";
-        promotion_sale_quantity.Value = "0";
-        promotion_product_code.Value = "";
-        promotion_quantity.Value = "0";
-        promotion_type.Value = "1";
-        reference_sale_price.Value = "0";
-
-        if ((PROMOTION_CODE != null) && (PROMOTION_CODE != ""))
+        if (!IsPostBack)
         {
-            fn_LoadMyInf(PROMOTION_CODE);
-            return;
+            sort_num.Value = "0";
+            promotion_sale_quantity.Value = "0";
+            promotion_product_code.Value = "";
+            promotion_quantity.Value = "0";
+            promotion_type.Value = "1";
+            reference_sale_price.Value = "0";
+
+            if ((PROMOTION_CODE != null) && (PROMOTION_CODE != ""))
+            {
+                fn_LoadMyInf(PROMOTION_CODE);
+                return;
+            }
         }
     }
 
