@@ -365,7 +365,7 @@ public partial class MIS_new_drp_product_list_inf_edit : System.Web.UI.Page
             //写入mis_action_log表，便于以后查询
             DateTime dt = DateTime.Now;
             string dt2 = dt.ToString("yyyy-MM-dd HH:mm:ss");
-            string ip = (HttpContext.Current.Request.ServerVariables["HTTP_VIA"] != null) ? HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"].ToString();
+            string ip = HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"] ?? "";
             string insert_logstr = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('DRP操作','" + SqlEscape(product_code) + "','" + SqlEscape(user_username) + "','" + SqlEscape(user_dept) + "','" + dt2 + "','" + SqlEscape(ip) + "','" + SqlEscape(user_name) + "编辑图文说明信息：" + SqlEscape(product_code) + "')";
             myConn.ExecSQL(insert_logstr);
 
