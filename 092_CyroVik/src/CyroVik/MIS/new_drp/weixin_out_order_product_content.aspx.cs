@@ -132,7 +132,8 @@ public partial class MIS_new_drp_weixin_out_order_product_content : System.Web.U
             if ( Promotions_data != null)
             {
                 promotion_remark.InnerHtml = "优惠：" + products_Details.product_Price.Value + "--" + Promotions_data.Description.Value;
-                float f_price = float.Parse(products_Details.product_Price.Value) + float.Parse(Promotions_data.Description.Value);
+                float f_promotion;
+                float f_price = float.Parse(products_Details.product_Price.Value) - (float.TryParse(Promotions_data.Description.Value, out f_promotion) ? f_promotion : 0);
                 productPrice_total.InnerHtml = "￥" + f_price.ToString();
                 promotion_type.Value = Promotions_data.PromotionType.Value;    //促销活动类型
                 promotion_sale_quantity.Value = Promotions_data.SaleQuantity.Value;    //折扣
@@ -149,7 +150,7 @@ public partial class MIS_new_drp_weixin_out_order_product_content : System.Web.U
                 if (Customer_discount_data!=null)
                 {
                     promotion_remark.InnerHtml = "优惠：" + products_Details.product_Price.Value + "--" + Customer_discount_data.discount_value.Value;
-                    float f_price = float.Parse(products_Details.product_Price.Value) + float.Parse(Customer_discount_data.discount_value.Value);
+                    float f_price = float.Parse(products_Details.product_Price.Value) - float.Parse(Customer_discount_data.discount_value.Value);
                     productPrice_total.InnerHtml = "￥" + f_price.ToString();
                     promotion_type.Value = "2";    //折扣
                     promotion_sale_quantity.Value = Customer_discount_data.discount_value.Value;    //折扣
