@@ -108,7 +108,7 @@ public partial class MIS_new_drp_ajax_weixin_out_order_submit_save : System.Web.
                 {
                     exec_email = exec_email.Replace(",", "@"+company_domain+",") + "@" + company_domain;
                     string mail_subject = client_code+"提交了新的订单，请审批！";
-                    string mail_content = client_code + "于 " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " 由"+now_contact_man+"提交了新的订单，请立即审批！<br><br>客户订单码 ：<a href=\"/mis/mrp/order_product_add.asp?out_order_id=" + out_order_id + "\" target=\"_blank\"><span style='color:red;font-size:12pt;font-weight:bold;'>" + out_order_id + "</span></a><br>联系地址：" + now_address + "<br>联系电话：" + now_tel + "<br>客户留言：" + message_remark+"<br><br><P align=right>示例MIS系统管理员<br>" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "</P><br><br><br><P align=center><font color=red><b>本信息为示例MIS系统自动生成，请勿回复！</b></font></P>";
+                    string mail_content = client_code + "于 " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " 由"+now_contact_man+"提交了新的订单，请立即审批！<br><br>客户订单码 ：<a href=\"/mis/mrp/order_product_add.asp?out_order_id=" + out_order_id + "\" target=\"_blank\"><span style='color:red;font-size:12pt;font-weight:bold;'>" + out_order_id + "</span></a><br>联系地址：" + now_address + "<br>联系电话：" + now_tel + "<br>客户留言：" + HttpUtility.HtmlEncode(message_remark)+"<br><br><P align=right>示例MIS系统管理员<br>" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "</P><br><br><br><P align=center><font color=red><b>本信息为示例MIS系统自动生成，请勿回复！</b></font></P>";
                     send_in_mail.Send_mail(exec_email, mail_subject, mail_content);
                 }
                 #endregion
