@@ -163,7 +163,6 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 		string field_fee_time = SqlEscape(Request.Form["field_fee_time"]);
 		
 		string sSql = "delete from crm_client_other_inf where (other_flow_id='field_area' or other_flow_id='field_office' or other_flow_id='field_free_days' or other_flow_id='field_address' or other_flow_id='field_remark' or other_flow_id='field_establish_time' or other_flow_id='field_fee_time') and belong_client_flow_id='" + belong_client_flow_id + "';";
-		cDbConn.ExecSQL(sSql);
 			
 			string strSql = "";
 			strSql = "insert into crm_client_other_inf (belong_client_flow_id, belong_client_name, other_flow_id, other_content_t, inputor, input_name, input_time) values ('" + belong_client_flow_id + "','" + belong_client_name + "','field_area','" + field_area + "','" + user_username + "','" + user_name + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');insert into crm_client_other_inf (belong_client_flow_id, belong_client_name, other_flow_id, other_content_t, inputor, input_name, input_time) values ('" + belong_client_flow_id + "','" + belong_client_name + "','field_office','" + field_office + "','" + user_username + "','" + user_name + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');insert into crm_client_other_inf (belong_client_flow_id, belong_client_name, other_flow_id, other_content_t, inputor, input_name, input_time) values ('" + belong_client_flow_id + "','" + belong_client_name + "','field_address','" + field_address + "','" + user_username + "','" + user_name + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');insert into crm_client_other_inf (belong_client_flow_id, belong_client_name, other_flow_id, other_content_t, inputor, input_name, input_time) values ('" + belong_client_flow_id + "','" + belong_client_name + "','field_remark','" + field_remark + "','" + user_username + "','" + user_name + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');insert into crm_client_other_inf (belong_client_flow_id, belong_client_name, other_flow_id, other_content_n, inputor, input_name, input_time) values ('" + belong_client_flow_id + "','" + belong_client_name + "','field_free_days','" + field_free_days + "','" + user_username + "','" + user_name + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');";
@@ -175,7 +174,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 		{
 			strSql = strSql + "insert into crm_client_other_inf (belong_client_flow_id, belong_client_name, other_flow_id, other_content_d, inputor, input_name, input_time) values ('" + belong_client_flow_id + "','" + belong_client_name + "','field_fee_time','" + field_fee_time + "','" + user_username + "','" + user_name + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');";
 		}
-			int ir = cDbConn.ExecSQL(strSql);
+			int ir = cDbConn.ExecSQL("set xact_abort on;begin tran;" + sSql + strSql + "commit tran;");
 			if (ir == 0)
 			{
 				/////记录操作日志
@@ -190,7 +189,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 					ip = Request.ServerVariables["REMOTE_ADDR"].ToString();
 				}
 				//////////// 获取ip地址 End	
-				strSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_code + "','" + user_username + "','" + user_dept + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + user_name + "编辑场地信息：" + contact_code + "')";
+				strSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_code + "','" + user_username + "','" + user_dept + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlEscape(ip) + "','" + user_name + "编辑场地信息：" + contact_code + "')";
 				cDbConn.ExecSQL(strSql);
 				htm_end.GetAlertUrl("场地信息编辑成功！", "client_info_edit_field.aspx?client_id=" + client_id);
 			}
@@ -237,7 +236,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 					ip = Request.ServerVariables["REMOTE_ADDR"].ToString();
 				}
 				//////////// 获取ip地址 End	
-				strSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + user_dept + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + user_name + "作废股东：" + contact_flow_id + "')";
+				strSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + user_dept + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlEscape(ip) + "','" + user_name + "作废股东：" + contact_flow_id + "')";
 				cDbConn.ExecSQL(strSql);
 				htm_end.GetAlertUrl("作废场地信息成功！", "client_info_edit_field.aspx?client_id=" + client_id);
 			}
