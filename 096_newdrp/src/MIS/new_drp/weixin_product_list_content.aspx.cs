@@ -180,17 +180,17 @@ public partial class MIS_new_drp_weixin_product_list_content : System.Web.UI.Pag
                     string fav_status = get_fav_status(client_code, product_code);
 
 
-                    result = result + "{\"id\":\"" + id + "\",";
-                    result = result + "\"product_code\":\"" + product_code + "\",";
-                    result = result + "\"product_name\":\"" + product_name + "\",";
-                    result = result + "\"product_spec\":\"" + product_spec + "\",";
-                    result = result + "\"content_3\":\"" + content_3 + "\",";
-                    result = result + "\"product_spec\":\"" + product_spec + "\",";
-                    result = result + "\"assist_info\":\"" + product_store_num + "\",";
-                    result = result + "\"product_unit\":\"" + product_unit + "\",";
+                    result = result + "{\"id\":\"" + HttpUtility.JavaScriptStringEncode(id) + "\",";
+                    result = result + "\"product_code\":\"" + HttpUtility.JavaScriptStringEncode(product_code) + "\",";
+                    result = result + "\"product_name\":\"" + HttpUtility.JavaScriptStringEncode(product_name) + "\",";
+                    result = result + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(product_spec) + "\",";
+                    result = result + "\"content_3\":\"" + HttpUtility.JavaScriptStringEncode(content_3) + "\",";
+                    result = result + "\"product_spec\":\"" + HttpUtility.JavaScriptStringEncode(product_spec) + "\",";
+                    result = result + "\"assist_info\":\"" + HttpUtility.JavaScriptStringEncode(product_store_num) + "\",";
+                    result = result + "\"product_unit\":\"" + HttpUtility.JavaScriptStringEncode(product_unit) + "\",";
                     result = result + "\"fav_status\":\"" + fav_status + "\",";
                     
-                    result = result + "\"promotion_remark\":\"" + promotion_remark + "\",";
+                    result = result + "\"promotion_remark\":\"" + HttpUtility.JavaScriptStringEncode(promotion_remark) + "\",";
 
                     result = result + "\"reference_sale_price\":\"" + reference_sale_price + "\"},";
 
