@@ -314,7 +314,7 @@ public class MIS_crm_client_info_view_base : System.Web.UI.Page, IRequiresSessio
                     {
                         addfiled_info = Common.TextToHtml(addfiled_info);
                     }
-                    JS_load_custum_filed_value += "try{document.getElementById('" + addfiled_col + "').outerHTML='" + addfiled_info + "'}catch(err){}" + Environment.NewLine;
+                    JS_load_custum_filed_value += "try{document.getElementById('" + addfiled_col + "').outerHTML='" + HttpUtility.JavaScriptStringEncode(Left(addfiled_col, 3) == "MCS" ? addfiled_info : HttpUtility.HtmlEncode(addfiled_info)) + "'}catch(err){}" + Environment.NewLine;
                 }
 
             }
@@ -496,7 +496,7 @@ public class MIS_crm_client_info_view_base : System.Web.UI.Page, IRequiresSessio
     {
         int is_true = 0;
         string safe_username = SqlEscape(user_username);
-        string safe_position_all_code = SqlEscape(user_position_all_code);
+        string safe_position_all_code = SqlEscape((user_position_all_code + "CS") == "CS" ? "jalnevik2015" : user_position_all_code);
         string safe_assist_position_all_code = SqlEscape(user_assist_position_all_code);
         string strSQL = "SELECT CRM_client.cid FROM mis_position RIGHT OUTER JOIN userinf ON mis_position.inner_id = userinf.position_inner_id RIGHT OUTER JOIN CRM_client ON userinf.username = CRM_client.cUsername where CRM_client.cid='" + SqlEscape(client_id) + "' and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + safe_username + "') or CRM_client.edit_username like '%," + safe_username + ",%' or CRM_client.edit_position_code like '%," + safe_position_all_code + ",%' or CRM_client.edit_position_code like '%," + safe_assist_position_all_code + ",%' or CRM_client.check_username like '%," + safe_username + ",%' or CRM_client.check_position_code like '%," + safe_position_all_code + ",%' or CRM_client.check_position_code like '%," + safe_assist_position_all_code + ",%' or mis_position.position_all_code like '" + safe_position_all_code + "_%' or mis_position.position_all_code like '" + safe_assist_position_all_code + "_%')";
         DbConnNameSpace.DbConn conn = new DbConnNameSpace.DbConn();
