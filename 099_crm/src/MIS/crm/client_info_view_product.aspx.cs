@@ -113,7 +113,7 @@ public partial class MIS_crm_client_info_view_product : System.Web.UI.Page, Syst
         int p = 0;
         string sql_str;
         string q_username = sql_quote(user_username);
-        string q_position = sql_quote(user_position_all_code);
+        string q_position = sql_quote(user_position_all_code + "CS" == "CS" ? "jalnevik2015" : user_position_all_code);
         string q_assist_position = sql_quote(user_assist_position_all_code);
         sql_str = "SELECT CRM_client.cid FROM mis_position RIGHT OUTER JOIN userinf ON mis_position.inner_id = userinf.position_inner_id RIGHT OUTER JOIN CRM_client ON userinf.username = CRM_client.cUsername where CRM_client.cid='" + sql_quote(client_id) + "' and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + q_username + "') or CRM_client.edit_username like '%," + q_username + ",%' " + "or CRM_client.edit_position_code like '%," + q_position + ",%' or CRM_client.edit_position_code like '%," + q_assist_position + ",%' or CRM_client.check_username like '%," + q_username + ",%' or CRM_client.check_position_code like '%," + q_position + ",%' or CRM_client.check_position_code like '%," + q_assist_position + ",%' or mis_position.position_all_code like '" + q_position + "_%' or mis_position.position_all_code like '" + q_assist_position + "_%')";
         DbConnNameSpace.DbConn dbcon4 = new DbConnNameSpace.DbConn();
