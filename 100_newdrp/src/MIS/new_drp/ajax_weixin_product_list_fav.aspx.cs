@@ -48,12 +48,12 @@ public class MIS_new_drp_ajax_weixin_product_list_fav : System.Web.UI.Page
 
             if (rtn1 == 0 && rtn2 == 0)
             {
-                show_string += "{\"pcode\":\"" + pcode + "\",";
+                show_string += "{\"pcode\":\"" + HttpUtility.JavaScriptStringEncode(pcode) + "\",";
                 show_string += "\"fav_result\":\"1\"},";
             }
             else
             {
-                show_string += "{\"pcode\":\"" + pcode + "\",";
+                show_string += "{\"pcode\":\"" + HttpUtility.JavaScriptStringEncode(pcode) + "\",";
                 show_string += "\"fav_result\":\"0\"},";
             }
         }
@@ -64,12 +64,12 @@ public class MIS_new_drp_ajax_weixin_product_list_fav : System.Web.UI.Page
 
             if (rtn3 == 0)
             {
-                show_string += "{\"pcode\":\"" + pcode + "\",";
+                show_string += "{\"pcode\":\"" + HttpUtility.JavaScriptStringEncode(pcode) + "\",";
                 show_string += "\"fav_result\":\"0\"},";
             }
             else
             {
-                show_string += "{\"pcode\":\"" + pcode + "\",";
+                show_string += "{\"pcode\":\"" + HttpUtility.JavaScriptStringEncode(pcode) + "\",";
                 show_string += "\"fav_result\":\"1\"},";
             }
         }
