@@ -232,8 +232,8 @@ public class MIS_crm_client_contact_management : System.Web.UI.Page
             DateTime sendy_true_end_time = dt_end.AddDays(1);
             history_time_end = sendy_true_end_time.ToString("yyyy-MM-dd");
         }
-        int show_row = Convert.ToInt32(Request.Form["show_row"]);
-        if ((show_row.ToString() == "") || show_row < 1)
+        int show_row;
+        if (!int.TryParse(Request.Form["show_row"], out show_row) || show_row < 1)
         {
             show_row = 30;
         }
@@ -340,7 +340,8 @@ public class MIS_crm_client_contact_management : System.Web.UI.Page
         //权限控制
         if (popedom101724 < 1)
         {
-            sql_all_str = sql_all_str + " and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + SqlSafe(user_username) + "') or CRM_client.edit_username like '%," + SqlSafe(user_username) + ",%' or CRM_client.edit_position_code like '%," + user_position_all_code + ",%' or CRM_client.edit_position_code like '%," + user_assist_position_all_code + ",%' or CRM_client.check_username like '%," + SqlSafe(user_username) + ",%' or CRM_client.check_position_code like '%," + user_position_all_code + ",%' or CRM_client.check_position_code like '%," + user_assist_position_all_code + ",%' or mis_position.position_all_code like '" + user_position_all_code + "_%' or mis_position.position_all_code like '" + user_assist_position_all_code + "_%')";
+            string own_position_code = (user_position_all_code == "") ? "jalnevik2015" : user_position_all_code;
+            sql_all_str = sql_all_str + " and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + SqlSafe(user_username) + "') or CRM_client.edit_username like '%," + SqlSafe(user_username) + ",%' or CRM_client.edit_position_code like '%," + own_position_code + ",%' or CRM_client.edit_position_code like '%," + user_assist_position_all_code + ",%' or CRM_client.check_username like '%," + SqlSafe(user_username) + ",%' or CRM_client.check_position_code like '%," + own_position_code + ",%' or CRM_client.check_position_code like '%," + user_assist_position_all_code + ",%' or mis_position.position_all_code like '" + own_position_code + "_%' or mis_position.position_all_code like '" + user_assist_position_all_code + "_%')";
         }
         
         //-------------------------------------------------决断条件区
