@@ -22,7 +22,7 @@ public class MIS_crm_client_view : System.Web.UI.Page, System.Web.SessionState.I
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
     protected string td_inf = "";//在客户信息选项卡处输出的标题信息
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -78,6 +78,10 @@ public class MIS_crm_client_view : System.Web.UI.Page, System.Web.SessionState.I
                 user_name = dt.Rows[0]["name"].ToString();
                 user_dept = dt.Rows[0]["userdept"].ToString();
                 user_position_all_code = dt.Rows[0]["position_all_code"].ToString();
+                if (user_position_all_code + "CS" == "CS")
+                {
+                    user_position_all_code = "jalnevik2015";
+                }
                 user_assist_position_all_code = dt.Rows[0]["assist_position_all_code"].ToString();
                 if (user_assist_position_all_code + "CS" == "CS")
                 {
