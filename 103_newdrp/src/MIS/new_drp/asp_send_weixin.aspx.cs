@@ -23,7 +23,6 @@ public partial class MIS_new_drp_asp_send_weixin : System.Web.UI.Page
         string send_code = Request["send_code"];
 
         int m = this.Check_url(send_code);
-        m = 1;
         if (m == 1)
         {
             string hosturl = "";
