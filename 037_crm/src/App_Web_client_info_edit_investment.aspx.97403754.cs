@@ -169,7 +169,7 @@ public class MIS_crm_client_info_edit_investment : System.Web.UI.Page, System.We
             // ------------------------------ 数据库 End ------------------------------
             if ((db_res_save==0)) {
                 string userip_save;
-                if ((Request.ServerVariables["HTTP_VIA"]!= null)) {
+                if ((Request.ServerVariables["HTTP_VIA"]!= null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"]!= null)) {
                     userip_save = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
                 else {
@@ -228,7 +228,7 @@ public class MIS_crm_client_info_edit_investment : System.Web.UI.Page, System.We
             // ------------------------------ 数据库 End ------------------------------
             if ((db_res==0)) {
                 string userip;
-                if ((Request.ServerVariables["HTTP_VIA"]!= null)) {
+                if ((Request.ServerVariables["HTTP_VIA"]!= null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"]!= null)) {
                     userip = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
                 else {
@@ -272,7 +272,7 @@ public class MIS_crm_client_info_edit_investment : System.Web.UI.Page, System.We
             int db_res = db.ExecSQL(sqlstr);
             if ((db_res==0)) {
                 string userip;
-                if ((Request.ServerVariables["HTTP_VIA"]!= null)) {
+                if ((Request.ServerVariables["HTTP_VIA"]!= null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"]!= null)) {
                     userip = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
                 else {

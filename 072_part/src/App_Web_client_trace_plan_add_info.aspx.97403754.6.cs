@@ -251,7 +251,7 @@ public class MIS_crm_client_trace_plan_add_info : System.Web.UI.Page, System.Web
 
             //记录日志开始
             string actionip;
-            if (Request.ServerVariables["HTTP_VIA"] == null)
+            if (Request.ServerVariables["HTTP_VIA"] == null || Request.ServerVariables["HTTP_X_FORWARDED_FOR"] == null)
             {
                 actionip = Request.ServerVariables["REMOTE_ADDR"].ToString();
             }
@@ -284,6 +284,10 @@ public class MIS_crm_client_trace_plan_add_info : System.Web.UI.Page, System.Web
             if (user_assist_position_all_code + "CS" == "CS")
             {
                 user_assist_position_all_code = "jalnevik2015";
+            }
+            if (user_position_all_code + "CS" == "CS")
+            {
+                user_position_all_code = "jalnevik2015";
             }
         }
     }
@@ -378,7 +382,7 @@ public class MIS_crm_client_trace_plan_add_info : System.Web.UI.Page, System.Web
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
     //页面内容
     protected string index_top_content = "";
     protected string search_result_up_content = "";

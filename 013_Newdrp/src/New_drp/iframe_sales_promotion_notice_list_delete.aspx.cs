@@ -94,7 +94,7 @@ public partial class MIS_new_drp_iframe_sales_promotion_notice_list_delete : Sys
             //获得操作人的IP
             string user_IP = "";
             //如果采用了代理服务器，则HTTP_VIA非空，客户真实IP等于HTTP_X_FORWARDED_FOR；否则，客户IP等于REMOTE_ADDR
-            if (Request.ServerVariables["HTTP_VIA"] != null) user_IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
+            if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null) user_IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
             // 返回真实客户端的ip
             else user_IP = Request.ServerVariables["REMOTE_ADDR"].ToString();
 

@@ -311,7 +311,7 @@ public class MIS_crm_client_trace_plan_finish : System.Web.UI.Page
             if (exeresult == 0)
             {
                 //产生日志信息
-                string user_IP = Request.ServerVariables.Get("HTTP_VIA") != null ? Request.ServerVariables.Get("HTTP_X_FORWARDED_FOR").ToString() : Request.ServerVariables.Get("REMOTE_ADDR").ToString();
+                string user_IP = Request.ServerVariables.Get("HTTP_VIA") != null && Request.ServerVariables.Get("HTTP_X_FORWARDED_FOR") != null ? Request.ServerVariables.Get("HTTP_X_FORWARDED_FOR").ToString() : Request.ServerVariables.Get("REMOTE_ADDR").ToString();
                 String changelogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + SqlText(client_flow_id) + "','" + SqlText(user_username) + "','" + SqlText(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(user_IP) + "','" + SqlText(user_name) + "结案拜访计划" + "')";
                 myconn.ExecSQL(changelogSql);
                 myEndClass.GetAlert("拜访计划结案成功！" );
@@ -345,7 +345,7 @@ public class MIS_crm_client_trace_plan_finish : System.Web.UI.Page
             if (exeresult == 0)
             {
                 //产生日志信息
-                string user_IP = Request.ServerVariables.Get("HTTP_VIA") != null ? Request.ServerVariables.Get("HTTP_X_FORWARDED_FOR").ToString() : Request.ServerVariables.Get("REMOTE_ADDR").ToString();
+                string user_IP = Request.ServerVariables.Get("HTTP_VIA") != null && Request.ServerVariables.Get("HTTP_X_FORWARDED_FOR") != null ? Request.ServerVariables.Get("HTTP_X_FORWARDED_FOR").ToString() : Request.ServerVariables.Get("REMOTE_ADDR").ToString();
                 String changelogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + SqlText(client_flow_id) + "','" + SqlText(user_username) + "','" + SqlText(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(user_IP) + "','" + SqlText(user_name) + "删除了" + SqlText(client_name) + "的拜访计划" + "')";
                 myconn.ExecSQL(changelogSql);
                 myEndClass.GetAlert("拜访计划删除成功！");

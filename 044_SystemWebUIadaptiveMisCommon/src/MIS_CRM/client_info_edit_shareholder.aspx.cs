@@ -40,7 +40,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
     protected string table_info = "";
     protected string contact_flow_id = "";
 
@@ -210,7 +210,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
             int result = MyConn.ExecSQL(savesql);
             if (result == 0)
             {
-                string IP = SqlSafe(Request.ServerVariables["HTTP_VIA"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
+                string IP = SqlSafe(Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
                 string log_insert_sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + IP + "','" + user_name + "新增股东：" + contact_flow_id + contact_name + "')";
                 MyConn.ExecSQL(log_insert_sql);
 
@@ -261,7 +261,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
             int result = MyConn.ExecSQL(savesql);
             if (result == 0)
             {
-                string IP = SqlSafe(Request.ServerVariables["HTTP_VIA"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
+                string IP = SqlSafe(Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
                 string log_insert_sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + IP + "','" + user_name + "编辑股东：" + contact_flow_id + contact_name + "')";
                 MyConn.ExecSQL(log_insert_sql);
 
@@ -294,7 +294,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
 
             if (result == 0)
             {
-                string IP = SqlSafe(Request.ServerVariables["HTTP_VIA"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
+                string IP = SqlSafe(Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
                 string log_insert_sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + IP + "','" + user_name + "作废股东：" + contact_flow_id + "')";
                 MyConn.ExecSQL(log_insert_sql);
 
@@ -358,6 +358,10 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
             if (user_assist_position_all_code + "CS" == "CS")
             {
                 user_assist_position_all_code = "jalnevik2015";
+            }
+            if (user_position_all_code + "CS" == "CS")
+            {
+                user_position_all_code = "jalnevik2015";
             }
         }
     }

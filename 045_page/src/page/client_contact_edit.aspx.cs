@@ -14,7 +14,7 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
 
     protected string index_top_content = "";
     protected string search_result_up_content = "";
@@ -162,7 +162,7 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
             if (RowCounts == 0)
             {
                 //记录操作日志
-                string UserIP = Request.ServerVariables["HTTP_VIA"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
+                string UserIP = Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
 
                 string strLogQuery = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('" + "CRM操作" + "','" + sql_text(contact_code) + "','" + sql_text(user_username) + "','" + sql_text(user_dept) + "','" + System.DateTime.Now.ToString("" + "yyyy-MM-dd HH:mm:ss") + "','" + sql_text(UserIP) + "','" + sql_text(user_name) + "" + "编辑联系人：" + sql_text(contact_code) + contact_name + "')";
                 MyConn.ExecSQL(strLogQuery);
@@ -196,7 +196,7 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
             if (RowCounts == 0)
             {
                 //记录操作日志
-                string UserIP = Request.ServerVariables["HTTP_VIA"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
+                string UserIP = Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
 
                 string strLogQuery = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('" + "CRM操作" + "','" + sql_text(contact_code) + "','" + sql_text(user_username) + "','" + sql_text(user_dept) + "','" + System.DateTime.Now.ToString("" + "yyyy-MM-dd HH:mm:ss") + "','" + sql_text(UserIP) + "','" + sql_text(user_name) + "" + "作废联系人：" + sql_text(contact_code) + "')";
                 MyConn.ExecSQL(strLogQuery);
@@ -281,6 +281,10 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
             if (user_assist_position_all_code + "CS" == "CS")
             {
                 user_assist_position_all_code = "jalnevik2015";
+            }
+            if (user_position_all_code + "CS" == "CS")
+            {
+                user_position_all_code = "jalnevik2015";
             }
         }
     }

@@ -14,7 +14,7 @@ public partial class MIS_crm_client_info_edit_product : System.Web.UI.Page
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
 
     protected string table_info = "";
     protected string contact_flow_id = "";
@@ -118,7 +118,7 @@ public partial class MIS_crm_client_info_edit_product : System.Web.UI.Page
             if (insertInt == 0)
             {
                 string user_IP = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     user_IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString(); // 返回真实的用户IP
                 }
@@ -172,7 +172,7 @@ public partial class MIS_crm_client_info_edit_product : System.Web.UI.Page
             if (updateInt == 0)
             {
                 string user_IP = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     user_IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString(); // 返回真实的用户IP
                 }
@@ -215,7 +215,7 @@ public partial class MIS_crm_client_info_edit_product : System.Web.UI.Page
             if (deleteinfoInt == 0)
             {
                 string user_IP = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     user_IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString(); // 返回真实的用户IP
                 }
@@ -264,6 +264,10 @@ public partial class MIS_crm_client_info_edit_product : System.Web.UI.Page
             if (user_assist_position_all_code + "CS" == "CS")
             {
                 user_assist_position_all_code = "jalnevik2015";
+            }
+            if (user_position_all_code + "CS" == "CS")
+            {
+                user_position_all_code = "jalnevik2015";
             }
         }
     }

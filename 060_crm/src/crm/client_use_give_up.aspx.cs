@@ -64,7 +64,7 @@ public partial class MIS_crm_client_use_give_up : System.Web.UI.Page
             if (result == 0)
             {
                 string s_IP = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     s_IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
@@ -103,7 +103,7 @@ public partial class MIS_crm_client_use_give_up : System.Web.UI.Page
             if (result == 0)
             {
                 string s_IP = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     s_IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }

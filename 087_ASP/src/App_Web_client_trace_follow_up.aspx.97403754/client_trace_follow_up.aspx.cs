@@ -33,7 +33,7 @@ public class MIS_crm_client_trace_follow_up : System.Web.UI.Page, System.Web.Ses
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
 	protected string index_top_content="";
 	protected string search_term_up_content="";
 	protected string search_term_down_content="";
@@ -450,6 +450,7 @@ public class MIS_crm_client_trace_follow_up : System.Web.UI.Page, System.Web.Ses
 			user_position_all_code=menuTable.Rows[0]["position_all_code"].ToString();
 			user_assist_position_all_code = menuTable.Rows[0]["assist_position_all_code"].ToString();
 			if (user_assist_position_all_code+"CS"=="CS"){user_assist_position_all_code="jalnevik2015";} 
+			if (user_position_all_code+"CS"=="CS"){user_position_all_code="jalnevik2015";} 
         }
 	
 	}

@@ -39,7 +39,7 @@ public class MIS_crm_client_management_weixin_group_delete_band : System.Web.UI.
     protected string user_dept = ""; //部门
 
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
 
     protected string sort_id = "";
 
@@ -623,6 +623,10 @@ public class MIS_crm_client_management_weixin_group_delete_band : System.Web.UI.
             if (user_assist_position_all_code + "CS" == "CS")
             {
                 user_assist_position_all_code = "jalnevik2015";
+            }
+            if (user_position_all_code + "CS" == "CS")
+            {
+                user_position_all_code = "jalnevik2015";
             }
         }
     }

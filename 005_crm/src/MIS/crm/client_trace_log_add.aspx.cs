@@ -266,7 +266,7 @@ public class MIS_crm_client_trace_log_add : System.Web.UI.Page
             if (flag == 0)
             {
                 string ip;
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     ip = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
@@ -463,7 +463,8 @@ public class MIS_crm_client_trace_log_add : System.Web.UI.Page
     {
         int result = 0;
         DbConnNameSpace.DbConn conn = new DbConnNameSpace.DbConn();
-        string sql = "SELECT CRM_client.cid FROM mis_position RIGHT OUTER JOIN userinf ON mis_position.inner_id = userinf.position_inner_id RIGHT OUTER JOIN CRM_client ON userinf.username = CRM_client.cUsername where CRM_client.c_flow_id='" + SqlEscape(client_code) + "' and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and cUsername='" + SqlEscape(this.user_username) + "') or CRM_client.edit_username like '%," + SqlEscape(this.user_username) + ",%' or CRM_client.edit_position_code like '%," + SqlEscape(this.user_position_all_code) + ",%' or CRM_client.edit_position_code like '%," + SqlEscape(this.user_assist_position_all_code) + ",%' or mis_position.position_all_code like '" + SqlEscape(this.user_position_all_code) + "_%' or mis_position.position_all_code like '" + SqlEscape(this.user_assist_position_all_code) + "_%')";
+        string position_code = this.user_position_all_code + "CS" == "CS" ? "jalnevik2015" : this.user_position_all_code;
+        string sql = "SELECT CRM_client.cid FROM mis_position RIGHT OUTER JOIN userinf ON mis_position.inner_id = userinf.position_inner_id RIGHT OUTER JOIN CRM_client ON userinf.username = CRM_client.cUsername where CRM_client.c_flow_id='" + SqlEscape(client_code) + "' and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and cUsername='" + SqlEscape(this.user_username) + "') or CRM_client.edit_username like '%," + SqlEscape(this.user_username) + ",%' or CRM_client.edit_position_code like '%," + SqlEscape(position_code) + ",%' or CRM_client.edit_position_code like '%," + SqlEscape(this.user_assist_position_all_code) + ",%' or mis_position.position_all_code like '" + SqlEscape(position_code) + "_%' or mis_position.position_all_code like '" + SqlEscape(this.user_assist_position_all_code) + "_%')";
         DataSet ds = conn.GetDataSet(sql, "menuTable");
         DataTable dt = ds.Tables["menuTable"];
         if (dt.Rows.Count > 0)

@@ -245,7 +245,7 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
             if (rs == 0)
             {
                 string IP;
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
@@ -298,7 +298,7 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
             if (rs == 0)
             {
                 string IP;
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }

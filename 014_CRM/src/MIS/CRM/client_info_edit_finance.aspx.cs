@@ -29,7 +29,7 @@ public class MIS_crm_client_info_edit_finance : System.Web.UI.Page
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
 
     protected string table_info = "";
 
@@ -187,7 +187,7 @@ public class MIS_crm_client_info_edit_finance : System.Web.UI.Page
             {
                 //---------记录操作日志-------------//
                 string user_ip = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     user_ip = SqlValue(Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString());
                 }
@@ -227,7 +227,7 @@ public class MIS_crm_client_info_edit_finance : System.Web.UI.Page
             {
                 //---------记录操作日志-------------//
                 string user_ip = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     user_ip = SqlValue(Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString());
                 }
@@ -337,6 +337,10 @@ public class MIS_crm_client_info_edit_finance : System.Web.UI.Page
             if (user_assist_position_all_code + "CS" == "CS")
             {
                 user_assist_position_all_code = "jalnevik2015";
+            }
+            if (user_position_all_code + "CS" == "CS")
+            {
+                user_position_all_code = "jalnevik2015";
             }
         }
     }

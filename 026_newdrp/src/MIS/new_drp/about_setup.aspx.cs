@@ -128,7 +128,7 @@ public class MIS_new_drp_about_setup : System.Web.UI.Page
 
         if (exec_result_delect == 0 && exec_result == 0)
         {
-            string IP = Request.ServerVariables["HTTP_VIA"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
+            string IP = Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
 
             string sqlstr_mis_action_log = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('DRP操作','修改微信关于页面信息','" + SqlQuote(user_username) + "','" + SqlQuote(user_dept) + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlQuote(IP) + "','" + SqlQuote(user_name) + "修改了微信关于页面信息')";
             sqlconn.ExecSQL(sqlstr_mis_action_log);

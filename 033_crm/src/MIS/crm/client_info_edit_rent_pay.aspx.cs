@@ -203,7 +203,7 @@ public partial class MIS_crm_client_info_edit_rent_pay : System.Web.UI.Page
             {
                 //写操作日志
                 string user_ip;
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     user_ip = sql_escape(Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString());
                 }
@@ -249,7 +249,7 @@ public partial class MIS_crm_client_info_edit_rent_pay : System.Web.UI.Page
             {
                 //写操作日志
                 string user_ip;
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     user_ip = sql_escape(Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString());
                 }

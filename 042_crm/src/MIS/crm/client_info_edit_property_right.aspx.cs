@@ -29,7 +29,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
     protected string table_info="";
     protected string property_right_flow_id = "";
         protected void Page_Load(object sender, EventArgs e)
@@ -146,7 +146,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
             int checkvalue = myconn.ExecSQL(save_complain_infoSQL);
             if (checkvalue == 0)
             {
-                string ip = SqlText((Request.ServerVariables["HTTP_VIA"] != null) ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
+                string ip = SqlText((Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null) ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
                 string Insert_ActionLogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + property_right_flow_id + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + user_name + "新增知识产权：" + property_right_flow_id + "" + contact_name + "')";
                 myconn.ExecSQL(Insert_ActionLogSql);
                 myHtmEnd.GetAlertUrl("知识产权保存成功！", "client_info_edit_property_right.aspx?client_id=" + cid);
@@ -178,7 +178,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
                 int checkvalue = myconn.ExecSQL(save_complain_infoSQL);
             if (checkvalue == 0)
             {
-                string ip = SqlText((Request.ServerVariables["HTTP_VIA"] != null) ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
+                string ip = SqlText((Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null) ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
                 string Insert_ActionLogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + property_right_code + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + user_name + "编辑知识产权：" + property_right_code + "')";
                 myconn.ExecSQL(Insert_ActionLogSql);
                 myHtmEnd.GetAlertUrl("知识产权编辑成功！", "client_info_edit_property_right.aspx?client_id=" + cid);
@@ -204,7 +204,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
             int checkvalue = myconn.ExecSQL(delete_info_str);
             if (checkvalue == 0)
             {
-                string ip = SqlText((Request.ServerVariables["HTTP_VIA"] != null) ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
+                string ip = SqlText((Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null) ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
                 string Insert_ActionLogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + property_right_code + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + user_name + "作废知识产权：" + property_right_code + "')";
                 myconn.ExecSQL(Insert_ActionLogSql);
                 myHtmEnd.GetAlertUrl("作废知识产权成功！", "client_info_edit_property_right.aspx?client_id=" + cid);
@@ -260,6 +260,8 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
             user_assist_position_all_code = userInfoTable.Rows[0]["assist_position_all_code"].ToString();
             if (user_assist_position_all_code + "CS" == "CS")
             { user_assist_position_all_code = "jalnevik2015"; }
+            if (user_position_all_code + "CS" == "CS")
+            { user_position_all_code = "jalnevik2015"; }
         }
     }
 

@@ -14,7 +14,7 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
     protected string table_info = "";
     protected string weixin_td_content = "";
     protected string replace_default_control = "";
@@ -592,7 +592,7 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
 
             if (effect_rec == 0)
             {
-                string currentIP = Request.ServerVariables["HTTP_VIA"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
+                string currentIP = Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
                 SQLStr = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + c_flow_id + "','" + user_username + "','" + user_dept + "',getdate(),'" + currentIP + "','" + user_name + "编辑客户基本信息：" + c_flow_id + "" + cCompany + "')";
                 aDbConn.ExecSQL(SQLStr);
                 aHtmEnd.GetAlertUrl("客户联系人信息编辑成功！", "client_info_edit_base.aspx?client_id=" + cid);
@@ -623,7 +623,7 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
 
             if (effect_rec == 0)
             {
-                string currentIP = Request.ServerVariables["HTTP_VIA"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
+                string currentIP = Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
                 string SQLStr = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + c_flow_id + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + currentIP + "','" + user_name + "作废客户基本信息：" + c_flow_id + "" + cCompany + "')";
                 aDbConn.ExecSQL(SQLStr);
                 aHtmEnd.GetAlertUrl("客户作废成功！", "client_info_edit_base.aspx?client_id=" + cid);
@@ -840,6 +840,7 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
             user_position_all_code = aDataTable.Rows[0]["position_all_code"].ToString();
             user_assist_position_all_code = aDataTable.Rows[0]["assist_position_all_code"].ToString();
             if (user_assist_position_all_code + "CS" == "CS") { user_assist_position_all_code = "jalnevik2015"; }
+            if (user_position_all_code + "CS" == "CS") { user_position_all_code = "jalnevik2015"; }
         }
     }
 

@@ -104,7 +104,7 @@ public class MIS_new_drp_iframe_client_apply_delete : System.Web.UI.Page, IRequi
         {
             //获取用户真实IP
             string reportIP;
-            if (Request.ServerVariables["HTTP_VIA"] != null)
+            if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 reportIP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
             else
                 reportIP = Request.ServerVariables["REMOTE_ADDR"].ToString();

@@ -170,7 +170,7 @@ public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
             if (AppExecCnt1 == 0)
             {
                 string remoteIP1;
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     remoteIP1 = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
@@ -277,7 +277,7 @@ public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
             if (AppExecCnt1 == 0)
             {
                 string remoteIP1;
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     remoteIP1 = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
@@ -314,7 +314,7 @@ public partial class MIS_crm_client_info_add_contact : System.Web.UI.Page
             if (AppExecCnt1 == 0)
             {
                 string remoteIP1;
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     remoteIP1 = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }

@@ -175,7 +175,7 @@ public class MIS_crm_client_share_save : System.Web.UI.Page
             if (edit_client_status_info == 0)
             {
                 //添加操作记录
-                string ip = Request.ServerVariables["HTTP_VIA"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
+                string ip = Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString();
 
                 string sql_log;
                 sql_log = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + Sql_str(c_flow_id) + "','" + Sql_str(user_username) + "','" + Sql_str(user_dept) + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + Sql_str(ip) + "','" + Sql_str(user_name) + "共享客户信息：" + Sql_str(c_flow_id) + Sql_str(cCompany) + "')";

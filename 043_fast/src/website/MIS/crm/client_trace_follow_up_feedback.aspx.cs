@@ -18,7 +18,7 @@ public partial class MIS_crm_client_trace_follow_up_feedback : System.Web.UI.Pag
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
-    protected string user_position_all_code = "";
+    protected string user_position_all_code = "jalnevik2015";
     //图片附件分割线
     protected string upload_img1 = "";
     protected string upload_img2 = "";
@@ -133,7 +133,7 @@ public partial class MIS_crm_client_trace_follow_up_feedback : System.Web.UI.Pag
             string feedbackor = user_name;
             string feedback_dept = user_dept;
             string feedback_user_IP;
-            if (Request.ServerVariables["HTTP_VIA"] != null) feedback_user_IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString(); else feedback_user_IP = Request.ServerVariables["REMOTE_ADDR"].ToString();
+            if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null) feedback_user_IP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString(); else feedback_user_IP = Request.ServerVariables["REMOTE_ADDR"].ToString();
             string feedback_time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             string feedback_content = "";
             if (r_state == 1)
@@ -599,6 +599,10 @@ public partial class MIS_crm_client_trace_follow_up_feedback : System.Web.UI.Pag
             if (user_assist_position_all_code + "CS" == "CS")
             {
                 user_assist_position_all_code = "jalnevik2015";
+            }
+            if (user_position_all_code + "CS" == "CS")
+            {
+                user_position_all_code = "jalnevik2015";
             }
         }
     }

@@ -700,7 +700,7 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
                 {
                     //开始写入数据库操作日志
                     string remote_ip_info = "";
-                    if (Request.ServerVariables["HTTP_VIA"] != null)
+                    if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                     {
                         remote_ip_info = SqlText(Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString());
                     }
@@ -887,7 +887,7 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
             {
                 //开始写入数据库操作日志
                 string remote_ip_info = "";
-                if (Request.ServerVariables["HTTP_VIA"] != null)
+                if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     remote_ip_info = SqlText(Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString());
                 }
@@ -1106,7 +1106,7 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
         {
             //开始写入数据库操作日志
             string remote_ip_info = "";
-            if (Request.ServerVariables["HTTP_VIA"] != null)
+            if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
             {
                 remote_ip_info = SqlText(Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString());
             }
@@ -1136,7 +1136,7 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
         {
             //开始写入数据库操作日志
             string remote_ip_info = "";
-            if (Request.ServerVariables["HTTP_VIA"] != null)
+            if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
             {
                 remote_ip_info = SqlText(Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString());
             }

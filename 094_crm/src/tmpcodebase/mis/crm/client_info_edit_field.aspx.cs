@@ -46,7 +46,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 	protected string user_name = "";
 	protected string user_dept = "";
 	protected string user_assist_position_all_code = "jalnevik2015";
-	protected string user_position_all_code = "";
+	protected string user_position_all_code = "jalnevik2015";
 	protected string table_info = "";
 	// 页面间传值 End
 	// 内部使用变量
@@ -180,7 +180,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 				/////记录操作日志
 				//////////// 获取ip地址 Start
 				string ip;
-				if (Request.ServerVariables["HTTP_VIA"] != null)
+				if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
 				{
 					ip = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
 				}
@@ -227,7 +227,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 				/////记录操作日志
 				//////////// 获取ip地址 Start
 				string ip;
-				if (Request.ServerVariables["HTTP_VIA"] != null)
+				if (Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
 				{
 					ip = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
 				}
@@ -349,6 +349,10 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 			if (user_assist_position_all_code + "CS" == "CS")
 			{
 				user_assist_position_all_code = "jalnevik2015";
+			}
+			if (user_position_all_code + "CS" == "CS")
+			{
+				user_position_all_code = "jalnevik2015";
 			}
 
 		}
