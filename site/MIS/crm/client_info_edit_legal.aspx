@@ -70,13 +70,13 @@
 <ItemTemplate>
     <tr id="s<%# Container.ItemIndex + 1 %>" bgcolor="#ffffff" style="cursor:pointer;" onclick="selectRow('s<%# Container.ItemIndex + 1 %>','<%# Eval("contact_flow_id") %>');">
         <td align="center" height="24px"><%# Container.ItemIndex + 1 %></td>
-        <td align="center" height="24px"><%# Eval("contact_name") + "" %></td>
-        <td align="center" height="24px"><%# Eval("contact_mobile") + "" %></td>
-        <td align="center" height="24px"><%# Eval("contact_email") + "" %></td>
-        <td align="center" height="24px"><%# Eval("contact_tel") + "" %></td>
-        <td align="center" height="24px"><%# Eval("contact_qq") + "" %></td>
-        <td align="center" height="24px"><%# Eval("contact_weixin") + "" %></td>
-        <td align="center" height="24px"><%# Eval("contact_note") + "" %></td>
+        <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_name") + "") %></td>
+        <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_mobile") + "") %></td>
+        <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_email") + "") %></td>
+        <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_tel") + "") %></td>
+        <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_qq") + "") %></td>
+        <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_weixin") + "") %></td>
+        <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_note") + "") %></td>
     </tr>
 </ItemTemplate>
 <FooterTemplate> 
