@@ -81,6 +81,11 @@ public class Issue13_WeixinShopTests
         b.Get(P + $"weixin_product_list_content.aspx?min_id=999999&search_value={Uri.EscapeDataString(u + "橙")}");
         Assert.StartsWith($"[{{\"id\":\"{Id(u + "P4")}\",\"product_code\":\"{u}P4\"", b.Html);
         Assert.Single(b.Html.Split("product_code").Skip(1));
+
+        // 名称里有双引号的商品：返回的仍是合法 JSON
+        Db.Exec($"insert into scm_product_list (product_code,product_name,product_spec,sort_inner_id,reference_sale_price,product_sort,[using]) values ('{u}P5',N'{u}12\"屏','1kg','{u}B',9,'02',0)");
+        b.Get(P + $"weixin_product_list_content.aspx?min_id=999999&search_value={Uri.EscapeDataString(u + "12")}");
+        Assert.Equal(u + "12\"屏", System.Text.Json.JsonDocument.Parse(b.Html).RootElement[0].GetProperty("product_name").GetString());
     }
 
     static string Id(string code) => Db.Scalar($"select id from scm_product_list where product_code='{code}'").ToString();

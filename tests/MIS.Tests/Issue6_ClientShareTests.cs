@@ -133,6 +133,15 @@ public class Issue6_ClientShareTests
         Assert.Contains("<td>" + k + "丙</td>", low.Html);
         Assert.Contains("<td>" + k + "丁</td>", low.Html);
         Assert.DoesNotContain(k + "戊", low.Html);
+
+        // 岗位代码为空的用户也看不到
+        Db.Exec($"insert into popedom_user (username,position_inner_id,Y_InterID,popedom) values ('{k}e','','19.101728',1)");
+        Db.Exec($"insert into userinf_view (username,name,position_all_code,assist_position_all_code) values ('{k}e',N'无岗位','','')");
+        var none = new Browser(k + "e");
+        none.Get(Crm + "client_share_management.aspx");
+        none.Post(Crm + "client_share_management.aspx", new() { ["c_flow_id"] = k, ["show_row"] = "30" });
+        Assert.Contains("<td>" + k + "丙</td>", none.Html);
+        Assert.DoesNotContain(k + "戊", none.Html);
     }
 
     [Fact]
@@ -209,6 +218,11 @@ public class Issue6_ClientShareTests
         Assert.Equal("," + k + "2,", Convert.ToString(Db.Scalar("select template_content from cdm_base_inf where id=" + g)));
         Assert.Equal("", Col(k + "1", "weixin_group"));
         Assert.Equal(",老群," + k + "群,", Col(k + "2", "weixin_group"));
+
+        // 删除的编码是另一个成员编码的前缀：另一个成员不受影响
+        Db.Exec("update cdm_base_inf set template_content='," + k + "2," + k + "21,' where id=" + g);
+        b.Post(Crm + "iframe_client_management_weixin_group_delete.aspx", new() { ["sort_id"] = g.ToString(), ["delete_client"] = k + "2" });
+        Assert.Equal("," + k + "21,", Convert.ToString(Db.Scalar("select template_content from cdm_base_inf where id=" + g)));
     }
 
     [Fact]

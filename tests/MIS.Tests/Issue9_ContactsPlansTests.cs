@@ -96,6 +96,9 @@ public class Issue9_ContactsPlansTests
         br.Submit("/MIS/crm/client_contact_birthday.aspx", new() { ["contact_name"] = "李" + b });
         Assert.Contains("李" + b, br.Html);
         Assert.DoesNotContain("张" + a, br.Html);
+        // 今年的生日已过：离明年的生日不到 400 天
+        br.Submit("/MIS/crm/client_contact_birthday.aspx", new() { ["contact_name"] = "", ["c_flow_id"] = a, ["date_left"] = "400" });
+        Assert.Contains("王" + c, br.Html);
     }
 
     [Fact]
@@ -193,6 +196,7 @@ public class Issue9_ContactsPlansTests
             Assert.Contains("alert('拜访计划结案成功！')", br.Html);
             Assert.Equal(1L, Convert.ToInt64(Db.Scalar($"select rDone from CRM_recordsPlan where rId={rId}")));
             Assert.Equal(2, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_records where client_flow_id='{a}'")));
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar($"select count(*) from CRM_records where plan_rid='{rId}'")));
             Assert.Equal("<p>客户满意</p>|," + reviewer + ",", Db.Scalar($"select rContent+'|'+popedom_username from CRM_records where client_flow_id='{a}' and rType=N'{purpose}'"));
             Assert.Equal("日常拜访," + purpose, Db.Scalar($"select client_last_follow_up_record from CRM_client where c_flow_id='{a}'"));
             Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select count(*) from crm_file_brower_log where username='{reviewer}' and file_type='follow_up_feedback'")));
