@@ -617,7 +617,7 @@ public class MIS_crm_client_management : System.Web.UI.Page, System.Web.SessionS
         //是否需要防范权限
         if (popedom101724 < 1)
         {
-            where_sql = where_sql + " and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + user_name + "') or CRM_client.edit_username like '%," + user_name + ",%' or CRM_client.edit_position_code like '%," + user_position_all_code + ",%' or CRM_client.edit_position_code like '%," + user_assist_position_all_code + ",%' or CRM_client.check_username like '%," + user_name + ",%' or CRM_client.check_position_code like '%," + user_position_all_code + ",%' or CRM_client.check_position_code like '%," + user_assist_position_all_code + ",%' or "
+            where_sql = where_sql + " and (CRM_client.client_protect_status='0' or (CRM_client.client_protect_status='1' and CRM_client.cUsername='" + user_name + "') or CRM_client.edit_username like '%," + user_name + ",%' or CRM_client.edit_position_code like '%," + sub_position_code + ",%' or CRM_client.edit_position_code like '%," + user_assist_position_all_code + ",%' or CRM_client.check_username like '%," + user_name + ",%' or CRM_client.check_position_code like '%," + sub_position_code + ",%' or CRM_client.check_position_code like '%," + user_assist_position_all_code + ",%' or "
                                                                     + "mis_position.position_all_code like '" + sub_position_code + "_%' or mis_position.position_all_code like '" + user_assist_position_all_code + "_%')";
         }
 
