@@ -211,7 +211,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
             if (result == 0)
             {
                 string IP = SqlSafe(Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
-                string log_insert_sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + IP + "','" + user_name + "新增股东：" + contact_flow_id + contact_name + "')";
+                string log_insert_sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + SqlSafe(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + IP + "','" + SqlSafe(user_name) + "新增股东：" + contact_flow_id + contact_name + "')";
                 MyConn.ExecSQL(log_insert_sql);
 
 
@@ -262,7 +262,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
             if (result == 0)
             {
                 string IP = SqlSafe(Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
-                string log_insert_sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + IP + "','" + user_name + "编辑股东：" + contact_flow_id + contact_name + "')";
+                string log_insert_sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + SqlSafe(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + IP + "','" + SqlSafe(user_name) + "编辑股东：" + contact_flow_id + contact_name + "')";
                 MyConn.ExecSQL(log_insert_sql);
 
                 HtmEndSql.GetAlertUrl("股东信息编辑成功！", "client_info_edit_shareholder.aspx?client_id=" + cid);
@@ -295,7 +295,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
             if (result == 0)
             {
                 string IP = SqlSafe(Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
-                string log_insert_sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + IP + "','" + user_name + "作废股东：" + contact_flow_id + "')";
+                string log_insert_sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "','" + user_username + "','" + SqlSafe(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + IP + "','" + SqlSafe(user_name) + "作废股东：" + contact_flow_id + "')";
                 MyConn.ExecSQL(log_insert_sql);
 
                 HtmEndSql.GetAlertUrl("作废股东成功！", "client_info_edit_shareholder.aspx?client_id=" + cid);

@@ -183,10 +183,10 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
                 string log_str = "insert mis_action_log " +
                         "(source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + contact_flow_id + "',";
                 log_str = log_str + "'" + user_username + "',";
-                log_str = log_str + "'" + user_dept + "',";
+                log_str = log_str + "'" + SqlQuote(user_dept) + "',";
                 log_str = log_str + "'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
                 log_str = log_str + "'" + SqlQuote(IP) + "',";
-                log_str = log_str + "'" + user_name + "新增法人代表：";
+                log_str = log_str + "'" + SqlQuote(user_name) + "新增法人代表：";
                 log_str = log_str + "" + contact_flow_id + "";
                 log_str = log_str + "" + form_contact_name + "";
                 log_str = log_str + "')";
@@ -257,10 +257,10 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
                 string log_str = "insert mis_action_log " +
                         "(source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + form_contact_code + "',";
                 log_str = log_str + "'" + user_username + "',";
-                log_str = log_str + "'" + user_dept + "',";
+                log_str = log_str + "'" + SqlQuote(user_dept) + "',";
                 log_str = log_str + "'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
                 log_str = log_str + "'" + SqlQuote(IP) + "',";
-                log_str = log_str + "'" + user_name + "编辑法人代表：";
+                log_str = log_str + "'" + SqlQuote(user_name) + "编辑法人代表：";
                 log_str = log_str + "" + form_contact_code + "";
                 log_str = log_str + "" + form_contact_name + "";
                 log_str = log_str + "')";
@@ -310,10 +310,10 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
                 string log_str = "insert mis_action_log " +
                         "(source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + form_contact_code + "',";
                 log_str = log_str + "'" + user_username + "',";
-                log_str = log_str + "'" + user_dept + "',";
+                log_str = log_str + "'" + SqlQuote(user_dept) + "',";
                 log_str = log_str + "'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
                 log_str = log_str + "'" + SqlQuote(IP) + "',";
-                log_str = log_str + "'" + user_name + "作废法人代表：";
+                log_str = log_str + "'" + SqlQuote(user_name) + "作废法人代表：";
                 log_str = log_str + "" + form_contact_code + "";
                 log_str = log_str + "')";
                 DbConnClass.ExecSQL(log_str);

@@ -147,7 +147,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
             if (checkvalue == 0)
             {
                 string ip = SqlText((Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null) ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
-                string Insert_ActionLogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + property_right_flow_id + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + user_name + "新增知识产权：" + property_right_flow_id + "" + contact_name + "')";
+                string Insert_ActionLogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + property_right_flow_id + "','" + user_username + "','" + SqlText(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + SqlText(user_name) + "新增知识产权：" + property_right_flow_id + "" + contact_name + "')";
                 myconn.ExecSQL(Insert_ActionLogSql);
                 myHtmEnd.GetAlertUrl("知识产权保存成功！", "client_info_edit_property_right.aspx?client_id=" + cid);
             }
@@ -179,7 +179,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
             if (checkvalue == 0)
             {
                 string ip = SqlText((Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null) ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
-                string Insert_ActionLogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + property_right_code + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + user_name + "编辑知识产权：" + property_right_code + "')";
+                string Insert_ActionLogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + property_right_code + "','" + user_username + "','" + SqlText(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + SqlText(user_name) + "编辑知识产权：" + property_right_code + "')";
                 myconn.ExecSQL(Insert_ActionLogSql);
                 myHtmEnd.GetAlertUrl("知识产权编辑成功！", "client_info_edit_property_right.aspx?client_id=" + cid);
                     }
@@ -205,7 +205,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
             if (checkvalue == 0)
             {
                 string ip = SqlText((Request.ServerVariables["HTTP_VIA"] != null && Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null) ? Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() : Request.ServerVariables["REMOTE_ADDR"].ToString());
-                string Insert_ActionLogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + property_right_code + "','" + user_username + "','" + user_dept + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + user_name + "作废知识产权：" + property_right_code + "')";
+                string Insert_ActionLogSql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) Values('CRM操作','" + property_right_code + "','" + user_username + "','" + SqlText(user_dept) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + ip + "','" + SqlText(user_name) + "作废知识产权：" + property_right_code + "')";
                 myconn.ExecSQL(Insert_ActionLogSql);
                 myHtmEnd.GetAlertUrl("作废知识产权成功！", "client_info_edit_property_right.aspx?client_id=" + cid);
             }

@@ -650,7 +650,7 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
                 + cCompany + "','" + client_property1 + "','" + cTrade1 + "','" + client_source1 + "','" + client_status1 + "','" + cType1 + "','" + client_group1 + "','"
                 + cUsername1 + "','" + cUser1 + "','" + client_protect_status1 + "','"
                 + cTel1 + "','" + cFax1 + "','" + client_post1 + "','" + cHomepage1 + "','" + cEmail1 + "','" + city_innerid1 + "','" + city_all_name1 + "','" + cAddress1 + "','"
-                + cInfo1 + "','" + SqlText(user_username) + "','" + user_name + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + area_all_name1 + "','" + area_all_code1 + "','" + area_innerid1 + "','"
+                + cInfo1 + "','" + SqlText(user_username) + "','" + SqlText(user_name) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + area_all_name1 + "','" + area_all_code1 + "','" + area_innerid1 + "','"
                 + client_size1 + "','" + client_operation1 + "','" + client_finances1 + "','" + industry_all_code1 + "','" + industry_all_name1 + "','" + industry_innerid1 + "','"
                 + registration_no1 + "','" + registration_capital1 + "','" + registration_address1 + "','" + registration_time1 + "','"
                 + registration_term1 + "','" + registration_authority1 + "','" + registration_scope1 + "','" + SqlText(weixin_group) + "',"
@@ -687,13 +687,13 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
                 string contact_address = SqlText(Request.Form["contact_address"]);
                 string contact_weixin_openid = SqlText(Request.Form["contact_weixin_openid"]);
                 sql = "";
-                sql = "insert into cdm_client_contact_inf (belong_client_flow_id, belong_client_name, contact_flow_id, contact_name, contact_nick_name, contact_dept, contact_position, contact_tel, contact_mobile, contact_qq, contact_weixin,contact_address, input_time, inputor, inputor_name,contact_weixin_openid) values ('" + c_flow_id1 + "','" + cCompany + "','" + client_man_flow_id + "','" + contact_name + "','" + contact_nick_name + "','" + contact_dept + "','" + contact_position + "','" + contact_tel + "','" + contact_mobile + "','" + contact_qq + "','" + contact_weixin + "','" + contact_address + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(user_username) + "','" + user_name + "','" + contact_weixin_openid + "');";
+                sql = "insert into cdm_client_contact_inf (belong_client_flow_id, belong_client_name, contact_flow_id, contact_name, contact_nick_name, contact_dept, contact_position, contact_tel, contact_mobile, contact_qq, contact_weixin,contact_address, input_time, inputor, inputor_name,contact_weixin_openid) values ('" + c_flow_id1 + "','" + cCompany + "','" + client_man_flow_id + "','" + contact_name + "','" + contact_nick_name + "','" + contact_dept + "','" + contact_position + "','" + contact_tel + "','" + contact_mobile + "','" + contact_qq + "','" + contact_weixin + "','" + contact_address + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(user_username) + "','" + SqlText(user_name) + "','" + contact_weixin_openid + "');";
 
                 string sql2_drp = "";
-                sql2_drp = "update drp_weixin_client_apply set check_status=1,check_username='" + SqlText(user_username) + "',check_name='" + user_name + "',check_time='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where id='" + apply_id + "';";
+                sql2_drp = "update drp_weixin_client_apply set check_status=1,check_username='" + SqlText(user_username) + "',check_name='" + SqlText(user_name) + "',check_time='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where id='" + apply_id + "';";
 
                 string sql3_drp = "";
-                sql3_drp = "insert into scm_client_address (client_code, client_name, tel, fax, client_qq, email, address, contact_man, state,input_time, input_name, input_username, default_status) values ('" + c_flow_id1 + "','" + cCompany + "', '" + contact_mobile + "', '" + contact_mobile + "', '', '', '" + contact_address + "', '" + contact_name + "', 0, '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', '" + user_name + "', '" + SqlText(user_username) + "', 1);";
+                sql3_drp = "insert into scm_client_address (client_code, client_name, tel, fax, client_qq, email, address, contact_man, state,input_time, input_name, input_username, default_status) values ('" + c_flow_id1 + "','" + cCompany + "', '" + contact_mobile + "', '" + contact_mobile + "', '', '', '" + contact_address + "', '" + contact_name + "', 0, '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', '" + SqlText(user_name) + "', '" + SqlText(user_username) + "', 1);";
 
                 int is_success1 = dbconn_class.ExecSQL(sql + sql2_drp + sql3_drp);
                 if (return_value == 0 && is_success1 == 0)
@@ -709,8 +709,8 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
                         remote_ip_info = Request.ServerVariables["REMOTE_ADDR"].ToString();
                     }
                     sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) " +
-                        "Values('CRM操作','" + c_flow_id1 + "','" + SqlText(user_username) + "','" + user_dept + "','" +
-                        DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + remote_ip_info + "','微信实名认证，" + user_name + "新增客户基本信息：" + c_flow_id1 + cCompany + "')";
+                        "Values('CRM操作','" + c_flow_id1 + "','" + SqlText(user_username) + "','" + SqlText(user_dept) + "','" +
+                        DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + remote_ip_info + "','微信实名认证，" + SqlText(user_name) + "新增客户基本信息：" + c_flow_id1 + cCompany + "')";
                     dbconn_class.ExecSQL(sql);
                     //结束写入数据库操作日志
                     html_end_class.GetAlert("微信实名认证成功，并且客户信息添加成功！");
@@ -830,7 +830,7 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
             sql1 = "update CRM_client set c_own_id='" + c_own_id1
                 + "',cCompany='" + cCompany + "',client_property='" + client_property1 + "',cTrade='" + cTrade1 + "',client_source='" + client_source1 + "',client_status='" + client_status1 + "',cType='" + cType1 + "',client_group='" + client_group1 + "',cUser='" + cUser1 + "',cUsername='" + cUsername1 + "',client_protect_status='" + client_protect_status1 + "',"
                 + "cTel='" + cTel1 + "',cFax='" + cFax1 + "',client_post='" + client_post1 + "',cHomepage='" + cHomepage1 + "',cEmail='" + cEmail1 + "',city_innerid='" + city_innerid1 + "',city_all_name='" + city_all_name1
-                + "',cAddress='" + cAddress1 + "',cInfo='" + cInfo1 + "',edit_time='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',editor='" + SqlText(user_username) + "',editor_name='" + user_name + "',cArea='" + area_all_name1 + "',cArea_all_code='" + area_all_code1 + "',cArea_innerid='" + area_innerid1 + "',industry_all_code='" + industry_all_code1 + "',industry='" + industry_all_name1 + "',industry_innerid='" + industry_innerid1
+                + "',cAddress='" + cAddress1 + "',cInfo='" + cInfo1 + "',edit_time='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',editor='" + SqlText(user_username) + "',editor_name='" + SqlText(user_name) + "',cArea='" + area_all_name1 + "',cArea_all_code='" + area_all_code1 + "',cArea_innerid='" + area_innerid1 + "',industry_all_code='" + industry_all_code1 + "',industry='" + industry_all_name1 + "',industry_innerid='" + industry_innerid1
                 + "',client_size='" + client_size1 + "',client_operation='" + client_operation1 + "',client_finances='" + client_finances1 + "',history_time='"
                 + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',registration_no='" + registration_no1 + "',registration_capital='" + registration_capital1 + "',registration_address='" + registration_address1 + "',registration_time='" + registration_time1 + "',registration_term='" + registration_term1 + "',registration_authority='" + registration_authority1 + "',registration_scope='" + registration_scope1 + "',weixin_group='" + SqlText(weixin_group) + "',"
                 + temp_str + " where c_flow_id='" + c_flow_id1 + "'";
@@ -877,10 +877,10 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
             string contact_address = SqlText(Request.Form["contact_address"]);
             string contact_weixin_openid = SqlText(Request.Form["contact_weixin_openid"]);
             string contact_man_sql1 = "";
-            contact_man_sql1 = "insert into cdm_client_contact_inf (belong_client_flow_id, belong_client_name, contact_flow_id, contact_name, contact_nick_name, contact_dept, contact_position, contact_tel, contact_mobile, contact_qq, contact_weixin,contact_address, input_time, inputor, inputor_name,contact_weixin_openid) values ('" + c_flow_id1 + "','" + cCompany + "','" + client_man_flow_id + "','" + contact_name + "','" + contact_nick_name + "','" + contact_dept + "','" + contact_position + "','" + contact_tel + "','" + contact_mobile + "','" + contact_qq + "','" + contact_weixin + "','" + contact_address + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(user_username) + "','" + user_name + "','" + contact_weixin_openid + "');";
+            contact_man_sql1 = "insert into cdm_client_contact_inf (belong_client_flow_id, belong_client_name, contact_flow_id, contact_name, contact_nick_name, contact_dept, contact_position, contact_tel, contact_mobile, contact_qq, contact_weixin,contact_address, input_time, inputor, inputor_name,contact_weixin_openid) values ('" + c_flow_id1 + "','" + cCompany + "','" + client_man_flow_id + "','" + contact_name + "','" + contact_nick_name + "','" + contact_dept + "','" + contact_position + "','" + contact_tel + "','" + contact_mobile + "','" + contact_qq + "','" + contact_weixin + "','" + contact_address + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(user_username) + "','" + SqlText(user_name) + "','" + contact_weixin_openid + "');";
 
             string sql2_drp = "";
-            sql2_drp = "update drp_weixin_client_apply set check_status=1,check_username='" + SqlText(user_username) + "',check_name='" + user_name + "',check_time='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where id='" + apply_id + "';";
+            sql2_drp = "update drp_weixin_client_apply set check_status=1,check_username='" + SqlText(user_username) + "',check_name='" + SqlText(user_name) + "',check_time='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where id='" + apply_id + "';";
 
             int is_success1 = dbconn_class.ExecSQL(contact_man_sql1 + sql2_drp);
             if (return_value == 0 && is_success1 == 0)
@@ -896,8 +896,8 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
                     remote_ip_info = Request.ServerVariables["REMOTE_ADDR"].ToString();
                 }
                 sql1 = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) " +
-                    "Values('CRM操作','" + c_flow_id1 + "','" + SqlText(user_username) + "','" + user_dept + "','" +
-                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + remote_ip_info + "','微信实名认证，" + user_name + "编辑客户基本信息：" + c_flow_id1 + cCompany + "')";
+                    "Values('CRM操作','" + c_flow_id1 + "','" + SqlText(user_username) + "','" + SqlText(user_dept) + "','" +
+                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + remote_ip_info + "','微信实名认证，" + SqlText(user_name) + "编辑客户基本信息：" + c_flow_id1 + cCompany + "')";
                 dbconn_class.ExecSQL(sql1);
                 //结束写入数据库操作日志
                 html_end_class.GetAlert("微信实名认证成功，并且客户信息编辑成功！");
@@ -1115,8 +1115,8 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
                 remote_ip_info = Request.ServerVariables["REMOTE_ADDR"].ToString();
             }
             sql = "insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) " +
-                "Values('CRM操作','" + c_flow_id.Value + "','" + SqlText(user_username) + "','" + user_dept + "','" +
-                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + remote_ip_info + "','微信实名认证，" + user_name + "修改了" + apply_id + "这条申请的客户名称" + cCompany + "')";
+                "Values('CRM操作','" + c_flow_id.Value + "','" + SqlText(user_username) + "','" + SqlText(user_dept) + "','" +
+                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + remote_ip_info + "','微信实名认证，" + SqlText(user_name) + "修改了" + apply_id + "这条申请的客户名称" + cCompany + "')";
             dbconn_class.ExecSQL(sql);
             //结束写入数据库操作日志
             html_end_class.GetAlert("修改客户名称成功！");
@@ -1145,8 +1145,8 @@ public class MIS_new_drp_client_apply_check : System.Web.UI.Page
                 remote_ip_info = Request.ServerVariables["REMOTE_ADDR"].ToString();
             }
             sql="insert mis_action_log (source_sort,source_id,inputor,user_dept,input_time,user_IP,description) " +
-                "Values('CRM操作','" + c_flow_id.Value + "','" + SqlText(user_username) + "','" + user_dept + "','" +
-                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + remote_ip_info + "','微信实名认证，" + user_name + "删除" + contact_name + "申请的微信实名认证信息')";
+                "Values('CRM操作','" + c_flow_id.Value + "','" + SqlText(user_username) + "','" + SqlText(user_dept) + "','" +
+                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + remote_ip_info + "','微信实名认证，" + SqlText(user_name) + "删除" + contact_name + "申请的微信实名认证信息')";
             dbconn_class.ExecSQL(sql);
             //结束写入数据库操作日志
             html_end_class.GetAlert("删除微信实名认证成功！");
