@@ -242,7 +242,7 @@ public class MIS_crm_client_trace_plan_add : System.Web.UI.Page
         if (p_value + "CS" != "CS")
         {
             int x = 0;
-            string[] p_value_array = p_value.Split('$');
+            string[] p_value_array = p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string an_p_value in p_value_array)
             {
                 string[] an_p_value_array = an_p_value.Split(',');
@@ -268,7 +268,7 @@ public class MIS_crm_client_trace_plan_add : System.Web.UI.Page
         int x = 0;
         if (p_value + "CS" != "CS")
         {
-            string[] p_value_array = p_value.Split('$');
+            string[] p_value_array = p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string an_p_value in p_value_array)
             {
                 string[] an_p_value_array = an_p_value.Split(',');

@@ -218,7 +218,7 @@ public class MIS_crm_client_trace_follow_up : System.Web.UI.Page, System.Web.Ses
 		if (p_value+"CS"!="CS")
 		{
 			int w=0;
-			string [] v=p_value.Split('$');
+			string [] v=p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
 			foreach(string v_v in v)
 			{
 				string [] v_v_v=v_v.Split(',');
@@ -238,7 +238,7 @@ public class MIS_crm_client_trace_follow_up : System.Web.UI.Page, System.Web.Ses
 		int search_check=0;
 		if (p_value+"CS"!="CS")
 		{
-				string [] v=p_value.Split('$');
+				string [] v=p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
 				foreach(string v_v in v)
 				{
 					string [] v_v_v=v_v.Split(',');

@@ -311,7 +311,7 @@ public class MIS_crm_client_management_weixin_group_delete_band : System.Web.UI.
         if (p_value + "CS" != "CS")
         {
             int ok_w = 0;
-            string[] comand_page = p_value.Split('$');
+            string[] comand_page = p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string cp in comand_page)
             {
@@ -337,7 +337,7 @@ public class MIS_crm_client_management_weixin_group_delete_band : System.Web.UI.
 
         if (p_value + "CS" != "CS")
         {
-            string[] comand_page = p_value.Split('$');
+            string[] comand_page = p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string cp in comand_page)
             {

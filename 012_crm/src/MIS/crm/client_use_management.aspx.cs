@@ -413,7 +413,7 @@ public partial class MIS_crm_client_use_management : System.Web.UI.Page
         {
 
             int this_max = 0;//用以计数
-            string[] table_colspan = p_value.Split('$');//分解这个长字符串
+            string[] table_colspan = p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);//分解这个长字符串
             for (int k = 0; k < table_colspan.Length; k++)//依次判断其值
             {
                 string[] each_table_value = table_colspan[k].Split(',');
@@ -436,7 +436,7 @@ public partial class MIS_crm_client_use_management : System.Web.UI.Page
         int table_larger = 0;
         if (p_value + "CS" != "CS")//说明有值的存在。
         {
-            string[] table_colspan = p_value.Split('$');//分解这个长字符串
+            string[] table_colspan = p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);//分解这个长字符串
             for (int k = 0; k < table_colspan.Length; k++)//依次判断其值
             {
                 string[] each_table_value = table_colspan[k].Split(',');

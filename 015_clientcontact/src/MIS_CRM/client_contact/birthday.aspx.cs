@@ -310,7 +310,7 @@ public partial class MIS_crm_client_contact_birthday : System.Web.UI.Page
         if (p_value + "CS" != "CS")
         {
             int temp_num = 0;
-            foreach (string td_row in p_value.Split('$'))
+            foreach (string td_row in p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] td_col = td_row.Split(',');
                 if (td_col[1] + "CS" == "1CS")
@@ -330,7 +330,7 @@ public partial class MIS_crm_client_contact_birthday : System.Web.UI.Page
         int table_show_no_style_n = 0;
         if (p_value + "CS" != "CS")
         {
-            foreach (string td_row in p_value.Split('$'))
+            foreach (string td_row in p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] td_col = td_row.Split(',');
 

@@ -279,7 +279,7 @@ public class MIS_crm_client_info_view_visit : System.Web.UI.Page
         if (p_value != "")
         {
             int i = 0;
-            string[] strArrayRow = p_value.Split("$".ToCharArray());
+            string[] strArrayRow = p_value.Split("$".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string StrRow in strArrayRow)
             {
@@ -305,7 +305,7 @@ public class MIS_crm_client_info_view_visit : System.Web.UI.Page
         if (p_value != "")
         {
 
-            string[] strArrayRow = p_value.Split("$".ToCharArray());
+            string[] strArrayRow = p_value.Split("$".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string StrRow in strArrayRow)
             {

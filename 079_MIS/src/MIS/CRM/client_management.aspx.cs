@@ -737,7 +737,7 @@ public class MIS_crm_client_management : System.Web.UI.Page, System.Web.SessionS
         if (p_value + "CS" != "CS")
         {
             int px_value = 0;
-            foreach (string temp in p_value.Split('$'))
+            foreach (string temp in p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] filed_value = temp.Split(',');
                 if (filed_value[1] + "CS" == "1CS")
@@ -758,7 +758,7 @@ public class MIS_crm_client_management : System.Web.UI.Page, System.Web.SessionS
 
         if (p_value + "CS" != "CS")
         {
-            foreach (string temp in p_value.Split('$'))
+            foreach (string temp in p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] filed_value = temp.Split(',');
                 if (filed_value[0] + "CS" == td_name + "CS")

@@ -420,7 +420,7 @@ public class MIS_crm_client_contact_management : System.Web.UI.Page
         if (p_value != "")
         {
             int all_width = 0;
-            foreach (string x in p_value.Split('$'))
+            foreach (string x in p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] y = x.Split(',');
                 if (y[1] == "1")
@@ -441,7 +441,7 @@ public class MIS_crm_client_contact_management : System.Web.UI.Page
 
         if (p_value != "")
         {
-            foreach (string x in p_value.Split('$'))
+            foreach (string x in p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] y = x.Split(',');
                 if (y[0] == td_name)

@@ -143,7 +143,7 @@ public partial class MIS_new_drp_product_top_management_delete_band : System.Web
         if (p_value + "CS" != "CS")
         {
             int w_i = 0;
-            string[] get_p_value = p_value.Split('$');
+            string[] get_p_value = p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string p_value_value in get_p_value)
             {
                 string[] between_p_value = p_value_value.Split(',');
@@ -163,7 +163,7 @@ public partial class MIS_new_drp_product_top_management_delete_band : System.Web
         int yes_in = 0;
         if (p_value + "CS" != "CS")
         {
-            string[] get_p_value = p_value.Split('$');
+            string[] get_p_value = p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string p_value_value in get_p_value)
             {
                 string[] between_p_value = p_value_value.Split(',');

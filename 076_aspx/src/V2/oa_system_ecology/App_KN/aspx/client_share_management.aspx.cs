@@ -229,7 +229,7 @@ public partial class MIS_crm_client_share_management : System.Web.UI.Page
         if (p_value + "CS" != "CS")
         {
             int total = 0;
-            foreach (string item in p_value.Split('$'))
+            foreach (string item in p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] x_item = item.Split(',');
                 if (x_item[1] + "CS" == "1CS")
@@ -248,7 +248,7 @@ public partial class MIS_crm_client_share_management : System.Web.UI.Page
         int myNum = 0;
         if (p_value + "CS" != "CS")
         {
-            foreach (string item in p_value.Split('$'))
+            foreach (string item in p_value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] x_item = item.Split(',');
                 if (x_item[0] + "CS" == td_name + "CS")
