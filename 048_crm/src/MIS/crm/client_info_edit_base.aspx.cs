@@ -742,7 +742,7 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
                     {
                         cur_display_value = Common.TextToHtml(cur_display_value);
                     }
-                    JS_load_custum_filed_value = JS_load_custum_filed_value + "try{document.getElementById('" + cur_para_name + "').value='" + cur_display_value + "'}catch(err){}" + Environment.NewLine;
+                    JS_load_custum_filed_value = JS_load_custum_filed_value + "try{document.getElementById('" + cur_para_name + "').value='" + HttpUtility.JavaScriptStringEncode(cur_display_value) + "'}catch(err){}" + Environment.NewLine;
                 }
             }
 
@@ -807,7 +807,7 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
                     string template_content = "";
                     template_content = aDataTable_wx.Rows[0]["template_content"].ToString();
                     template_content = template_content.Replace("," + c_flow_id + ",", ",");
-                    if (cur_weixin_group.IndexOf(cur_sort_content_name) > -1)
+                    if (cur_weixin_group.IndexOf("," + cur_sort_content_name + ",") > -1)
                     {
                         template_content = template_content + "," + c_flow_id + ",";
                     }
