@@ -105,10 +105,10 @@ public class MIS_new_drp_weixin_client_inf : System.Web.UI.Page, IRequiresSessio
         if (table != null && table.Rows.Count > 0)
         {
             string client_tel = table.Rows[0]["cTel"].ToString();
-            clientTel.InnerHtml = client_tel;
+            clientTel.InnerHtml = HttpUtility.HtmlEncode(client_tel);
 
             string client_name = table.Rows[0]["cCompany"].ToString();
-            clientName.InnerHtml = client_name;
+            clientName.InnerHtml = HttpUtility.HtmlEncode(client_name);
         }
     }
 
@@ -124,12 +124,12 @@ public class MIS_new_drp_weixin_client_inf : System.Web.UI.Page, IRequiresSessio
         {
             //联系人手机号
             string contact_mobile = table.Rows[0]["contact_mobile"].ToString();
-            contactMobile.InnerHtml = contact_mobile;
+            contactMobile.InnerHtml = HttpUtility.HtmlEncode(contact_mobile);
 
 
             //联系人姓名
             string contact_name = table.Rows[0]["contact_name"].ToString();
-            contactName.InnerHtml = contact_name;
+            contactName.InnerHtml = HttpUtility.HtmlEncode(contact_name);
         }
     }
 
