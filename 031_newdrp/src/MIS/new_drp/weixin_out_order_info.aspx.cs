@@ -82,7 +82,7 @@ public class MIS_new_drp_weixin_out_order_info : System.Web.UI.Page
             string  orderstat = menuDataTable.Rows[0]["orderstat"].ToString();
             order_time = menuDataTable.Rows[0]["input_time"].ToString();
 
-            tel_span.InnerHtml=tel;
+            tel_span.InnerText=tel;
             now_tel.Value = tel;
 
             address_span.InnerText = address;
