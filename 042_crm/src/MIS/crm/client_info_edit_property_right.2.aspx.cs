@@ -185,7 +185,7 @@ public partial class MIS_crm_client_info_edit_property_right : System.Web.UI.Pag
         }
         catch (Exception exp)
         {
-            Response.Write("<script>alert('" + exp + "');</script>");
+            Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(exp.ToString()) + "');</script>");
         }
     }
 
@@ -220,7 +220,7 @@ public partial class MIS_crm_client_info_edit_property_right : System.Web.UI.Pag
         }
         catch (Exception exp)
         {
-            Response.Write("<script>alert('" + exp + "');</script>");
+            Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(exp.ToString()) + "');</script>");
         }
     }
 }
