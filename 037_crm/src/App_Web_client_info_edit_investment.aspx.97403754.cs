@@ -83,7 +83,7 @@ public class MIS_crm_client_info_edit_investment : System.Web.UI.Page, System.We
         int check_status = 0;
         string contact_name = fw.GetFilterWord(Request.Form["contact_name"]);
         string cid = Request.Form["cid"];
-        string belong_client_flow_id = Request.Form["belong_client_flow_id"];
+        string belong_client_flow_id = this.belong_client_flow_id.Value;
         HtmEndNameSpace.HtmEnd he = new HtmEndNameSpace.HtmEnd();
         if ((belong_client_flow_id + "CS")=="CS") {
             he.GetHtmEnd("未保存客户基本信息，请先保存客户基本信息！");
@@ -222,7 +222,7 @@ public class MIS_crm_client_info_edit_investment : System.Web.UI.Page, System.We
                             + (this.SqlText(investment_remark_w) 
                                 + (("\',investment_organization=\'" + this.SqlText(investment_organization_w)) 
                                     + (("\',investment_price=\'" + this.SqlText(investment_price_w)) 
-                                        + (("\' where investment_flow_id=\'" + this.SqlText(investment_code)) + "\'"))))));
+                                        + (("\' where investment_flow_id=\'" + this.SqlText(investment_code)) + "\' and belong_client_flow_id=\'" + this.SqlText(this.belong_client_flow_id.Value) + "\'"))))));
             DbConnNameSpace.DbConn db = new DbConnNameSpace.DbConn();
             int db_res = db.ExecSQL(sqlstr);
             // ------------------------------ 数据库 End ------------------------------
@@ -267,7 +267,7 @@ public class MIS_crm_client_info_edit_investment : System.Web.UI.Page, System.We
         if ((check_status==0)) {
             string sqlstr = ("update crm_client_investment_inf set investment_status=0 where inves" +
                 "tment_flow_id=\'" + this.SqlText(investment_code)) 
-                        + "\'";
+                        + "\' and belong_client_flow_id=\'" + this.SqlText(this.belong_client_flow_id.Value) + "\'";
             DbConnNameSpace.DbConn db = new DbConnNameSpace.DbConn();
             int db_res = db.ExecSQL(sqlstr);
             if ((db_res==0)) {

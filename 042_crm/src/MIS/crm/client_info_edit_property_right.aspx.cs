@@ -93,7 +93,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
         int show_alert = 0; //是否提示错误
         string contact_name = myFilterWord.GetFilterWord(Request.Form["contact_name"]);
         string cid = Request.Form["cid"];
-        string belong_client_flow_id = SqlText(Request.Form["belong_client_flow_id"]);
+        string belong_client_flow_id = SqlText(this.belong_client_flow_id.Value);
         HtmEndNameSpace.HtmEnd myHtmEnd = new HtmEndNameSpace.HtmEnd();
         if (belong_client_flow_id + "CS" == "CS")
         { myHtmEnd.GetHtmEnd("未保存客户基本信息，请先保存客户基本信息！"); }
@@ -173,7 +173,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
             string property_right_pic_1 = SqlText(Request.Form["property_right_pic_1"]);
             string save_complain_infoSQL = "";
 
-            save_complain_infoSQL = "update crm_client_property_right_inf set property_right_type='" + property_right_type + "',property_right_remark='" + property_right_remark + "',property_right_pic_1='" + property_right_pic_1 + "' where property_right_flow_id='" + property_right_code + "'";
+            save_complain_infoSQL = "update crm_client_property_right_inf set property_right_type='" + property_right_type + "',property_right_remark='" + property_right_remark + "',property_right_pic_1='" + property_right_pic_1 + "' where property_right_flow_id='" + property_right_code + "' and belong_client_flow_id='" + SqlText(this.belong_client_flow_id.Value) + "'";
             DbConn myconn = new DbConn();
                 int checkvalue = myconn.ExecSQL(save_complain_infoSQL);
             if (checkvalue == 0)
@@ -199,7 +199,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
         }
         if (show_alert == 0)
         {
-             string delete_info_str = "update crm_client_property_right_inf set property_right_status=0 where property_right_flow_id='" + property_right_code + "'";
+             string delete_info_str = "update crm_client_property_right_inf set property_right_status=0 where property_right_flow_id='" + property_right_code + "' and belong_client_flow_id='" + SqlText(this.belong_client_flow_id.Value) + "'";
             DbConn myconn = new DbConn();
             int checkvalue = myconn.ExecSQL(delete_info_str);
             if (checkvalue == 0)

@@ -138,7 +138,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 		FilterWord cFilterWord = new FilterWord();
 		//处理页面的LIB
 		HtmEnd htm_end = new HtmEnd();
-		string belong_client_flow_id = SqlEscape(Request.Form["belong_client_flow_id"]);
+		string belong_client_flow_id = SqlEscape(this.belong_client_flow_id.Value);
 		string belong_client_name = SqlEscape(Request.Form["belong_client_name"]);
 		string client_id = Request.Form["cid"];
 		if (contact_code + "CS" == "CS")
@@ -218,7 +218,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 		{
 			string strSql ;
 
-			strSql = "update crm_client_other_inf set contact_status=0 where contact_flow_id='" + contact_flow_id + "'";
+			strSql = "update crm_client_other_inf set contact_status=0 where contact_flow_id='" + contact_flow_id + "' and belong_client_flow_id='" + SqlEscape(this.belong_client_flow_id.Value) + "'";
 			DbConn cDbConn=new DbConn();
 			int ir=cDbConn.ExecSQL(strSql);
 
