@@ -12,7 +12,7 @@
         ["contact_man", "tel", "address", "client_code", "client_name"].forEach(function (f) {
             var value = document.getElementById(f + "_value_" + id).value;
             if (d.getElementById("now_" + f)) d.getElementById("now_" + f).value = value;
-            if (d.getElementById(f + "_span")) d.getElementById(f + "_span").innerHTML = value;
+            if (d.getElementById(f + "_span")) d.getElementById(f + "_span").textContent = value;
         });
         var all = document.querySelectorAll("div[id^='address_'][onclick]");
         for (var i = 0; i < all.length; i++) all[i].style.backgroundColor = all[i].id == "address_" + id ? "#D9F1FB" : "white";

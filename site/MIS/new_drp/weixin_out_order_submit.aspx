@@ -28,11 +28,11 @@
         function choose_address(id) {
             ["contact_man", "tel", "address"].forEach(function (f) {
                 document.getElementById("now_" + f).value = v(f + "_value_" + id);
-                document.getElementById(f + "_span").innerHTML = v(f + "_value_" + id);
+                document.getElementById(f + "_span").textContent = v(f + "_value_" + id);
             });
             if (v("client_code_value_" + id) != "") {
                 document.getElementById("now_client_code").value = v("client_code_value_" + id);
-                document.getElementById("client_name_span").innerHTML = v("client_name_value_" + id);
+                document.getElementById("client_name_span").textContent = v("client_name_value_" + id);
             }
             var all = document.querySelectorAll("div[id^='address_'][onclick]");
             for (var i = 0; i < all.length; i++) all[i].style.backgroundColor = all[i].id == "address_" + id ? "#D9F1FB" : "white";
