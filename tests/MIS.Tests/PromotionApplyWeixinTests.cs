@@ -6,9 +6,9 @@ using Xunit;
 
 namespace MIS.Tests;
 
-// 优惠活动公告、微信实名认证、关于我们、微信消息（issue 12）
+// 优惠活动公告、微信实名认证、关于我们、微信消息
 [Collection("site")]
-public class Issue12_PromotionApplyWeixinTests
+public class PromotionApplyWeixinTests
 {
     const string Dir = "/MIS/new_drp/";
 

@@ -2,9 +2,9 @@ using Xunit;
 
 namespace MIS.Tests;
 
-// issue 5：客户列表与客户资料各页
+// 客户列表与客户资料各页
 [Collection("site")]
-public class Issue5_ClientTests
+public class ClientTests
 {
     static string U() => "i5" + Guid.NewGuid().ToString("N").Substring(0, 8);
 

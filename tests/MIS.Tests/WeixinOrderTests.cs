@@ -2,9 +2,9 @@ using Xunit;
 
 namespace MIS.Tests;
 
-// issue 15：微信订货：订货首页、商品、确认与提交订单、订单列表、订单详情与作废
+// 微信订货：订货首页、商品、确认与提交订单、订单列表、订单详情与作废
 [Collection("site")]
-public class Issue15_WeixinOrderTests
+public class WeixinOrderTests
 {
     const string P = "/MIS/new_drp/";
 

@@ -5,7 +5,7 @@ namespace MIS.Tests;
 
 // 拜访记录与跟进：添加、编辑、列表、回复结案、编辑按钮脚本、单个客户的拜访记录
 [Collection("site")]
-public class Issue10_VisitRecordTests
+public class VisitRecordTests
 {
     const string P = "/MIS/crm/";
     static readonly string U = "i10" + Guid.NewGuid().ToString("N")[..6];

@@ -2,9 +2,9 @@ using Xunit;
 
 namespace MIS.Tests;
 
-// issue 6：客户领用/放弃/回收、共享客户、微信群组绑定
+// 客户领用/放弃/回收、共享客户、微信群组绑定
 [Collection("site")]
-public class Issue6_ClientShareTests
+public class ClientShareTests
 {
     const string Crm = "/MIS/crm/";
 
@@ -239,7 +239,7 @@ public class Issue6_ClientShareTests
     }
 
     [Fact]
-    public void Issue6_pages_check_id_and_permission_first()
+    public void Use_share_and_group_pages_check_id_and_permission_first()
     {
         const string tooLong = "123456789012345678901";
         var b = new Browser();

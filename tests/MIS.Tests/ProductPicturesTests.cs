@@ -4,9 +4,9 @@ using Xunit;
 
 namespace MIS.Tests;
 
-// issue 11：产品列表、产品图片、首页滑动图、下单类别、置顶产品（后台）
+// 产品列表、产品图片、首页滑动图、下单类别、置顶产品（后台）
 [Collection("site")]
-public class Issue11_ProductPicturesTests
+public class ProductPicturesTests
 {
     const string P = "/MIS/new_drp/";
     static readonly string ImageDir = Path.Combine(SiteFixture.RepoDir, "site", "Files", "upload", "image");

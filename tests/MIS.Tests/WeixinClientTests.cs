@@ -5,7 +5,7 @@ namespace MIS.Tests;
 
 // 微信客户：实名认证申请、客户信息及修改、收货地址、购物车
 [Collection("site")]
-public class Issue14_WeixinClientTests
+public class WeixinClientTests
 {
     const string P = "/MIS/new_drp/";
     static readonly string U = "i14" + Guid.NewGuid().ToString("N")[..6];

@@ -3,9 +3,9 @@ using Xunit;
 
 namespace MIS.Tests;
 
-// issue 8：客户的财务状况、租金缴纳、产品绑定、联系人选项卡
+// 客户的财务状况、租金缴纳、产品绑定、联系人选项卡
 [Collection("site")]
-public class Issue8_ClientTabsTests
+public class ClientFinanceContactTabsTests
 {
     const string Crm = "/MIS/crm/";
 

@@ -3,9 +3,9 @@ using Xunit;
 
 namespace MIS.Tests;
 
-// issue 9：联系人、生日提醒与拜访计划的 9 个页面
+// 联系人、生日提醒与拜访计划的 9 个页面
 [Collection("site")]
-public class Issue9_ContactsPlansTests
+public class ContactsPlansTests
 {
     static string Key() => "i9" + Guid.NewGuid().ToString("N")[..8];
 

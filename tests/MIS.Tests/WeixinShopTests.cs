@@ -4,7 +4,7 @@ namespace MIS.Tests;
 
 // 微信商城：授权跳转、商品、收藏、购买历史、促销、关于我们、联系客服
 [Collection("site")]
-public class Issue13_WeixinShopTests
+public class WeixinShopTests
 {
     const string P = "/MIS/new_drp/";
     static readonly string U = "i13" + Guid.NewGuid().ToString("N")[..6];

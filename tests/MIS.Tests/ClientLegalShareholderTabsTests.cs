@@ -2,9 +2,9 @@ using Xunit;
 
 namespace MIS.Tests;
 
-// issue 7：客户的法人代表、股东、投融资、知识产权分页及其 iframe 填表脚本
+// 客户的法人代表、股东、投融资、知识产权分页及其 iframe 填表脚本
 [Collection("site")]
-public class Issue7_ClientTabsTests
+public class ClientLegalShareholderTabsTests
 {
     // 建一个受保护、归属他人的客户，返回 cid；flow 为它的 c_flow_id
     static string Client(string flow)
