@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_weixin_history_product_list.aspx.cs" Inherits="MIS_new_drp_weixin_history_product_list" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="weixin_history_product_list.aspx.cs" Inherits="MIS_new_drp_weixin_history_product_list" %>
 <!DOCTYPE html>
 <html>
 <head>

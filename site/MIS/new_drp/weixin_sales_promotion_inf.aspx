@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_weixin_sales_promotion_inf.aspx.a8bd7bb1.cs" Inherits="MIS_new_drp_weixin_sales_promotion_inf" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="weixin_sales_promotion_inf.aspx.cs" Inherits="MIS_new_drp_weixin_sales_promotion_inf" %>
 <!DOCTYPE html>
 <html>
 <head>
