@@ -52,14 +52,12 @@ public class MIS_new_drp_client_apply : System.Web.UI.Page, System.Web.SessionSt
         search_result_up_content = backGround.Search_result_up("查询结果", "");
         search_result_down_content = backGround.Search_result_down();
         
+        UserPopedomNameSpace.UserPopedom popedom = new UserPopedomNameSpace.UserPopedom();
+        int popedom_status = popedom.Get_userpopedom("23.102158");
+        if (popedom_status < 1)
         {
-            UserPopedomNameSpace.UserPopedom popedom = new UserPopedomNameSpace.UserPopedom();
-            int popedom_status = popedom.Get_userpopedom("23.102158");
-            if (popedom_status < 1)
-            {
-                HtmEndNameSpace.HtmEnd htmEnd = new HtmEndNameSpace.HtmEnd();
-                htmEnd.GetHtmEnd("你未被授权访问本页面，如有需要请联系你的主管领导解决！23.102158微信用户实名认证");
-            }
+            HtmEndNameSpace.HtmEnd htmEnd = new HtmEndNameSpace.HtmEnd();
+            htmEnd.GetHtmEnd("你未被授权访问本页面，如有需要请联系你的主管领导解决！23.102158微信用户实名认证");
         }
         
         searchOrders();

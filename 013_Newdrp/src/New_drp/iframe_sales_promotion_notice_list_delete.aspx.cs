@@ -28,7 +28,7 @@ public partial class MIS_new_drp_iframe_sales_promotion_notice_list_delete : Sys
     }
     
     //定义员工姓名
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : (string)System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     //定义变量用于存放员工部门
     protected string user_dept = "";

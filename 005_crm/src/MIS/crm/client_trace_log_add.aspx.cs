@@ -210,16 +210,16 @@ public class MIS_crm_client_trace_log_add : System.Web.UI.Page
                             string popedom_username = check_username;
                             if (popedom_username + "CS" != "CS" && !(Left(popedom_username, 1) == ","))
                             {
-                                popedom_username = ",".Clone().ToString() + popedom_username;
+                                popedom_username = "," + popedom_username;
                             }
                             if (popedom_username + "CS" != "CS" && !(Right(popedom_username, 1) == ","))
                             {
-                                popedom_username = popedom_username + ",".Clone().ToString();
+                                popedom_username = popedom_username + ",";
                             }
 
                             sql_r = sql_r + "insert into CRM_records (client_flow_id,client_name,contact_flow_id_list,contact_name_list,rusername,ruser,rDate,rKind,rType,rResult,rContent,input_time,inputor,inputor_name,record_innerid,popedom_username) values ('" + SqlEscape(client_flow_id) + "','" + SqlEscape(client_name) + "','" + SqlEscape(contact_flow_id_list) + "','" + SqlEscape(contact_name_list) + "','" + SqlEscape(rUsername) + "','" + SqlEscape(rUser) + "','" + SqlEscape(follow_up_time) + "','" + SqlEscape(rKind) + "','" + SqlEscape(rType) + "','" + SqlEscape(follow_up_effect) + "','" + follow_up_result + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlEscape(this.user_username) + "','" + SqlEscape(this.user_name) + "','" + record_innerid + "','" + SqlEscape(popedom_username) + "');";
                             string sendmail_title = client_name + "的拜访记录请尽快回复！";
-                            string sendmail_message = HttpUtility.HtmlEncode(this.user_name) + "于 ".Clone().ToString() + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Clone().ToString() + " 发布了新的客户跟进记录，需要您对其作出回复确认，请点击拜访目的查看并进行回复！<br><br>客户名称：" + HttpUtility.HtmlEncode(client_name) + "，拜访目的：<a href=\"/mis/crm/client_trace_follow_up_feedback.aspx?record_innerid=" + HttpUtility.UrlEncode(record_innerid) + "\" target=\"_blank\"><span style='color:red;font-size:12pt;font-weight:bold;'>" + HttpUtility.HtmlEncode(rType) + "</span></a><br>拜访内容：<br>" + Request.Form["follow_up_result" + rType_no].ToString().Clone().ToString() + "<br><br><P align=right>点晴MIS系统管理员<br>" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Clone().ToString() + "</P><br><br><br><P align=center><font color=red><b>本信息为点晴MIS系统自动生成，请勿回复！</b></font></P>";
+                            string sendmail_message = HttpUtility.HtmlEncode(this.user_name) + "于 " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " 发布了新的客户跟进记录，需要您对其作出回复确认，请点击拜访目的查看并进行回复！<br><br>客户名称：" + HttpUtility.HtmlEncode(client_name) + "，拜访目的：<a href=\"/mis/crm/client_trace_follow_up_feedback.aspx?record_innerid=" + HttpUtility.UrlEncode(record_innerid) + "\" target=\"_blank\"><span style='color:red;font-size:12pt;font-weight:bold;'>" + HttpUtility.HtmlEncode(rType) + "</span></a><br>拜访内容：<br>" + Request.Form["follow_up_result" + rType_no].ToString() + "<br><br><P align=right>点晴MIS系统管理员<br>" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "</P><br><br><br><P align=center><font color=red><b>本信息为点晴MIS系统自动生成，请勿回复！</b></font></P>";
 
                             if (check_username + "CS" != "CS")
                             {

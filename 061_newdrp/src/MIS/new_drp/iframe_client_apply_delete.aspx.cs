@@ -16,7 +16,7 @@ public class MIS_new_drp_iframe_client_apply_delete : System.Web.UI.Page, IRequi
 
     //申明全局变量
     //员工姓名
-    protected string user_username = (string)HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
