@@ -238,5 +238,11 @@ public class ContactsPlansTests
             ("client_trace_plan_notice.aspx", "19.101731"), ("client_info_view_plan.aspx?client_id=1", "19.101723"),
             ("client_trace_plan_finish.aspx?rId=1", "19.101730") })
             Assert.StartsWith("你未被授权访问本页面，如有需要请联系你的主管领导解决！" + code, End("nobody", "/MIS/crm/" + url));
+        // 没有用户cookie：同样拒绝，而不是出错
+        foreach (var (url, code) in new[] {
+            ("client_contact_management.aspx", "19.101810"), ("client_contact_birthday.aspx", "19.101810"),
+            ("client_trace_plan_add_info.aspx?check_client_id=1", "19.101730"), ("client_info_view_plan.aspx?client_id=1", "19.101723") })
+            Assert.StartsWith("你未被授权访问本页面，如有需要请联系你的主管领导解决！" + code, End(null, "/MIS/crm/" + url));
     }
+
 }

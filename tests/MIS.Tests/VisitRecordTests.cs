@@ -174,6 +174,9 @@ public class VisitRecordTests
         Assert.Contains("19.101748添加拜访记录", nobody.Html);
         nobody.Get(P + "client_trace_log_edit.aspx?record_innerid=1");
         Assert.Contains("19.101748添加拜访记录", nobody.Html);
+        var anonymous = new Browser(null);
+        anonymous.Get(P + "client_trace_log_edit.aspx?record_innerid=1");
+        Assert.Contains("19.101748添加拜访记录", anonymous.Html);
         nobody.Get(P + "client_trace_follow_up_feedback.aspx?record_innerid=1");
         Assert.Contains("19.101749添加拜访跟进", nobody.Html);
         nobody.Get(P + "client_info_view_visit.aspx?client_id=1");
@@ -181,4 +184,5 @@ public class VisitRecordTests
         nobody.Get(P + "client_trace_follow_up.aspx");
         Assert.Contains("你未被授权访问本页面", nobody.Html);
     }
+
 }

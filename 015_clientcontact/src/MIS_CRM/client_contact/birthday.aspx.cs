@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 
 public partial class MIS_crm_client_contact_birthday : System.Web.UI.Page
 {
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string index_top_content = "";
     protected string search_term_up_content = "";
     protected string search_term_down_content = "";

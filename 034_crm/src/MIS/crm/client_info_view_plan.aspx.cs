@@ -99,7 +99,7 @@
         /// </summary>
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
 
-        protected string user_username = global::System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+        protected string user_username = global::System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : global::System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
         protected string user_name = "";
         protected string user_dept = "";
         protected string user_assist_position_all_code = "jalnevik2015";

@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 
 public partial class MIS_crm_client_trace_log_edit : System.Web.UI.Page
 {
-    protected String user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected String user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";

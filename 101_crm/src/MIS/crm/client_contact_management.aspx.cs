@@ -75,7 +75,7 @@ public class MIS_crm_client_contact_management : System.Web.UI.Page
 	
 	protected System.Web.UI.HtmlControls.HtmlForm form1;
 	
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
