@@ -109,6 +109,10 @@ public class PromotionApplyWeixinTests
     {
         var id = Notice("i12D1", "i12框架作废", 0, "2020-01-01", "2099-01-01");
         var other = Notice("i12D2", "i12框架不动", 0, "2020-01-01", "2099-01-01");
+        var nobody = new Browser("nobody");
+        nobody.Get(Dir + "iframe_sales_promotion_notice_list_delete.aspx?sid=" + id);
+        Assert.Contains("你未被授权访问本页面，如有需要请联系你的主管领导解决！23.102153", nobody.Html);
+        Assert.Equal("0", Status(id));
         var b = new Browser();
         b.Get(Dir + "iframe_sales_promotion_notice_list_delete.aspx?sid=" + id);
         Assert.Contains("alert('作废成功！');parent.location.href='sales_promotion_notice_list.aspx';", b.Html);
@@ -181,6 +185,13 @@ public class PromotionApplyWeixinTests
         var other = Apply("i12保留申请", "i12oidV2", 0);
         Db.Exec("insert into cdm_client_contact_inf (belong_client_flow_id,contact_name,contact_weixin_openid,contact_status) values ('i12CV1',N'甲','i12oidV1',1)");
         Db.Exec("insert into cdm_client_contact_inf (belong_client_flow_id,contact_name,contact_weixin_openid,contact_status) values ('i12CV2',N'乙','i12oidV2',1)");
+        foreach (var user in new[] { "nobody", null })
+        {
+            var refused = new Browser(user);
+            refused.Get(Dir + "iframe_client_apply_delete.aspx?id=" + id);
+            Assert.Contains("你未被授权访问本页面，如有需要请联系你的主管领导解决！23.102158", refused.Html);
+        }
+        Assert.Equal(0, N($"select check_status from drp_weixin_client_apply where id={id}"));
         var b = new Browser();
         b.Get(Dir + "iframe_client_apply_delete.aspx?id=" + id);
         Assert.Contains("alert('作废成功！');parent.location.href='client_apply.aspx';", b.Html);
@@ -283,4 +294,5 @@ public class PromotionApplyWeixinTests
             Assert.Contains("你未被授权访问本页面，如有需要请联系你的主管领导解决！" + code, nobody.Html);
         }
     }
+
 }

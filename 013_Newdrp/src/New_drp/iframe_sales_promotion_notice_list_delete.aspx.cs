@@ -41,6 +41,12 @@ public partial class MIS_new_drp_iframe_sales_promotion_notice_list_delete : Sys
     {
         //未登录（无 cookie）时提示并结束页面
         new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
+        //与公告列表页同一权限
+        UserPopedomNameSpace.UserPopedom userpopedom = new UserPopedomNameSpace.UserPopedom();
+        if (userpopedom.Get_userpopedom("23.102153") < 1)
+        {
+            new HtmEndNameSpace.HtmEnd().GetHtmEnd("你未被授权访问本页面，如有需要请联系你的主管领导解决！23.102153优惠活动公告管理");
+        }
         get_user_info(user_username);
         string id = Request["sid"];
         if (id + "CS" != "CS")

@@ -16,7 +16,7 @@ public class MIS_new_drp_iframe_client_apply_delete : System.Web.UI.Page, IRequi
 
     //申明全局变量
     //员工姓名
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -25,6 +25,11 @@ public class MIS_new_drp_iframe_client_apply_delete : System.Web.UI.Page, IRequi
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        UserPopedomNameSpace.UserPopedom userpopedom = new UserPopedomNameSpace.UserPopedom();
+        if (userpopedom.Get_userpopedom("23.102158") < 1)
+        {
+            new HtmEnd().GetHtmEnd("你未被授权访问本页面，如有需要请联系你的主管领导解决！23.102158微信用户实名认证");
+        }
         get_user_info(user_username);
 
         string id = Request["id"];
