@@ -12,7 +12,7 @@ using System.Data.SqlClient;
 
 public partial class MIS_new_drp_product_list_management : System.Web.UI.Page
 {
-    static string oper_level = "";
+    string oper_level = product_list.get_check_level();
 
     protected void Page_Load(object sender, EventArgs e)
     {
