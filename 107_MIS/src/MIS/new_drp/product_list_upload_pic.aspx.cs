@@ -47,7 +47,7 @@ public partial class MIS_new_drp_product_list_upload_pic : System.Web.UI.Page
 
         if (pic != "")
         {
-            string pic_src = HttpUtility.HtmlAttributeEncode("../.." + pic);
+            string pic_src = HttpUtility.HtmlAttributeEncode("../.." + "/kr/product/product_content/" + pic);
             pic = " <a href=\"" + pic_src + "\" target=\"_blank\"><br><img border=\"1\" src=\"" + pic_src + "\" height=\"100\"></a><br>";
         }
         else
