@@ -27,9 +27,10 @@ public class WeixinOrderTests
                 $"('{u}P1','{u}s.jpg','{u}0.jpg','{u}1.jpg','{u}2.jpg',N'<P>好<B>苹果</B></P>',N'买二送一','1',2,'{u}P4',N'{u}桃',1)");
     }
 
-    // 订单 {u}O0（审核中）、{u}O1（送货中）、{u}O4（作废）属客户 {u}C，{u}OX 属别的客户
+    // 订单 {u}O0（审核中）、{u}O1（送货中）、{u}O4（作废）属客户 {u}C，{u}OX 属别的客户；微信 op{u} 绑定客户 {u}C
     static void SeedOrders(string u)
     {
+        Db.Exec($"insert into cdm_client_contact_inf (belong_client_flow_id,contact_weixin_openid,contact_status) values ('{u}C','op{u}',1)");
         Db.Exec("insert into drp_weixin_client_order (order_id,client_code,contact_man,tel,address,remark,orderstat,weixin_openid,input_time) values " +
                 $"('{u}O0','{u}C',N'王五','111',N'一路1号',N'尽快',0,'op{u}','2026-01-02 10:00:00'),('{u}O1','{u}C',N'王五','111',N'一路1号','',1,'op{u}','2026-01-03 10:00:00')," +
                 $"('{u}O4','{u}C',N'王五','111',N'一路1号','',4,'op{u}','2026-01-04 10:00:00'),('{u}OX','{u}D',N'赵六','222',N'二路','',0,'opx{u}','2026-01-05 10:00:00')");
@@ -250,6 +251,16 @@ public class WeixinOrderTests
         Assert.DoesNotContain($"od{u}", log);
         // 有 23.102049 权限的 admin 收到审批邮件
         Assert.Contains(Sent.Mails(), m => m.To == "admin@example.com" && m.Body.Contains(order));
+        // 客户不能为别的客户下单；内部业务员可以
+        var other = new Dictionary<string, string> { ["client_code"] = u + "C", ["now_openid"] = "oa" + u, ["cart_info"] = $"{p1}${u}P1$1$9.5$0", ["now_client_code"] = u + "D", ["now_contact_man"] = "王五", ["now_tel"] = "123", ["now_address"] = u + "某路" };
+        b.Post(P + "ajax_weixin_out_order_submit_save.aspx", other);
+        Assert.Equal("[{\"save_result\":\"save_error\"}]", b.Html);
+        Assert.Equal(0, Convert.ToInt32(Db.Scalar($"select count(*) from drp_weixin_client_order where client_code='{u}D'")));
+        Db.Exec($"insert into drp_weixin_client_apply (open_id,is_main_saler,client_contract_name,check_status) values ('os{u}',1,N'{u}业务员',1)");
+        other["now_openid"] = "os" + u;
+        b.Post(P + "ajax_weixin_out_order_submit_save.aspx", other);
+        Assert.StartsWith("[{\"save_result\":\"save_success\"", b.Html);
+        Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select count(*) from drp_weixin_client_order where client_code='{u}D' and weixin_openid='os{u}'")));
     }
 
     [Fact]
@@ -298,6 +309,15 @@ public class WeixinOrderTests
         string line2 = Db.Scalar($"select id from drp_weixin_client_order_list where order_id='{u}O0' and product_code='{u}P4'").ToString();
         Assert.Contains($"{{\"id\":\"{line1}\",\"product_code\":\"{u}P1\",\"product_name\":\"{u}苹果\",\"product_spec\":\"1kg\",\"content_3\":\"{u}s.jpg\",\"product_unit\":\"箱\",\"product_count\":\"5\",\"assist_info\":\"鲜\",\"reference_sale_price\":\"9.5\"}}", b.Html);
         Assert.Contains($"{{\"id\":\"{line2}\",\"product_code\":\"{u}P4\",\"product_name\":\"{u}外桃\",\"product_spec\":\"2kg\",\"content_3\":\"\",\"product_unit\":\"袋\",\"product_count\":\"2\",\"assist_info\":\"\",\"reference_sale_price\":\"0\"}}", b.Html);
+        // 别的客户的订单：客户看不到；内部业务员看得到
+        Db.Exec($"insert into drp_weixin_client_order_list (order_id,product_id,product_code,product_count,product_price,product_type) values ('{u}OX','{Id(u + "P1")}','{u}P1',1,9.5,'0')");
+        b.Get(P + $"ajax_weixin_out_order_info_content.aspx?now_openid=op{u}&client_code={u}C&out_order_id={u}OX");
+        Assert.Equal("[]", b.Html);
+        b.Get(P + $"ajax_weixin_out_order_info_content.aspx?now_openid=op{u}&client_code={u}D&out_order_id={u}OX");
+        Assert.Equal("[]", b.Html);
+        Db.Exec($"insert into drp_weixin_client_apply (open_id,is_main_saler,client_contract_name,check_status) values ('os{u}',1,N'{u}业务员',1)");
+        b.Get(P + $"ajax_weixin_out_order_info_content.aspx?now_openid=os{u}&client_code={u}C&out_order_id={u}OX");
+        Assert.Contains($"\"product_code\":\"{u}P1\"", b.Html);
     }
 
     [Fact]
@@ -308,18 +328,21 @@ public class WeixinOrderTests
         SeedOrders(u);
         int o0 = OrderId(u + "O0"), o1 = OrderId(u + "O1"), o4 = OrderId(u + "O4");
         var b = new Browser(null);
-        b.Get(P + $"ajax_weixin_out_order_list_content.aspx?min_id=999999&sort_type=0&client_code={u}C");
+        b.Get(P + $"ajax_weixin_out_order_list_content.aspx?min_id=999999&sort_type=0&client_code={u}C&now_openid=op{u}");
         Assert.Equal(new[] { u + "O4", u + "O1", u + "O0" }, System.Text.RegularExpressions.Regex.Matches(b.Html, "\"out_order_id\":\"([^\"]*)\"").Select(x => x.Groups[1].Value).ToArray());
         Assert.Contains($"{{\"id\":\"{o1}\",\"input_time\":\"", b.Html);
         Assert.Contains($"\"out_order_id\":\"{u}O1\",\"orderstat\":\"1\",\"order_list\":\"[{{\\\"product_code\\\":\\\"{u}P4\\\",\\\"product_count\\\":\\\"3\\\",\\\"product_price\\\":\\\"7\\\",\\\"content_3\\\":\\\"\\\"}}]\"}}", b.Html);
-        b.Get(P + $"ajax_weixin_out_order_list_content.aspx?min_id=999999&sort_type=1&client_code={u}C");
+        b.Get(P + $"ajax_weixin_out_order_list_content.aspx?min_id=999999&sort_type=1&client_code={u}C&now_openid=op{u}");
         Assert.StartsWith($"[{{\"id\":\"{o0}\",", b.Html);
         Assert.Contains($"\"out_order_id\":\"{u}O0\",\"orderstat\":\"0\"", b.Html);
         Assert.DoesNotContain(u + "O1", b.Html);
-        b.Get(P + $"ajax_weixin_out_order_list_content.aspx?min_id={o4}&sort_type=3&client_code={u}C");
+        b.Get(P + $"ajax_weixin_out_order_list_content.aspx?min_id={o4}&sort_type=3&client_code={u}C&now_openid=op{u}");
         Assert.StartsWith($"[{{\"id\":\"{o1}\",", b.Html);
         Assert.DoesNotContain(u + "O4", b.Html);
         Assert.DoesNotContain(u + "O0", b.Html);
+        // 别的客户的订单列表：不给
+        b.Get(P + $"ajax_weixin_out_order_list_content.aspx?min_id=999999&sort_type=0&client_code={u}D&now_openid=op{u}");
+        Assert.Equal("[]", b.Html);
     }
 
     [Fact]
@@ -339,6 +362,10 @@ public class WeixinOrderTests
         Assert.Single(mail);
         Assert.Equal("admin@example.com", mail[0].To);
         Assert.Contains($"{u}C于 ", mail[0].Body);
+        // 别的客户的订单：不作废
+        b.Post(P + "ajax_weixin_out_order_info_delete.aspx", new Dictionary<string, string> { ["client_code"] = u + "C", ["now_openid"] = "op" + u, ["out_order_id"] = u + "OX" });
+        Assert.Equal("[{\"delete_result\":\"delete_error\"}]", b.Html);
+        Assert.Equal(0, Convert.ToInt32(Db.Scalar($"select orderstat from drp_weixin_client_order where order_id='{u}OX'")));
     }
 
     [Fact]

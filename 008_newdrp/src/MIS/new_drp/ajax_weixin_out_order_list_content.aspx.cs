@@ -28,6 +28,7 @@ public partial class MIS_new_drp_ajax_weixin_out_order_list_content : System.Web
         td_num = Request["td_num"];
         string client_code;
         client_code = Request["client_code"];
+        string now_openid = Request["now_openid"];
         if (td_num + "CS" == "CS")
         {
             td_num = "0";
@@ -35,7 +36,7 @@ public partial class MIS_new_drp_ajax_weixin_out_order_list_content : System.Web
 
 
         long min_id_number;
-        if (min_id + "CS" == "0CS")
+        if (min_id + "CS" == "0CS" || now_openid + "CS" == "CS")
         {
             Response.Write("info_error");
             info_flag = 1;
@@ -70,27 +71,29 @@ public partial class MIS_new_drp_ajax_weixin_out_order_list_content : System.Web
             weixin_group = Left(weixin_group, weixin_group.Length - 1);
         }
         string safe_client_code = SqlText(client_code);
+        //只取当前微信用户所绑定客户的订单（内部业务员可查任意客户的订单）
+        string owner_check = " and (exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + SqlText(Request["now_openid"]) + "' and belong_client_flow_id=drp_weixin_client_order.client_code and contact_status=1) or exists (select 1 from drp_weixin_client_apply where open_id='" + SqlText(Request["now_openid"]) + "' and is_main_saler=1 and check_status<>4))";
         string show_sql = "";
         if (sort_type == "0")
         {
-            show_sql = "SELECT top 10 * from drp_weixin_client_order where client_code='" + safe_client_code + "' and id<" + minid + " order by id desc;";
+            show_sql = "SELECT top 10 * from drp_weixin_client_order where client_code='" + safe_client_code + "'" + owner_check + " and id<" + minid + " order by id desc;";
         }
 
 
         if (sort_type == "1")
         {
-            show_sql = "SELECT top 10 * from drp_weixin_client_order where client_code='" + safe_client_code + "' and id<" + minid + " and orderstat=0 order by id desc;";
+            show_sql = "SELECT top 10 * from drp_weixin_client_order where client_code='" + safe_client_code + "'" + owner_check + " and id<" + minid + " and orderstat=0 order by id desc;";
         }
 
         if (sort_type == "2")
         {
-            show_sql = "SELECT top 10 * from drp_weixin_client_order where client_code='" + safe_client_code + "' and id<" + minid + " and (orderstat=2) order by id desc;";
+            show_sql = "SELECT top 10 * from drp_weixin_client_order where client_code='" + safe_client_code + "'" + owner_check + " and id<" + minid + " and (orderstat=2) order by id desc;";
         }
 
 
         if (sort_type == "3")
         {
-            show_sql = "SELECT top 10 * from drp_weixin_client_order where client_code='" + safe_client_code + "' and id<" + minid + " and (orderstat=1 or orderstat=4) order by id desc;";
+            show_sql = "SELECT top 10 * from drp_weixin_client_order where client_code='" + safe_client_code + "'" + owner_check + " and id<" + minid + " and (orderstat=1 or orderstat=4) order by id desc;";
         }
 
         DbConnNameSpace.DbConn dc = new DbConnNameSpace.DbConn();

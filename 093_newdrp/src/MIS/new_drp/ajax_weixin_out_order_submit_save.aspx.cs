@@ -15,6 +15,7 @@ public partial class MIS_new_drp_ajax_weixin_out_order_submit_save : System.Web.
 {
     protected string main_saler = "";
     protected string main_saler_name="";
+    protected string is_operator = "0";
     #region 页面加载
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -32,7 +33,7 @@ public partial class MIS_new_drp_ajax_weixin_out_order_submit_save : System.Web.
         if (showerrInfo == 0)
         {
             //取是否主管
-            get_is_operator(now_openid);
+            is_operator = get_is_operator(now_openid);
 
             string show_result = get_show_result(now_client_code, now_openid, cart_info);
             Response.Write("[" + show_result + "]");
@@ -59,6 +60,15 @@ public partial class MIS_new_drp_ajax_weixin_out_order_submit_save : System.Web.
             now_client_code = client_code;
         }
         DbConn Conn = new DbConnNameSpace.DbConn();
+        //客户只能为自己微信所绑定的客户下单（内部业务员可为任意客户下单），否则不保存
+        if (is_operator + "CS" != "1CS")
+        {
+            DataSet own_ds = Conn.GetDataSet("SELECT id FROM cdm_client_contact_inf where contact_weixin_openid='" + SqlText(now_openid) + "' and belong_client_flow_id='" + SqlText(now_client_code) + "' and belong_client_flow_id='" + SqlText(client_code) + "' and contact_status=1", "ownTable");
+            if (own_ds.Tables["ownTable"] == null || own_ds.Tables["ownTable"].Rows.Count == 0)
+            {
+                cart_info = "";
+            }
+        }
         //转换cart_info中的 ，保证开始与结束符合
         if (cart_info + "CS" != "CS")
         {

@@ -45,7 +45,9 @@ public partial class MIS_new_drp_ajax_weixin_out_order_info_delete : System.Web.
         FilterWord myFilterWord = new FilterWord();
         HtmlToNtext changetotext = new HtmlToNtext();
         DbConn myDbConn=new DbConn();
-        if (out_order_id + "CS" != "CS")
+        //只能作废当前微信用户所绑定客户的订单（内部业务员可作废任意客户的订单）
+        DataSet own_ds = myDbConn.GetDataSet("SELECT id FROM drp_weixin_client_order where order_id='" + SqlEscape(out_order_id) + "' and ((client_code='" + SqlEscape(client_code) + "' and exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + SqlEscape(now_openid) + "' and belong_client_flow_id=drp_weixin_client_order.client_code and contact_status=1)) or exists (select 1 from drp_weixin_client_apply where open_id='" + SqlEscape(now_openid) + "' and is_main_saler=1 and check_status<>4))", "ownTable");
+        if (out_order_id + "CS" != "CS" && own_ds.Tables["ownTable"] != null && own_ds.Tables["ownTable"].Rows.Count > 0)
         {
 
             string sql1 = "update drp_weixin_client_order set orderstat=4 where order_id='" + SqlEscape(out_order_id) + "';";
