@@ -95,6 +95,9 @@ public class WeixinClientTests
         b.Get(P + $"weixin_client_inf.aspx?now_openid=op{u}3&client_code={u}C2");
         Assert.Contains($">{u}档案地址&nbsp;&nbsp;王五&nbsp;&nbsp;333&nbsp;&nbsp;13700000000</div>", b.Html);
         Assert.Contains(">联系人三</div>", b.Html);
+        // 别的客户（openid 没绑定它）：不显示
+        b.Get(P + $"weixin_client_inf.aspx?now_openid=op{u}1&client_code={u}C2");
+        Assert.Equal("<script type=\"text/javascript\" language=\"javascript\">alert('openId||clientCode参数认证错误，请退出重试！');</script>", b.Html);
     }
 
     [Fact]
@@ -158,6 +161,13 @@ public class WeixinClientTests
         b.Get(P + $"weixin_client_address.aspx?now_openid=op{u}1&client_code={u}C1");
         Assert.Contains($"<span>{u}新址</span>", b.Html);
         Assert.Contains($"<span>{u}次址</span>", b.Html);
+        // 别的客户（openid 没绑定它）：不保存，也不动它的默认地址
+        Db.Exec($"insert into scm_client_address (client_code,contact_man,tel,address,default_status,state) values ('{u}C2',N'王五','333',N'{u}二默认',1,0)");
+        b.Get(P + "iframe_weixin_client_address_save.aspx");
+        b.Post(P + "iframe_weixin_client_address_save.aspx", new() { ["client_code"] = u + "C2", ["now_openid"] = $"op{u}1", ["address"] = u + "坏址", ["contact_man"] = "孙八", ["tel"] = "777", ["default_status"] = "1" });
+        Assert.StartsWith("<script type=\"text/javascript\" language=\"javascript\">alert('openId||clientCode参数认证错误，请退出重试！');</script>", b.Html);
+        Assert.Equal(0, Convert.ToInt32(Db.Scalar($"select count(*) from scm_client_address where address='{u}坏址'")));
+        Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select default_status from scm_client_address where address='{u}二默认'")));
     }
 
     [Fact]
@@ -171,6 +181,13 @@ public class WeixinClientTests
         Assert.StartsWith("<script type=\"text/javascript\" language=\"javascript\">alert('设置成功！');parent.location.reload();</script>", b.Html);
         Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select default_status from scm_client_address where id={id1}")));
         Assert.Equal(0, Convert.ToInt32(Db.Scalar($"select default_status from scm_client_address where address='{u}地址二'")));
+        // 别的客户的地址（openid 没绑定它）：不动
+        Db.Exec($"insert into scm_client_address (client_code,contact_man,tel,address,default_status,state) values ('{u}C2',N'王五','333',N'{u}二默认',1,0),('{u}C2',N'王五','333',N'{u}二别址',0,0)");
+        string idx = Db.Scalar($"select id from scm_client_address where address='{u}二别址'").ToString();
+        b.Get(P + $"iframe_weixin_client_address_default_status_save.aspx?now_openid=op{u}1&client_code={u}C2&default_status=1&address_id={idx}");
+        b.Get(P + $"iframe_weixin_client_address_default_status_save.aspx?now_openid=op{u}1&client_code={u}C1&default_status=1&address_id={idx}");
+        Assert.Equal(1, Convert.ToInt32(Db.Scalar($"select default_status from scm_client_address where address='{u}二默认'")));
+        Assert.Equal(0, Convert.ToInt32(Db.Scalar($"select default_status from scm_client_address where id={idx}")));
     }
 
     [Fact]

@@ -41,10 +41,13 @@ public class MIS_new_drp_iframe_weixin_client_address_default_status_save : Syst
         
         if (default_status == "1")
         {
-            string sql = "update scm_client_address set default_status=0 where client_code='" + (client_code ?? "").Replace("'", "''") + "'";
+            //只改当前openid所绑定客户的地址
+            string sql = "update scm_client_address set default_status=0 where client_code='" + (client_code ?? "").Replace("'", "''") + "'"
+                + " and exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + (now_openid ?? "").Replace("'", "''") + "' and belong_client_flow_id=scm_client_address.client_code and contact_status=1)";
             my_conn.ExecSQL(sql);
 
-            string sql2 = "update scm_client_address set default_status=1 where id='" + (id ?? "").Replace("'", "''") + "'";
+            string sql2 = "update scm_client_address set default_status=1 where id='" + (id ?? "").Replace("'", "''") + "' and client_code='" + (client_code ?? "").Replace("'", "''") + "'"
+                + " and exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + (now_openid ?? "").Replace("'", "''") + "' and belong_client_flow_id=scm_client_address.client_code and contact_status=1)";
             int i2 = my_conn.ExecSQL(sql2);
             if (i2 == 0)
             {

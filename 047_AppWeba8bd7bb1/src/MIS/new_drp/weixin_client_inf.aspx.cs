@@ -40,6 +40,15 @@ public class MIS_new_drp_weixin_client_inf : System.Web.UI.Page, IRequiresSessio
             Response.End();
         }
 
+        //检查该openid是否已绑定该客户，未绑定则不显示客户信息
+        DataSet checkSet = new DbConn().GetDataSet("SELECT id FROM cdm_client_contact_inf where belong_client_flow_id='" + SqlEscape(client_code) + "' and contact_weixin_openid='" + SqlEscape(now_openid) + "' and contact_status=1", "checkTable");
+        if (checkSet.Tables["checkTable"] == null || checkSet.Tables["checkTable"].Rows.Count == 0)
+        {
+            HtmEnd htmEnd = new HtmEnd();
+            htmEnd.GetAlert("openId||clientCode参数认证错误，请退出重试！");
+            Response.End();
+        }
+
         //隐藏控件，保存新用户的openid 和 当前客户代码
         nowOpenid.Value = now_openid;
         clientCode.Value = client_code;

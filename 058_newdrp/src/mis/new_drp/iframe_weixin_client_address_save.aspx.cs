@@ -23,6 +23,13 @@ public partial class MIS_new_drp_iframe_weixin_client_address_save : System.Web.
             String defaultStatus = SqlQuote(filterWord.GetFilterWord(Request.Form["default_status"]));
             String contactTel = SqlQuote(filterWord.GetFilterWord(Request.Form["tel"]));
             DbConn Db = new DbConn();
+            //该openid未绑定该客户则不保存
+            System.Data.DataSet checkSet = Db.GetDataSet("select id from cdm_client_contact_inf where contact_weixin_openid='" + nowOpenid + "' and belong_client_flow_id='" + clientCode + "' and contact_status=1", "checkTable");
+            if (nowOpenid + "CS" == "CS" || checkSet.Tables["checkTable"] == null || checkSet.Tables["checkTable"].Rows.Count == 0)
+            {
+                new HtmEndNameSpace.HtmEnd().GetAlert("openId||clientCode参数认证错误，请退出重试！");
+                return;
+            }
             //如果默认地址状态为1，将该客户的其他地址状态置为0
             if (defaultStatus + "CS" == "1CS")
             {
