@@ -22,6 +22,7 @@ public class MIS_crm_client_info_edit_investment : System.Web.UI.Page, System.We
     }
     
     protected void Page_Load(object sender, System.EventArgs e) {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         FilterWordNameSpace.FilterWord fw = new FilterWordNameSpace.FilterWord();
         HtmEndNameSpace.HtmEnd he = new HtmEndNameSpace.HtmEnd();
         string client_id = fw.GetFilterWord(Request.QueryString["client_id"]);
@@ -384,7 +385,7 @@ public class MIS_crm_client_info_edit_investment : System.Web.UI.Page, System.We
         return value.Replace("\'", "\'\'");
     }
     
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
 
     protected string user_name = "";
 

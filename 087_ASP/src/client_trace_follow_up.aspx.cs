@@ -29,7 +29,7 @@ public class MIS_crm_client_trace_follow_up : System.Web.UI.Page, System.Web.Ses
 	protected HtmlForm form1;
 
 	//session控制cookies
-	protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+	protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -47,6 +47,7 @@ public class MIS_crm_client_trace_follow_up : System.Web.UI.Page, System.Web.Ses
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
 		UserPopedomNameSpace.UserPopedom UserPopedom_ob = new UserPopedomNameSpace.UserPopedom();
 		popedom101749=UserPopedom_ob.Get_userpopedom("19.101749");
 		popedom101724=UserPopedom_ob.Get_userpopedom("19.101724");

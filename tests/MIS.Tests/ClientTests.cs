@@ -219,4 +219,21 @@ public class ClientTests
         nobody.Get("/MIS/crm/client_add.aspx");
         Assert.Contains("你未被授权访问本页面", nobody.Html);
     }
+
+    [Fact]
+    public void Pages_ask_a_request_without_the_user_cookie_to_sign_in()
+    {
+        var anonymous = new Browser(null);
+        foreach (var page in new[] { "crm/client_trace_log_add", "crm/client_info_edit_legal", "crm/client_info_edit_finance", "new_drp/product_top_management_delete_band",
+                     "crm/client_trace_plan_finish", "new_drp/about_setup", "crm/client_info_edit_rent_pay", "crm/client_info_edit_investment", "crm/client_assigne_recovery",
+                     "crm/client_info_edit_property_right", "crm/client_trace_follow_up_feedback", "crm/client_info_edit_shareholder", "crm/client_contact_edit",
+                     "crm/client_info_edit_base", "crm/client_info_edit_product", "crm/client_info_view_visit", "crm/client_use_give_up", "crm/client_info_edit_contact",
+                     "new_drp/sales_promotion_notice_edit", "crm/client_share_management", "crm/client_trace_follow_up", "new_drp/product_list_inf_edit",
+                     "crm/client_info_edit_field", "crm/client_management_weixin_group_delete_band", "crm/client_info_view_base", "crm/client_info_view_product",
+                     "crm/client_view", "new_drp/product_list_upload_pic" })
+        {
+            Assert.Equal(200, (int)anonymous.Get("/MIS/" + page + ".aspx?client_id=1").StatusCode);
+            Assert.Contains("你还没有登录或登录已过期，请重新登录！", anonymous.Html);
+        }
+    }
 }

@@ -24,7 +24,7 @@ public class MIS_crm_client_trace_plan_finish : System.Web.UI.Page
     protected System.Web.UI.HtmlControls.HtmlInputButton delete_button;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value.ToString();
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value.ToString();
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -63,6 +63,7 @@ public class MIS_crm_client_trace_plan_finish : System.Web.UI.Page
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         string rId = Request["rId"];
         HtmEndNameSpace.HtmEnd myEndClass = new HtmEndNameSpace.HtmEnd();
         if (rId + "CS" == "CS")

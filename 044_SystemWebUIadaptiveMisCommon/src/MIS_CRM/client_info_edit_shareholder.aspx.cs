@@ -36,7 +36,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
     protected HtmlInputHidden belong_client_flow_id;
     protected HtmlForm form1;
 
-    protected string user_username = SqlSafe(HttpContext.Current.Request.Cookies["oabusyusername"].Value);
+    protected string user_username = SqlSafe(HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value);
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -46,6 +46,7 @@ public class MIS_crm_client_info_edit_shareholder : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         FilterWord FilterWordSql = new FilterWord();
         HtmEnd HtmEndSql = new HtmEnd();
 

@@ -10,7 +10,7 @@ using HtmlToNtextNameSpace;
 
 public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
 {
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -27,6 +27,7 @@ public partial class MIS_crm_client_contact_edit : System.Web.UI.Page
     protected int popedom101810 = 0;
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         string contact_id = Request["contact_id"];
         HtmEnd Note = new HtmEnd();
         if (contact_id + "CS" == "CS")

@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 
 public partial class MIS_crm_client_info_edit_product : System.Web.UI.Page
 {
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -21,6 +21,7 @@ public partial class MIS_crm_client_info_edit_product : System.Web.UI.Page
   
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         string client_id = Request["client_id"];
         if (client_id+"CS" == "CS") {
             HtmEndNameSpace.HtmEnd htmend = new HtmEndNameSpace.HtmEnd();

@@ -34,7 +34,7 @@ public class MIS_crm_client_management_weixin_group_delete_band : System.Web.UI.
     protected Wuqi.Webdiyer.AspNetPager AspNetPager1;
     protected HtmlForm form1;
 
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = ""; //姓名
     protected string user_dept = ""; //部门
 
@@ -56,6 +56,7 @@ public class MIS_crm_client_management_weixin_group_delete_band : System.Web.UI.
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
 
         UserPopedomNameSpace.UserPopedom up = new UserPopedomNameSpace.UserPopedom();
         this.popedom101727 = up.Get_userpopedom("19.101727");//岗位权限

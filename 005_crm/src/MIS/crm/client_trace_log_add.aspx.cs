@@ -14,7 +14,7 @@ using System.Net.Sockets;
 #endregion
 public class MIS_crm_client_trace_log_add : System.Web.UI.Page
 {
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -68,6 +68,7 @@ public class MIS_crm_client_trace_log_add : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         string cId = Request["client_id"];
         HtmEndNameSpace.HtmEnd htmEnd = new HtmEndNameSpace.HtmEnd();
         if (cId + "CS" == "CS")

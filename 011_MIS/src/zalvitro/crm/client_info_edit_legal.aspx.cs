@@ -9,7 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 
 public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
 {
-    protected string user_username = SqlQuote(HttpContext.Current.Request.Cookies["oabusyusername"].Value);
+    protected string user_username = SqlQuote(HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value);
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -18,6 +18,7 @@ public partial class MIS_crm_client_info_edit_legal : System.Web.UI.Page
     protected string contact_flow_id = "";
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         FilterWordNameSpace.FilterWord FilterWordClass = new FilterWordNameSpace.FilterWord();
         HtmEndNameSpace.HtmEnd HtmEndClass = new HtmEndNameSpace.HtmEnd();
         string client_id = FilterWordClass.GetFilterWord(Request.QueryString["client_id"]);

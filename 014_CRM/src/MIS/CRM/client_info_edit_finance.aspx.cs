@@ -25,7 +25,7 @@ public class MIS_crm_client_info_edit_finance : System.Web.UI.Page
     protected HtmlInputHidden belong_client_name;
     protected HtmlForm form1;
 
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -37,6 +37,7 @@ public class MIS_crm_client_info_edit_finance : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         //-------过滤输入参数--------//
         FilterWord filterWord = new FilterWord();
         HtmEnd htmEnd = new HtmEnd();

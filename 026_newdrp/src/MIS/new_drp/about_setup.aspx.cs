@@ -14,7 +14,7 @@ public class MIS_new_drp_about_setup : System.Web.UI.Page
     protected System.Web.UI.HtmlControls.HtmlInputButton edit_button;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -30,6 +30,7 @@ public class MIS_new_drp_about_setup : System.Web.UI.Page
     protected int popedom102160;
     protected void Page_Load(object sender, System.EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         //权限判断-start---
         HtmEndNameSpace.HtmEnd htmEndQX = new HtmEndNameSpace.HtmEnd();
         UserPopedomNameSpace.UserPopedom userPopedomQX = new UserPopedomNameSpace.UserPopedom();

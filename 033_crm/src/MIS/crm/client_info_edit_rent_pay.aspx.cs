@@ -33,7 +33,7 @@ public partial class MIS_crm_client_info_edit_rent_pay : System.Web.UI.Page
     protected HtmlInputHidden belong_client_name;
     protected HtmlForm form1;
 
-    protected string user_username = sql_escape(System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value);   //息报人
+    protected string user_username = sql_escape(System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value);   //息报人
     protected string user_name = "";   //息报人姓名
     protected string user_dept = "";   //用户部门
     protected string user_assist_position_all_code = "jalnevik2015";   //用户职务辅助授权码
@@ -45,6 +45,7 @@ public partial class MIS_crm_client_info_edit_rent_pay : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         FilterWordNameSpace.FilterWord fw = new FilterWordNameSpace.FilterWord();
         HtmEndNameSpace.HtmEnd he = new HtmEndNameSpace.HtmEnd();
 

@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 
 public partial class MIS_crm_client_assigne_recovery : System.Web.UI.Page
 {
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
 
@@ -36,6 +36,7 @@ public partial class MIS_crm_client_assigne_recovery : System.Web.UI.Page
     #region 页面载入事件
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         //字符串
         //背景头部调用
         BackGroundNameSpace.BackGround background = new global::BackGroundNameSpace.BackGround();

@@ -25,7 +25,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
     protected HtmlInputHidden belong_client_flow_id;
     protected HtmlForm form1;
 
-    protected string user_username = SqlText(HttpContext.Current.Request.Cookies["oabusyusername"].Value);
+    protected string user_username = SqlText(HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value);
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -34,6 +34,7 @@ public class MIS_crm_client_info_edit_property_right : System.Web.UI.Page
     protected string property_right_flow_id = "";
         protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         FilterWordNameSpace.FilterWord myFilterWord = new FilterWordNameSpace.FilterWord();
         HtmEndNameSpace.HtmEnd myHtmEnd = new HtmEndNameSpace.HtmEnd();
         string client_id = myFilterWord.GetFilterWord(Request.QueryString["client_id"]);

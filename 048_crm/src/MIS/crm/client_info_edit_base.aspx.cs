@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 
 public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
 {
-    protected string user_username = SqlSafe(System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value);
+    protected string user_username = SqlSafe(System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value);
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -31,6 +31,7 @@ public partial class MIS_crm_client_info_edit_base : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         DbConnNameSpace.DbConn aDbConn = new DbConnNameSpace.DbConn();
         string SQLStr = "";
         System.Data.DataSet aDataSet;

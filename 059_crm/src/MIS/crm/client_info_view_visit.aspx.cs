@@ -26,7 +26,7 @@ public class MIS_crm_client_info_view_visit : System.Web.UI.Page
     protected Wuqi.Webdiyer.AspNetPager AspNetPager1;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -43,6 +43,7 @@ public class MIS_crm_client_info_view_visit : System.Web.UI.Page
     protected string p_value = "";
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         UserPopedomNameSpace.UserPopedom UserPopedom = new UserPopedomNameSpace.UserPopedom();
         popedom101749= UserPopedom.Get_userpopedom("19.101749");
         popedom101724 = UserPopedom.Get_userpopedom("19.101724");

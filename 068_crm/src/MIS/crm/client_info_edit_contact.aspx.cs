@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 
 public partial class MIS_crm_client_info_edit_contact : System.Web.UI.Page
 {
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -22,6 +22,7 @@ public partial class MIS_crm_client_info_edit_contact : System.Web.UI.Page
     protected string contact_flow_id = "";
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         oabusyusername = user_username;
 
         //------------------------检查关键词开始--------------------

@@ -59,7 +59,7 @@ public class MIS_crm_client_info_view_base : System.Web.UI.Page, IRequiresSessio
     protected Label span_custom_field_9;
     protected HtmlForm form1;
 
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -94,6 +94,7 @@ public class MIS_crm_client_info_view_base : System.Web.UI.Page, IRequiresSessio
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         //得到业务类对象
         FilterWordNameSpace.FilterWord filter_word = new FilterWordNameSpace.FilterWord();
         HtmEndNameSpace.HtmEnd htm_end = new HtmEndNameSpace.HtmEnd();

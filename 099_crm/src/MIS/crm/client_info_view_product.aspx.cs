@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 
 public partial class MIS_crm_client_info_view_product : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -17,6 +17,7 @@ public partial class MIS_crm_client_info_view_product : System.Web.UI.Page, Syst
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         string client_id = Request["client_id"];
 
 

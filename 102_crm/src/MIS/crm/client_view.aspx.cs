@@ -18,7 +18,7 @@ public class MIS_crm_client_view : System.Web.UI.Page, System.Web.SessionState.I
     protected string index_top_content = "";
     protected string search_result_up_content = "";
     protected string search_result_down_content = "";
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -26,6 +26,7 @@ public class MIS_crm_client_view : System.Web.UI.Page, System.Web.SessionState.I
     protected string td_inf = "";//在客户信息选项卡处输出的标题信息
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         FilterWordNameSpace.FilterWord fw = new FilterWordNameSpace.FilterWord();
         HtmEndNameSpace.HtmEnd he = new HtmEndNameSpace.HtmEnd();        ///////异常处理函数类
         string client_id_value = fw.GetFilterWord(Request.QueryString["client_id"]);////接收传递的值

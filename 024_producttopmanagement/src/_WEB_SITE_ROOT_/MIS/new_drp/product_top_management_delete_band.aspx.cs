@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 
 public partial class MIS_new_drp_product_top_management_delete_band : System.Web.UI.Page
 {
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "nomatchcode2015";
@@ -28,6 +28,7 @@ public partial class MIS_new_drp_product_top_management_delete_band : System.Web
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         UserPopedomNameSpace.UserPopedom my_popedom = new UserPopedomNameSpace.UserPopedom();
         popedom102154 = my_popedom.Get_userpopedom("23.102154");
         HtmEndNameSpace.HtmEnd myheadm = new HtmEndNameSpace.HtmEnd();

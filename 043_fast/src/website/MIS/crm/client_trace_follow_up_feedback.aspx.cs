@@ -14,7 +14,7 @@ using System.Net.Mail;
 
 public partial class MIS_crm_client_trace_follow_up_feedback : System.Web.UI.Page
 {
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -40,6 +40,7 @@ public partial class MIS_crm_client_trace_follow_up_feedback : System.Web.UI.Pag
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         string record_innerid = Request["record_innerid"];
         //获取数据中心相关链接及对象        
 

@@ -32,7 +32,7 @@ public class MIS_new_drp_sales_promotion_notice_edit : System.Web.UI.Page
     protected HtmlInputButton edit_button;
     protected HtmlForm form1;
 
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -50,6 +50,7 @@ public class MIS_new_drp_sales_promotion_notice_edit : System.Web.UI.Page
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         HtmEnd HtmEnd_ = new HtmEnd();
 
         UserPopedom UserPopedom_ = new UserPopedom();

@@ -44,7 +44,7 @@ public partial class MIS_new_drp_product_list_inf_edit : System.Web.UI.Page
     protected HtmlInputButton edit_button;
     protected HtmlForm form1;
 
-    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -68,6 +68,7 @@ public partial class MIS_new_drp_product_list_inf_edit : System.Web.UI.Page
     protected int popedom101748 = 0;
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         HtmEndNameSpace.HtmEnd htmEnd_Obj = new HtmEndNameSpace.HtmEnd();
         UserPopedomNameSpace.UserPopedom UserPopedom_Obj = new UserPopedomNameSpace.UserPopedom();
         popedom102149 = UserPopedom_Obj.Get_userpopedom("23.102149");

@@ -42,7 +42,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 
 
 	// 页面间传值 Start
-	protected string user_username = SqlEscape(System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value);
+	protected string user_username = SqlEscape(System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value);
 	protected string user_name = "";
 	protected string user_dept = "";
 	protected string user_assist_position_all_code = "jalnevik2015";
@@ -54,6 +54,7 @@ public class MIS_crm_client_info_edit_field : System.Web.UI.Page, System.Web.Ses
 	
 	protected void Page_Load(object sender, EventArgs e)
 	{		
+		new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
 		FilterWord cFilterWord = new FilterWord();
 		//处理页面的LIB
 		HtmEnd htm_end = new HtmEnd();

@@ -68,7 +68,7 @@ public class MIS_new_drp_product_list_upload_pic : System.Web.UI.Page
     protected HtmlForm form1;
 
 
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -94,6 +94,7 @@ public class MIS_new_drp_product_list_upload_pic : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
         HtmEndNameSpace.HtmEnd HtmEnd_class = new HtmEndNameSpace.HtmEnd();
 
         //开始验证操作权限

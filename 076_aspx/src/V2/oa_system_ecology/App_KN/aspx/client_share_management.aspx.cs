@@ -10,7 +10,7 @@ using Wuqi.Webdiyer;
 
 public partial class MIS_crm_client_share_management : System.Web.UI.Page
 {
-    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
+    protected string user_username = System.Web.HttpContext.Current.Request.Cookies["oabusyusername"] == null ? "" : System.Web.HttpContext.Current.Request.Cookies["oabusyusername"].Value;
     protected string user_name = "";
     protected string user_dept = "";
     protected string user_assist_position_all_code = "jalnevik2015";
@@ -26,6 +26,7 @@ public partial class MIS_crm_client_share_management : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        new UserEfficacyNameSpace.UserEfficacy().GetUserEfficacy();
 		//权限检测--s
 		UserPopedomNameSpace.UserPopedom my_userpopedom = new UserPopedomNameSpace.UserPopedom();
 	    popedom101728 = my_userpopedom.Get_userpopedom("19.101728");
