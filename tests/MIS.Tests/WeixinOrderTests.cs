@@ -191,7 +191,12 @@ public class WeixinOrderTests
         Db.Exec("insert into scm_client_address (client_code,client_name,contact_man,tel,address,default_status,state) values " +
                 $"('{u}C',N'{u}公司',N'李四','555',N'{u}默认路',1,0),('{u}C',N'{u}公司',N'赵六','666',N'{u}别路',0,0),('{u}C',N'{u}公司',N'废','777',N'{u}废路',0,4)," +
                 $"('{u}C2',N'{u}二公司',N'钱七','888',N'{u}二路',1,0),('{u}C3',N'{u}三公司',N'孙八','999',N'{u}三路',1,0)");
+        Db.Exec($"insert into cdm_client_contact_inf (belong_client_flow_id,contact_weixin_openid,contact_status) values ('{u}C','op{u}',1)");
         var b = new Browser(null);
+        // 别的客户（openid 没绑定它）：不显示它的地址
+        b.Get(P + $"weixin_out_order_submit.aspx?now_openid=op{u}&client_code={u}C2");
+        Assert.StartsWith("<script type=\"text/javascript\" language=\"javascript\">alert('openId||clientCode参数认证错误，请退出重试！');</script>", b.Html);
+        Assert.DoesNotContain(u + "二路", b.Html);
         b.Get(P + $"weixin_out_order_submit.aspx?now_openid=op{u}&client_code={u}C");
         Assert.Contains($"<span id=\"client_name_span\">{u}公司</span>", b.Html);
         Assert.Contains("<span id=\"contact_man_span\">李四</span>", b.Html);
