@@ -140,6 +140,9 @@ public class WeixinClientTests
         Assert.DoesNotContain(u + "作废", b.Html);
         Assert.DoesNotContain(u + "别家", b.Html);
         Assert.Contains($"id=\"nowOpenid\" type=\"hidden\" value=\"op{u}1\"", b.Html);
+        // 别的客户（openid 没绑定它）：不列它的地址
+        b.Get(P + $"weixin_client_address.aspx?now_openid=op{u}1&client_code={u}C2");
+        Assert.DoesNotContain(u + "别家", b.Html);
     }
 
     [Fact]

@@ -298,6 +298,9 @@ public class WeixinOrderTests
         Assert.Contains("<font color=\"gray\"><b>作废</b></font>", b.Html);
         Assert.Contains("<div id=\"message_remark_span\" style=\"color:#CE0000;\">无</div>", b.Html);
         Assert.DoesNotContain("作废本订单", b.Html);
+        // 别的客户的订单：不显示
+        b.Get(P + $"weixin_out_order_info.aspx?now_openid=op{u}&client_code={u}C&out_order_id={u}OX");
+        Assert.DoesNotContain("赵六", b.Html);
     }
 
     [Fact]

@@ -64,7 +64,9 @@ public class MIS_new_drp_weixin_out_order_info : System.Web.UI.Page
     {
         DbConnNameSpace.DbConn db_conn = new DbConnNameSpace.DbConn();
 
-        string queryString1 = "SELECT contact_man,address,tel,remark,orderstat,input_time FROM drp_weixin_client_order where order_id='"+out_order_id.Replace("'","''")+"'";
+        string queryString1 = "SELECT contact_man,address,tel,remark,orderstat,input_time FROM drp_weixin_client_order where order_id='"+out_order_id.Replace("'","''")+"'"
+            //只取当前微信用户所绑定客户的订单（内部业务员可查任意客户的订单）
+            + " and ((client_code='" + client_code.Replace("'", "''") + "' and exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + now_openid.Replace("'", "''") + "' and belong_client_flow_id=drp_weixin_client_order.client_code and contact_status=1)) or exists (select 1 from drp_weixin_client_apply where open_id='" + now_openid.Replace("'", "''") + "' and is_main_saler=1 and check_status<>4))";
 
         DataSet catalogDataSet = new DataSet();
 

@@ -41,7 +41,9 @@ public partial class MIS_new_drp_weixin_client_address : System.Web.UI.Page
         DbConnNameSpace.DbConn dbconn = new DbConnNameSpace.DbConn();
         string get_contact_data_sql;
 
-        get_contact_data_sql = "SELECT id,contact_man,address,tel,default_status FROM scm_client_address where client_code='" + (client_code ?? "").Replace("'", "''") + "' and state<>4";
+        get_contact_data_sql = "SELECT id,contact_man,address,tel,default_status FROM scm_client_address where client_code='" + (client_code ?? "").Replace("'", "''") + "' and state<>4"
+            //只列当前openid所绑定客户的地址
+            + " and exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + (now_openid ?? "").Replace("'", "''") + "' and belong_client_flow_id=scm_client_address.client_code and contact_status=1)";
         DataSet addressSet = dbconn.GetDataSet(get_contact_data_sql, "menuTable");
         DataTable addressTable = addressSet.Tables["menuTable"];
         if (addressTable != null && addressTable.Rows.Count > 0)
