@@ -71,8 +71,9 @@ public partial class MIS_new_drp_ajax_weixin_out_order_list_content : System.Web
             weixin_group = Left(weixin_group, weixin_group.Length - 1);
         }
         string safe_client_code = SqlText(client_code);
+        string safe_openid = SqlText(Request["now_openid"]);
         //只取当前微信用户所绑定客户的订单（内部业务员可查任意客户的订单）
-        string owner_check = " and (exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + SqlText(Request["now_openid"]) + "' and belong_client_flow_id=drp_weixin_client_order.client_code and contact_status=1) or exists (select 1 from drp_weixin_client_apply where open_id='" + SqlText(Request["now_openid"]) + "' and is_main_saler=1 and check_status<>4))";
+        string owner_check = " and (exists (select 1 from cdm_client_contact_inf where contact_weixin_openid='" + safe_openid + "' and belong_client_flow_id=drp_weixin_client_order.client_code and contact_status=1) or exists (select 1 from drp_weixin_client_apply where open_id='" + safe_openid + "' and is_main_saler=1 and check_status<>4))";
         string show_sql = "";
         if (sort_type == "0")
         {

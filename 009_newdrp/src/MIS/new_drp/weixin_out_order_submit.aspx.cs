@@ -35,13 +35,18 @@ public partial class MIS_new_drp_weixin_out_order_submit : System.Web.UI.Page, S
         }
         else
         {
+            //获取当前系统微信绑定用户[业务员/客户]
+            string now_wx_is_main_saler = get_is_operator();
             //客户只能看自己微信所绑定客户的地址（内部业务员可看任意客户）
-            DataSet own_ds = new DbConnNameSpace.DbConn().GetDataSet("SELECT id FROM cdm_client_contact_inf where contact_weixin_openid='" + sql_value(now_openid) + "' and belong_client_flow_id='" + sql_value(client_code) + "' and contact_status=1 union SELECT id FROM drp_weixin_client_apply where open_id='" + sql_value(now_openid) + "' and is_main_saler=1 and check_status<>4", "ownTable");
-            if (own_ds.Tables["ownTable"] == null || own_ds.Tables["ownTable"].Rows.Count == 0)
+            if (now_wx_is_main_saler + "CS" != "1CS")
             {
-                HtmEndNameSpace.HtmEnd HtmEnd_own = new HtmEndNameSpace.HtmEnd();
-                HtmEnd_own.GetAlert("openId||clientCode参数认证错误，请退出重试！");
-                Response.End();
+                DataSet own_ds = new DbConnNameSpace.DbConn().GetDataSet("SELECT id FROM cdm_client_contact_inf where contact_weixin_openid='" + sql_value(now_openid) + "' and belong_client_flow_id='" + sql_value(client_code) + "' and contact_status=1", "ownTable");
+                if (own_ds.Tables["ownTable"] == null || own_ds.Tables["ownTable"].Rows.Count == 0)
+                {
+                    HtmEndNameSpace.HtmEnd HtmEnd_own = new HtmEndNameSpace.HtmEnd();
+                    HtmEnd_own.GetAlert("openId||clientCode参数认证错误，请退出重试！");
+                    Response.End();
+                }
             }
             nowOpenid.Value = now_openid;
             clientCode.Value = client_code;
@@ -49,8 +54,6 @@ public partial class MIS_new_drp_weixin_out_order_submit : System.Web.UI.Page, S
             //读取默认地址
             get_address();
 
-            //获取当前系统微信绑定用户[业务员/客户]
-            string now_wx_is_main_saler = get_is_operator();
             if (now_wx_is_main_saler + "CS" == "1CS" )
             {
                 get_client_content();    

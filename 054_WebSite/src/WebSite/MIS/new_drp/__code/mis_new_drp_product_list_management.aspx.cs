@@ -12,12 +12,13 @@ using System.Data.SqlClient;
 
 public partial class MIS_new_drp_product_list_management : System.Web.UI.Page
 {
-    string oper_level = product_list.get_check_level();
+    string oper_level = "";
 
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Request.QueryString["browse"] != null)
         {
+            oper_level = product_list.get_check_level();
             Response.Clear();
             Response.ContentType = "Application/Excel";
             Response.Charset = "GB2312";
