@@ -70,6 +70,8 @@ public class ClientLegalShareholderTabsTests
         var b = new Browser();
         b.Get("/MIS/crm/client_info_edit_legal.aspx?client_id=" + cid);
         Assert.Contains("<tr id=\"s1\"", b.Html);   // 行号从 1 起
+        string row = b.Html.Split("<tr id=\"s1\"")[1].Split("</tr>")[0];
+        Assert.Equal(9, row.Split("<td").Length - 1);   // 与表头九列对齐，末列为编辑
     }
 
     [Fact]

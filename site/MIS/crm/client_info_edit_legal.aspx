@@ -77,6 +77,7 @@
         <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_qq") + "") %></td>
         <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_weixin") + "") %></td>
         <td align="center" height="24px"><%# HttpUtility.HtmlEncode(Eval("contact_note") + "") %></td>
+        <td align="center" height="24px"><input type="button" value="编辑" class="button_40px" /></td>
     </tr>
 </ItemTemplate>
 <FooterTemplate> 

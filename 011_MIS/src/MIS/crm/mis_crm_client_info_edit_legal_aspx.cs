@@ -74,7 +74,7 @@ namespace ASP {
         private global::System.Web.UI.DataBoundLiteralControl @__BuildControl__control4() {
             global::System.Web.UI.DataBoundLiteralControl @__ctrl;
 
-            @__ctrl = new global::System.Web.UI.DataBoundLiteralControl(11, 10);
+            @__ctrl = new global::System.Web.UI.DataBoundLiteralControl(12, 11);
 
             @__ctrl.TemplateControl = (global::MIS_crm_client_info_edit_legal)(this);
 
@@ -107,6 +107,10 @@ namespace ASP {
         <td align=""center"" height=""24px"">");
 
             @__ctrl.SetStaticString(10, @"</td>
+        <td align=""center"" height=""24px"">");
+
+            @__ctrl.SetStaticString(11, @"</td>
+        <td align=""center"" height=""24px""><input type=""button"" value=""编辑"" class=""button_40px"" /></td>
     </tr>
 ");
 
@@ -125,19 +129,21 @@ namespace ASP {
 
             @__ctrl.SetDataBoundString(2, System.Convert.ToString(this.Eval("contact_flow_id"), System.Globalization.CultureInfo.CurrentCulture));
 
-            @__ctrl.SetDataBoundString(3, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_name") + "", System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(3, System.Convert.ToString(Repeater1.Items.Count + 1, System.Globalization.CultureInfo.CurrentCulture));
 
-            @__ctrl.SetDataBoundString(4, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_mobile") + "", System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(4, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_name") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(5, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_email") + "", System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(5, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_mobile") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(6, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_tel") + "", System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(6, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_email") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(7, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_qq") + "", System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(7, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_tel") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(8, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_weixin") + "", System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(8, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_qq") + "", System.Globalization.CultureInfo.CurrentCulture)));
 
-            @__ctrl.SetDataBoundString(9, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_note") + "", System.Globalization.CultureInfo.CurrentCulture)));
+            @__ctrl.SetDataBoundString(9, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_weixin") + "", System.Globalization.CultureInfo.CurrentCulture)));
+
+            @__ctrl.SetDataBoundString(10, System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(this.Eval("contact_note") + "", System.Globalization.CultureInfo.CurrentCulture)));
         }
 
         [global::System.Diagnostics.DebuggerNonUserCode()]
