@@ -318,12 +318,12 @@ public partial class MIS_new_drp_product_list_management : System.Web.UI.Page
                     if (product_sort.Value.ToString().Equals(""))
                     {
 
-                        condition = condition + " and product_category ='" + sql_text(product_sort.Value.ToString()) + "' ";
+                        condition = condition + " and product_category like '3%' ";
                     }
                     else
                     {
                         condition = condition + " and charge_person like '%" + users.Identity.User_id + "%' ";
-                        condition = condition + " and product_category like '3%' ";
+                        condition = condition + " and product_category ='" + sql_text(product_sort.Value.ToString()) + "' ";
                     }
 
                     break;
