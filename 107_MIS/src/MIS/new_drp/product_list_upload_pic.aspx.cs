@@ -21,15 +21,15 @@ public partial class MIS_new_drp_product_list_upload_pic : System.Web.UI.Page
         SortId = Request.QueryString["Sortid"];
 
         lbl_pic.Text = display_pic(SortId + "_ppic.jpg|" + SortId + "_ppic2.jpg|" + SortId + "_ppic3.jpg|" + SortId + "_ppic4.jpg|" + SortId + "_ppic5.jpg|" + SortId + "_ppic6.jpg|" + SortId + "_ppic7.jpg|" + SortId + "_ppic8.jpg|" + SortId + "_ppic9.jpg|" + SortId + "_ppic10.jpg");
-        lbl_pic2.Text = display_pic(SortId + "_ppic2.jpg|");
-        lbl_pic3.Text = display_pic(SortId + "_ppic3.jpg|");
-        lbl_pic4.Text = display_pic(SortId + "_ppic4.jpg|");
-        lbl_pic5.Text = display_pic(SortId + "_ppic5.jpg|");
-        lbl_pic6.Text = display_pic(SortId + "_ppic6.jpg|");
-        lbl_pic7.Text = display_pic(SortId + "_ppic7.jpg|");
-        lbl_pic8.Text = display_pic(SortId + "_ppic8.jpg|");
-        lbl_pic9.Text = display_pic(SortId + "_ppic9.jpg|");
-        lbl_pic10.Text = display_pic(SortId + "_ppic10.jpg|");
+        lbl_pic2.Text = display_jpg(2);
+        lbl_pic3.Text = display_jpg(3);
+        lbl_pic4.Text = display_jpg(4);
+        lbl_pic5.Text = display_jpg(5);
+        lbl_pic6.Text = display_jpg(6);
+        lbl_pic7.Text = display_jpg(7);
+        lbl_pic8.Text = display_jpg(8);
+        lbl_pic9.Text = display_jpg(9);
+        lbl_pic10.Text = display_jpg(10);
     }
 
     private string display_pic(string pic)
